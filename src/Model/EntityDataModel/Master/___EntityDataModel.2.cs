@@ -1,0 +1,26 @@
+using System;
+
+namespace 精算システム_維持補修.Model.EntityDataModel.Master
+{
+  /// <summary>
+  /// Gutter block master. It has both a rear and a front thickness, in metres and stored as
+  /// strings.
+  /// </summary>
+  public class 街きょEntityDataModel
+  {
+    public int ID { get; set; }
+    public String コード { get; set; }             // コード
+    public String 名称 { get; set; }               // 名称
+    public String タイプ { get; set; }
+    public String ブロック幅m { get; set; }
+    public String 後厚m { get; set; }
+    public String 前厚m { get; set; }
+    public String 基礎Co厚m { get; set; }
+    public String 砕石厚m { get; set; }
+    public String ブロック部Coこわし量m3_m { get; set; }
+    public String 材料単価コード { get; set; }
+    public String 舗装補修工緊急昼 { get; set; }
+    public String 取外工単価 { get; set; }
+    public String 再利用設置工単価 { get; set; }
+  }
+}

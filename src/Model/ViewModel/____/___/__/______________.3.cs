@@ -1,0 +1,10 @@
+namespace 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面
+{
+    /// <summary>
+    /// 舗装版切断工_斜め切断
+    /// </summary>
+    [System.Serializable()]
+    public class 舗装版切断工_斜め切断 : 工種データ
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面
+{
+    /// <summary>
+    /// 掘削工_路盤掘削_遮断砂
+    /// </summary>
+    [System.Serializable()]
+    public class 掘削工_路盤掘削_遮断砂 : 工種データ
+    { }
+}

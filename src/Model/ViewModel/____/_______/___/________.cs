@@ -1,0 +1,11 @@
+using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
+
+namespace 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ.桝断面
+{
+    /// <summary>
+    /// 特殊堀_計算諸元
+    /// </summary>
+    public class 特殊堀_計算諸元 : タイプ.計算諸元データ.Base計算諸元
+    {
+    }
+}

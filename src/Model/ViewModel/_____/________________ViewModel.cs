@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace 精算システム_維持補修.Model.ViewModel.計算タイプ
+{
+    /// <summary>
+    /// 箇所数_備考_分割数ViewModel
+    /// </summary>
+    public class 計算タイプ_箇所数_備考_分割数ViewModel : BaseViewModel
+    {        
+        /// <summary>
+        /// 箇所数
+        /// </summary>
+        public string 箇所数 { get; set; }
+
+        /// <summary>
+        /// data
+        /// </summary>
+        public List<箇所数_備考_分割数DataGridViewModel> DataList { get; set; }
+    }
+}
