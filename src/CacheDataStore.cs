@@ -10,7 +10,6 @@ using 精算システム_維持補修.Model.EntityDataModel.舗装構成;
 using 精算システム_維持補修.Model.ViewModel.単価の選択;
 using 精算システム_維持補修.Service.CacheDataStoreService;
 using 精算システム_維持補修.Service.Log;
-using 精算システム_維持補修.Util.Consts;
 using 精算システム_維持補修.Util.Extension;
 
 namespace 精算システム_維持補修 {

@@ -1,17 +1,7 @@
-using 精算システム_維持補修.Common;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Controller.単価過去データ;
-using 精算システム_維持補修.Data;
-using 精算システム_維持補修.Generator;
-using 精算システム_維持補修.Logic;
-using 精算システム_維持補修.Luna;
-using 精算システム_維持補修.Model.EntityDataModel.Dapper;
-using 精算システム_維持補修.Model.EntityDataModel.単価;
 using 精算システム_維持補修.Model.EntityDataModel.工事データ;
-using 精算システム_維持補修.Model.ViewModel.過去データ検索;
 using 精算システム_維持補修.Model.ViewModel.工事情報;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
-using 精算システム_維持補修.Model.ViewModel.導入設定.過去単価設定;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Model.ViewModel.内面被覆入力;
@@ -20,12 +10,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using 精算システム_維持補修.Const.単価区分;
-using 精算システム_維持補修.Const.施工区分;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;
-using 精算システム_維持補修.Model.ViewModel.導入選択設定.過去単価設定;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
-using 精算システム_維持補修.Model.ViewModel.露出防護;
 
 namespace 精算システム_維持補修
 {

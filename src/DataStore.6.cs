@@ -8,11 +8,7 @@ using System.Windows.Forms;
 using unvell.ReoGrid.DataFormat;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using 精算システム_維持補修.Class.CSVCreate;
-using 精算システム_維持補修.Class.DB;
-using 精算システム_維持補修.Excel_Class.Model;
 using 精算システム_維持補修.Model.ViewModel.工事情報;
-using 精算システム_維持補修.Model.DB;
 
 namespace 精算システム_維持補修
 {

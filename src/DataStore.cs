@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using 精算システム_維持補修.ExtensionMethod;
-using 精算システム_維持補修.Model.JsonModel.AppDataModel;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
-using 精算システム_維持補修.Report.Model.EntityDataModel.基本情報;
-using 精算システム_維持補修.Report.Model.ViewModel.出力帳票;
 
 namespace 精算システム_維持補修
 {

@@ -11,7 +11,6 @@ using 精算システム_維持補修.Util.Extension;
 using System.Collections.Generic;
 using System.Linq;
 using unvell.ReoGrid.IO;
-using 精算システム_維持補修.Service.入力;
 using 精算システム_維持補修.Service.桝取本入力;
 
 namespace 精算システム_維持補修
@@ -29,12 +28,6 @@ namespace 精算システム_維持補修
 
         /// <summary>L形こわしのComboBoxのデータ</summary>
         Dictionary<int, string> _L形こわしComboBoxData;
-
-        /// <summary>
-        /// The same service instance supplies the dropdown lists and maps display text back to keys
-        /// in every panel.
-        /// </summary>
-        Service.桝取本入力.桝取本入力Service _桝取本入力Service;
 
         /// <summary>
         /// Builds the 10-row, 2-column catch-basin panel. Column A holds labels and column B holds

@@ -8,17 +8,11 @@ using unvell.ReoGrid.Graphics;
 using unvell.ReoGrid.DataFormat;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Controller.Master;
 using Ookii.Dialogs.WinForms;
 using System.Windows.Forms;
-using 精算システム_維持補修.Global;
 using 精算システム_維持補修.Util;
-using 精算システム_維持補修.Service.帳票作成;
 using 精算システム_維持補修.Service.桝取本入力;
-using 精算システム_維持補修.Model.EntityDataModel.補修工事;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Controller.桝取本入力;
-using 精算システム_維持補修.Controller.帳票作成;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 

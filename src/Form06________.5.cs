@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using unvell.ReoGrid.DataFormat;
 using unvell.ReoGrid.Events;
 using unvell.ReoGrid.IO.OpenXML.Schema;
-using 精算システム_維持補修.Control;
-using 精算システム_維持補修.Model.ViewModel.事前数量;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Service.入力画面;

@@ -53,8 +53,6 @@ namespace 精算システム_維持補修
 
         #endregion [ComboBoxカラーデータ]
 
-        private Service.桝取本入力.桝取本入力Service _桝取本入力Service;
-
         #region [街渠]
 
         /// <summary>

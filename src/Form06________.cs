@@ -20,7 +20,6 @@ namespace 精算システム_維持補修
         private TabControl tb桝断面;
         private TabControl tb取付管断面;
         private 入力ListViewModel _data;
-        private 桝取本入力Service _桝取本入力Service;
         private Dictionary<int, string> _単価区分ComboBoxData;
         private Dictionary<int, string> _施工区分ComboBoxData;
         private Dictionary<int, string> _発生土処分方法ComboBoxData;

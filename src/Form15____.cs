@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using 精算システム_維持補修.Model.Entity;
 
 namespace 精算システム_維持補修
 {

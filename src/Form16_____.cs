@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.Entity;
 using 精算システム_維持補修.Model.ViewModel.単価の選択;
 using 精算システム_維持補修.Service.Log;
 using 精算システム_維持補修.Service.単価の選択;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using unvell.ReoGrid;
 using unvell.ReoGrid.DataFormat;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.DataModel;
-using 精算システム_維持補修.Model.Element;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工機械;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工機械集計;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using unvell.ReoGrid;
 using unvell.ReoGrid.DataFormat;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.DataModel;
-using 精算システム_維持補修.Model.Element;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.内面被覆入力;
 using 精算システム_維持補修.Model.ViewModel.内面被覆集計;
@@ -14,7 +12,6 @@ using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Service.集計;
 using 精算システム_維持補修.Util;
-using 精算システム_維持補修.Util.ReoGridPopup;
 using 精算システム_維持補修.Util.UI;
 
 namespace 精算システム_維持補修

@@ -1,5 +1,4 @@
 using System;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using 精算システム_維持補修.Util;
 using System.Windows.Forms;
 using unvell.ReoGrid;

@@ -1,20 +1,14 @@
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.DBEntity;
-using 精算システム_維持補修.Model.Others.選択状態情報DTO;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Service;
 using 精算システム_維持補修.Service.桝取本入力;
-using 精算システム_維持補修.Service.計算;
 using 精算システム_維持補修.Service.集計;
-using 精算システム_維持補修.Service.辞書;
 using 精算システム_維持補修.Service.入力画面;
-using 精算システム_維持補修.Service.歩車道;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.UI;
-using 精算システム_維持補修.View.Form06桝取本補修工入力;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,15 +19,12 @@ using unvell.ReoGrid;
 using unvell.ReoGrid.CellTypes;
 using unvell.ReoGrid.DataFormat;
 using unvell.ReoGrid.Events;
-using 精算システム_維持補修.View.Form03調書作成;
-using 精算システム_維持補修.Service.管渠;
 
 namespace 精算システム_維持補修 {
 
     public partial class Form06桝取本補修工入力 : Form {
 
         private 入力ListViewTag _tag;
-        private 入力ListViewModel _data;
         
         private 桝取本入力Service _桝取本入力Service = new 桝取本入力Service();
         private 入力画面Service _入力画面Service = new 入力画面Service();    
@@ -42,17 +33,12 @@ namespace 精算システム_維持補修 {
 
         private IContainer components = null;
         private TabPage tab_page_桝;
-        private ReoGridControl rg桝断面;
         private ReoGridControl rg桝;
         private TabPage tab_page_取付管;
-        private ReoGridControl rg取付管断面;
-        private ReoGridControl rg取付管;
-        private TabControl tb桝断面;
         private TabPage tabPage2;
         private TabPage tabPage1;
         private Panel pl取付管;
         private Panel pl本管;
-        private TabControl tb取付管断面;
         private TabControl tb本管断面;
         private TabPage tabPage3;
         private Button bt舗装_歩_舗装入力;
@@ -112,34 +98,16 @@ namespace 精算システム_維持補修 {
         private Dictionary<int, string> _本管基礎掘削ComboBoxData;
         private Dictionary<int, string> _本管基礎タイプComboBoxData;
 
-        private Dictionary<int, string> _単価区分ComboBoxData;
-        private Dictionary<int, string> _施工区分ComboBoxData;
-        private Dictionary<int, string> _発生土処分方法ComboBoxData;
-        private Dictionary<int, string> _改良土運搬方法ComboBoxData;
-        private Dictionary<int, string> _復旧タイプComboBoxData;
         private Dictionary<int, string> _山留タイプ_桝ComboBoxData;
-        private Dictionary<int, string> _山留タイプ_取付管ComboBoxData;
         private Dictionary<int, string> _桝ComboBoxData;
         private Dictionary<int, string> _桝蓋ComboBoxData;
         private Dictionary<int, string> _斜め切断タイプComboBoxData;
-        private Dictionary<int, string> _境界ブロックサイズComboBoxData;
-        private Dictionary<int, string> _境界ブロック施工タイプComboBoxData;
-        private Dictionary<int, string> _L形側溝ブロックComboBoxData;
         private Dictionary<int, string> _L形側溝ブロック施工タイプComboBoxData;
-        private Dictionary<int, string> _L形こわしComboBoxData;
-        private Dictionary<int, string> _街渠ブロックComboBoxData;
-        private Dictionary<int, string> _街渠ブロック施工タイプComboBoxData;
-        private Dictionary<int, string> _街渠特殊堀ComboBoxData;
-        private Dictionary<int, string> _植栽ブロックComboBoxData;
-        private Dictionary<int, string> _植栽ブロック施工タイプComboBoxData;
-        private Dictionary<int, string> _歩道止石ブロックComboBoxData;
-        private Dictionary<int, string> _歩道止石ブロック施工タイプComboBoxData;
 
         #endregion
 
         #region 定数
         const string _Name桝 = "桝";
-        const string _Name取付管 = "取付管";
         const string _Name本管 = "本管";
 
         const string _桝_単価区分_pos = "B2";

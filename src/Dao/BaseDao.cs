@@ -58,7 +58,7 @@ namespace 精算システム_維持補修.Dao
     public 下水道事務所EntityDataModel Get下水道事務所(int code)
     {
       // Reads the default data file again on every call.
-      var datas = DataStore.デフォルトデータファイル読み込み();
+      var datas = global::精算システム_維持補修.DataStore.デフォルトデータファイル読み込み();
 
       // Keys are 下水道事務所 followed by the code, for example 下水道事務所3.
       if (datas.ContainsKey($"下水道事務所{code}"))
@@ -87,7 +87,7 @@ namespace 精算システム_維持補修.Dao
     /// <returns>下水道事務所EntityDataModel</returns>
     public List<下水道事務所EntityDataModel> Get下水道事務所List()
     {
-      var datas = DataStore.デフォルトデータファイル読み込み();
+      var datas = global::精算システム_維持補修.DataStore.デフォルトデータファイル読み込み();
       var result = new List<下水道事務所EntityDataModel>();
       // Codes 1 to 7 only. Missing keys are skipped, so the list may be shorter or empty.
       for (int code = 1; code < 8; code++)     // Ｍ０２：下水道事務所

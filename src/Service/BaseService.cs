@@ -31,7 +31,7 @@ namespace 精算システム_維持補修.Service
             // The folder name is built by plain concatenation, not Path.Combine. DataDirPath
             // therefore has to end with a directory separator, or the check looks for a sibling
             // path such as "...\data工事A".
-            return System.IO.Directory.Exists(Model.AppConfig.DataDirPath + 登録工事名);
+            return System.IO.Directory.Exists(AppConfig.DataDirPath + 登録工事名);
         }
 
         public List<string> ComboBoxListData作成(Dictionary<int, string> data)

@@ -3,7 +3,7 @@ using 精算システム_維持補修.Model.EntityDataModel.Master;
 
 namespace 精算システム_維持補修.Util
 {
-    public class 舗装Util
+    public partial class 舗装Util
     {
         /// <summary>
         /// Returns false for a null, empty or whitespace code, or a code with no match in the

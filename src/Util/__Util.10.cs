@@ -1,9 +1,7 @@
 using System.Linq;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
-using 精算システム_維持補修.Util.Const;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Util.数式;
 
 namespace 精算システム_維持補修.Util
 {

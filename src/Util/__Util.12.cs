@@ -1,8 +1,5 @@
-using 精算システム_維持補修.Model.Const;
 using 精算システム_維持補修.Model.EntityDataModel;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.Master;
-using 精算システム_維持補修.Model.Repository;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Util.Extension;

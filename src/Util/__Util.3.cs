@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using unvell.ReoGrid.Formula;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Presenter;
 using static 精算システム_維持補修.CacheDataStore;
 using static 精算システム_維持補修.Const.CommonConst;
 using static 精算システム_維持補修.DataStore;

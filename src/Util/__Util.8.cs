@@ -1,5 +1,4 @@
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.DAO;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;

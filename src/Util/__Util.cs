@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.Dto;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 
 namespace 精算システム_維持補修.Util

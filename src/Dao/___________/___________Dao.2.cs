@@ -21,7 +21,7 @@ namespace 精算システム_維持補修.Dao.お客様サービス課長変更
                 // 指定したIDの下水道事務所情報を取得
                 var 下水道事務所Data = Get下水道事務所(viewModel.ID);
                 // お客様サービス課長情報を更新
-                DataStore.Updateお客様サービス課長情報(下水道事務所Data.ID, 下水道事務所Data.下水道事務所名, 下水道事務所Data.所長名, viewModel.お客様サービス課長名, 下水道事務所Data.並び順);
+                global::精算システム_維持補修.DataStore.Updateお客様サービス課長情報(下水道事務所Data.ID, 下水道事務所Data.下水道事務所名, 下水道事務所Data.所長名, viewModel.お客様サービス課長名, 下水道事務所Data.並び順);
             }
             catch (Exception ex)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace 精算システム_維持補修.Service.Log
 {
@@ -12,6 +13,7 @@ namespace 精算システム_維持補修.Service.Log
         /// </summary>
         public static void OutputDebugLog(string str)
         {
+            書き込み("DEBUG", str);
         }
 
         /// <summary>
@@ -19,6 +21,7 @@ namespace 精算システム_維持補修.Service.Log
         /// </summary>
         public static void OutputErrorLog(object o)
         {
+            書き込み("ERROR", Convert.ToString(o));
         }
 
         /// <summary>
@@ -26,6 +29,18 @@ namespace 精算システム_維持補修.Service.Log
         /// </summary>
         public static void OutputErrorLog(Exception e)
         {
+            書き込み("ERROR", e.ToString());
+        }
+
+        /// <summary>
+        /// exeと同じフォルダのLog\yyyyMMdd.logに日時付きで追記する
+        /// </summary>
+        private static void 書き込み(string level, string text)
+        {
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
+            Directory.CreateDirectory(dir);
+            File.AppendAllText(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + ".log"),
+                $"{DateTime.Now:yyyy/MM/dd HH:mm:ss} [{level}] {text}{Environment.NewLine}");
         }
     }
 }

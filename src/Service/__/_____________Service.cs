@@ -6,9 +6,6 @@ using 精算システム_維持補修.Util.Extension;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static 精算システム_維持補修.Const.CommonConst;
-using WINAPI = Microsoft.WindowsAPICodePack.Shell;
-using Grid = unvell.ReoGrid.Worksheet;
 
 using model = 精算システム_維持補修.Model.ViewModel.舗装集計_本復旧単独_集計;
 using 精算システム_維持補修.Model.ViewModel.入力画面;

@@ -4,7 +4,6 @@ using System.Linq;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.EntityDataModel;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.EntityDataModel.Common;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;

@@ -5,7 +5,6 @@ using 精算システム_維持補修.Util.Extension;
 using System;
 using System.Linq;
 using 精算システム_維持補修.Util;
-using 精算システム_維持補修.Imitation;
 
 namespace 精算システム_維持補修.Service.工事情報
 {

@@ -8,7 +8,6 @@ using System;
 using System.Linq;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Model.EntityDataModel.Master.複合テーブル;
-using 精算システム_維持補修.Dao.Master.複合テーブル;
 
 namespace 精算システム_維持補修.Service.工事情報
 {

@@ -1,8 +1,4 @@
-using 精算システム_維持補修.Data.Dapper;
-using 精算システム_維持補修.Data.DTO;
-using 精算システム_維持補修.Model.Const;
 using 精算システム_維持補修.Model.ViewModel.計算実行.Tag;
-using 精算システム_維持補修.資材積み上げ数量;
 using Dapper;
 using Newtonsoft.Json;
 using System;

@@ -11,7 +11,7 @@ using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.本
 
 namespace 精算システム_維持補修.Service.計算実行
 {
-    public class 計算実行Service: BaseService
+    public partial class 計算実行Service: BaseService
     {
         /// <summary>
         /// Builds the set of work items whose settlement value must be saved. An item qualifies

@@ -2,18 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using 精算システム_維持補修.Common;
-using 精算システム_維持補修.Common.エクセル;
-using 精算システム_維持補修.DbContext;
-using 精算システム_維持補修.DbContext.Entity;
-using 精算システム_維持補修.Model.View;
-using 精算システム_維持補修.Model.ViewModel.クラウドチェック;
-using 精算システム_維持補修.Model.ViewModel.運用月報作成;
-using 精算システム_維持補修.Model.ViewModel.運用月報作成.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
-using 精算システム_維持補修.Reports.Export;
 using 精算システム_維持補修.Service.Log;
 using Dapper;
 using Microsoft.Win32;
@@ -21,7 +12,6 @@ using Newtonsoft.Json;
 using OfficeOpenXml;
 using unvell.ReoGrid;
 using static 精算システム_維持補修.Model.ViewModel.計算実行.計算実行ViewModel;
-using static 精算システム_維持補修.Model.ViewModel.運用月報作成.運用月報ViewModel;
 using 工種データ = 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.工種データ;
 namespace 精算システム_維持補修.Service.計算実行
 {

@@ -1,5 +1,4 @@
 using 精算システム_維持補修.Dao.工事情報;
-using 精算システム_維持補修.Dao.Master.複合テーブル;
 using 精算システム_維持補修.Model.EntityDataModel.工事データ;
 using 精算システム_維持補修.Model.EntityDataModel.Master.複合テーブル;
 using 精算システム_維持補修.Model.ViewModel.工事情報;

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using 精算システム_維持補修.Model.AppDataModel;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.Service;
-using 精算システム_維持補修.Model.Service.ExceptionEx;
 using 精算システム_維持補修.Model.ViewModel.工事情報;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
-using 精算システム_維持補修.Service.Repository;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;

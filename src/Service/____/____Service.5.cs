@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Dapper;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Newtonsoft.Json;
 using unvell.ReoGrid;
 using unvell.ReoGrid.CellTypes;
@@ -13,18 +12,14 @@ using unvell.ReoGrid.Interaction;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model;
 using 精算システム_維持補修.Model.EntityDataModel;
-using 精算システム_維持補修.Model.EntityDataModel.Base;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
-using 精算システム_維持補修.Model.ViewModel.計算実行.文書.材料見積書;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
-using 精算システム_維持補修.Service.印刷;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using static 精算システム_維持補修.Const.ApplicationSettings;
-using static 精算システム_維持補修.Const.CommonConst.計算Key;
 
 namespace 精算システム_維持補修.Service.計算実行
 {

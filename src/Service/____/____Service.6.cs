@@ -7,26 +7,15 @@ using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Model.ViewModel.計算実行.Tag;
 using 精算システム_維持補修.Util.Extension;
 using unvell.ReoGrid;
-using 精算システム_維持補修.Service.工事情報作成;
-using static 精算システム_維持補修.Service.計算実行.計算式;
 using System.Data;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.取付管;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.桝断面;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.本管接続金物;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.本管断面;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.桝全体;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.取付管断面;
-using 精算システム_維持補修.Model.ViewModel.共通;
-using 精算システム_維持補修.Model.ViewModel.入力画面.詳細;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
-using 精算システム_維持補修.Model.ViewModel.取付管本管詳細入力;
 using Application = System.Windows.Forms.Application;
 using System.Linq.Expressions;
 using System.Security.Cryptography;
-using 精算システム_維持補修.Model.ViewModel.補修工事情報;
 using 精算システム_維持補修.Const;
 
 namespace 精算システム_維持補修.Service.計算実行

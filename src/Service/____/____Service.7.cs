@@ -5,7 +5,6 @@ using unvell.ReoGrid.Drawing.Shapes;
 using unvell.ReoGrid.Events;
 using unvell.ReoGrid.Logs;
 using unvell.ReoGrid.Print;
-using 精算システム_維持補修.Helper;
 using 精算システム_維持補修.Model.ViewModel.計算実行.Tag;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.桝全体;
 

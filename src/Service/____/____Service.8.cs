@@ -1,19 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using unvell.ReoGrid;
-using 精算システム_維持補修.Config;
 using 精算システム_維持補修.Dao;
-using 精算システム_維持補修.Model.Dto;
-using 精算システム_維持補修.Model.Entity;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Util;
-using 精算システム_維持補修.Context;
 using System.Collections.Concurrent;
 using 精算システム_維持補修.Model.ViewModel.計算実行.Tag;
-using 精算システム_維持補修.Model.ViewModel.工種基礎;
 
 namespace 精算システム_維持補修.Service.計算実行
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using 精算システム_維持補修.Define;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.Tag;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;

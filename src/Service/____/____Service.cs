@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
-using 精算システム_維持補修.Repository.Data;
-using 精算システム_維持補修.Model.ViewModel.計算;
 using Dapper;
-using 精算システム_維持補修.Common.Component;
 
 namespace 精算システム_維持補修.Service.計算実行
 {
@@ -14,7 +11,7 @@ namespace 精算システム_維持補修.Service.計算実行
     /// Builds the restoration calculation model from the chamber, lateral and main pipe sections
     /// entered on screen.
     /// </summary>
-    public class 復旧計算Service : 計算BaseService
+    public partial class 復旧計算Service : 計算BaseService
     {
         /// <summary>
         /// 画面データから計算データを作成する。

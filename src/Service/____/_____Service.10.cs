@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using 精算システム_維持補修.Model.Domain;
 using 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
-using 精算システム_維持補修.Model.ReoGridModel.入力画面.舗装集計入力;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
-using 精算システム_維持補修.Model.ViewModel.単価マスタ編集検索;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;

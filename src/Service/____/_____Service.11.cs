@@ -1,5 +1,4 @@
 using Dapper;
-using 精算システム_維持補修.Model.TableModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Util;
 using System.Collections.Generic;
@@ -7,9 +6,7 @@ using System.Linq;
 using structure = 精算システム_維持補修.Model.TableModel.入力画面;
 using excel = 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
 using vm = 精算システム_維持補修.Model.ViewModel.計算実行;
-using 精算システム_維持補修.Model.TableModel.積算単価;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Model.Common;
 
 namespace 精算システム_維持補修.Service.入力画面
 {

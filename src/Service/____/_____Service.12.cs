@@ -2,28 +2,15 @@ using OfficeOpenXml;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Drawing.Vml;
 using OfficeOpenXml.Style;
-using 精算システム_維持補修.BrowserControl.JsReact.ZaisituSetteiModal;
-using 精算システム_維持補修.BrowserControl.JsReact.勤労区分モーダル;
 using 精算システム_維持補修.Dao;
 using 精算システム_維持補修.Model;
-using 精算システム_維持補修.Service.ApplicationFile;
-using 精算システム_維持補修.Service.ApplicationFile.デバッグ用ログ;
-using 精算システム_維持補修.Service.Print;
-using 精算システム_維持補修.Service.入力画面.変換;
-using 精算システム_維持補修.Service.入力画面.補修別価格等変換;
 using 精算システム_維持補修.Service.保存選択;
-using 精算システム_維持補修.Service.独自出力.LED施工写真帳作成;
-using 精算システム_維持補修.View.Control;
-using 精算システム_維持補修.View.Model;
-using 精算システム_維持補修.Viewer;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Dao.Base;
-using 精算システム_維持補修.Service.入力画面.工種階層グループ化;
 
 namespace 精算システム_維持補修.Service.入力画面
 {

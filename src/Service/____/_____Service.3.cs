@@ -1,19 +1,14 @@
-using 精算システム_維持補修.Common;
 using 精算システム_維持補修.Model.ExcelModel;
 using 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
 using 精算システム_維持補修.Model.ViewModel.舗装集計_本復旧単独_集計;
 using 精算システム_維持補修.Service.集計;
 using 精算システム_維持補修.Service.桝取本集計;
 using 精算システム_維持補修.Service.陥没調査集計;
-using 精算システム_維持補修.Service.ダウンロードモーダル画面;
-using 精算システムシリーズ.Model.ViewModel.Common;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using 精算システム_維持補修.Model.ViewModel.桝取本集計;
 using 精算システム_維持補修.Const;
-using 精算システムシリーズ.Service.共通部品集計;
 using 精算システム_維持補修.Model.ViewModel.陥没調査集計;
 using 精算システム_維持補修.Model.ViewModel.桝上部集計;
 using 精算システム_維持補修.Model.ViewModel.内面被覆集計;
@@ -24,13 +19,6 @@ namespace 精算システム_維持補修.Service.入力画面
 {
     public partial class 計算表出力Service
     {
-        private 桝取本集計Service _桝取本集計Service;
-        private 舗装集計_本復旧単独_集計Service _舗装集計入力集計Service;
-        private 陥没調査集計Service _陥没調査集計Service;
-        private 人孔補修工開削_集計Service _人孔補修工開削集計Service;
-        private 人孔補修工機械_集計Service _人孔補修工機械集計Service;
-        private 桝上部_集計Service _桝上部集計Service;
-        private 内面被覆_集計Service _内面被覆集計Service;
 
         public void Export()
         {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.Entity;
 using 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削;

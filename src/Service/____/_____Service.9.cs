@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.DAC.Repository.Main;
 using 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Util;

@@ -6,7 +6,6 @@ using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.本
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Util.Response;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,10 +7,7 @@ using Newtonsoft.Json;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using Dapper;
-using 精算システム_維持補修.Model.Db.管きょ更生;
-using 精算システム_維持補修.Model.ViewModel.入力.断面;
 using 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
-using 精算システム_維持補修.Model.ExcelModel.入力画面.計算表.管内調査2;
 
 namespace 精算システム_維持補修.Service.入力画面
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using 精算システム_維持補修.Dao.Master;
-using 精算システム_維持補修.Imitation;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.EntityDataModel.工事データ;
 using 精算システム_維持補修.Model.ViewModel.単価の選択;

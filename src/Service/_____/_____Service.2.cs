@@ -6,7 +6,6 @@ using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Util;
 using System.Collections.Generic;
-using 精算システム_維持補修.Extensions;
 
 namespace 精算システム_維持補修.Service.桝取本入力
 {

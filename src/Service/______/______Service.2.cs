@@ -4,11 +4,8 @@ using 精算システム_維持補修.Model.EntityDataModel.Master.複合テー�
 using 精算システム_維持補修.Model.ExcelModel.工事情報.印刷;
 using 精算システム_維持補修.Model.ExcelModel.工事情報.選任届印刷;
 using 精算システム_維持補修.Model.ExcelModel.工事情報.写真帳印刷;
-using 精算システム_維持補修.Model.ViewModel.複数項目;
 using 精算システム_維持補修.Model.ViewModel.工事情報;
 using 精算システム_維持補修.Dao.Master;
-using 精算システム_維持補修.Dao.Master.複合テーブル;
-using 精算システム_維持補修.Imitation;
 using 精算システム_維持補修.Dao.工事情報;
 using 精算システム_維持補修.Model.ViewModel.単価の選択;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;

@@ -6,7 +6,6 @@ using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using System.Linq;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Annotation;
 using 精算システム_維持補修.Model;
 using 精算システム_維持補修.Util;
 

@@ -1,8 +1,6 @@
 using System;
-using 精算システム_維持補修.Dao.Master.表単価村Dao;
 using 精算システム_維持補修.Model.ViewModel.単価の選択;
 using 精算システム_維持補修.Model.ViewModel.単価の選択.Tag;
-using 精算システム_維持補修.Model.ViewModel.表単価村;
 using 精算システム_維持補修.Util;
 
 namespace 精算システム_維持補修.Service.パスワード入力

@@ -7,7 +7,6 @@ using 精算システム_維持補修.Service.Log;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using PFUtil = 精算システム_維持補修.Util.舗装Util;
-using static 精算システム_維持補修.Const.CommonConst;
 
 namespace 精算システム_維持補修.Service.桝上部計算実行
 

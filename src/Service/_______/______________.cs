@@ -1,17 +1,10 @@
 using Dapper;
 using System.Collections.Generic;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.ViewModel.計算実行.入力値補足;
-using 精算システム_維持補修.Model.ViewModel.計算実行.復旧工事;
-using 精算システム_維持補修.Model.ViewModel.計算実行.工事費;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
 using 精算システム_維持補修.Util.Extension;
 
-using 精算システム_維持補修.Model.ViewModel.計算実行.その他;
-using 精算システム_維持補修.Logic;
-using 精算システム_維持補修.Model.ViewModel.計算実行.掘削対象面積;
-using static 精算システム_維持補修.Logic.I02obei10bei30bei20Logic;
 
 namespace 精算システム_維持補修.Service.桝上部計算実行
 {

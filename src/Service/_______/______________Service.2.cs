@@ -1,6 +1,5 @@
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.EntityDataModel.Setting;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
@@ -16,7 +15,7 @@ using unvell.ReoGrid;
 
 namespace 精算システム_維持補修.Service.桝上部計算実行
 {
-    public class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
+    public partial class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
     {
         /// <summary>
         /// Builds the display formula lines, in order, for the result sheet. Each line embeds

@@ -3,7 +3,6 @@ using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
-using 精算システム_維持補修.Repository;
 using 精算システム_維持補修.Service.計算実行;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
@@ -12,7 +11,7 @@ using System.Collections.Generic;
 
 namespace 精算システム_維持補修.Service.桝上部計算実行
 {
-    public class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
+    public partial class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
     {
         private List<舗装版切断工> 舗装版切断工List作成(桝上部計算_計算諸元 計算諸元, 桝上部入力DataModel item)
         {

@@ -10,7 +10,7 @@ using 精算システム_維持補修.Util.Extension;
 namespace 精算システム_維持補修.Service.桝上部計算実行
 {
   // EVENT：桝上部_即日仮復旧画面 計算実行時処理
-  public class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
+  public partial class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
   {
     #region Publicメソッド
 

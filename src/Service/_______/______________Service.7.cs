@@ -13,7 +13,7 @@ using 精算システム_維持補修.Const;
 using Dapper;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
-using 精算システム_維持補修.Const.ApplicationSettings;
+using static 精算システム_維持補修.Const.ApplicationSettings;
 
 namespace 精算システム_維持補修.Service.桝上部計算実行
 {

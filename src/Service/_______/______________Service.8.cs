@@ -4,7 +4,6 @@ using System.Linq;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;
-using 精算システム_維持補修.Model.ViewModel.桝上部復元;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
 using 精算システム_維持補修.Util;

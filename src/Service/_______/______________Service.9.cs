@@ -12,7 +12,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
     /// Builds the save data for catch-basin tops repaired with same-day temporary restoration,
     /// walking each work-item category of every record in a fixed order.
     /// </summary>
-    public class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
+    public partial class 桝上部_即日仮復旧_計算実行Service : 計算BaseService
     {
         /// <summary>
         /// 清算値保存データ作成

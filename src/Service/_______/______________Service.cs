@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
-using 精算システム_維持補修.Service.データレコード;
 using System;
 using System.Linq;
 using 精算システム_維持補修.Service.計算実行;

@@ -3,8 +3,6 @@ using System.Linq;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;
-using 精算システム_維持補修.Model.ViewModel.共通.外構工事状況入力;
-using 精算システム_維持補修.Model.ViewModel.関連補修工事.タイプ_外構工事30資料添付;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
 using 精算システム_維持補修.Properties;
 using 精算システム_維持補修.Util;

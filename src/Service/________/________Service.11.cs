@@ -15,8 +15,6 @@ using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.�
 using System.Windows.Forms;
 using 精算システム_維持補修.Util.Extension;
 using unvell.ReoGrid.DataFormat;
-using 精算システム_維持補修.Util.Enum;
-using 精算システム_維持補修.Util.excel;
 
 namespace 精算システム_維持補修.Service.舗装集計計算実行
 {

@@ -14,7 +14,6 @@ using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
 using 精算システム_維持補修.Service.計算実行;
 using 精算システム_維持補修.Service.Log;
-using 精算システム_維持補修.UI.PopUp.ModulHead;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 

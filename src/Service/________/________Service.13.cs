@@ -3,16 +3,8 @@ using Microsoft.Win32;
 using System;
 using System.Linq;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Library;
 using 精算システム_維持補修.Model;
-using 精算システム_維持補修.Model.DB;
-using 精算システム_維持補修.Model.DTO.機会共通;
-using 精算システム_維持補修.Model.ViewModel.機械共通;
-using 精算システム_維持補修.Model.ViewModel.サブEX;
-using 精算システム_維持補修.Model.ViewModel.詳細検索;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行;
-using 精算システム_維持補修.Model.ViewModel.積算_工事書作成;
-using 精算システム_維持補修.Model.ViewModel.土木舗装共通;
 using 精算システム_維持補修.Service.Log;
 
 namespace 精算システム_維持補修.Service.舗装集計計算実行

@@ -6,14 +6,12 @@ using System.Linq;
 using System.Windows.Forms;
 using System;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Controller;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Util;
-using static 精算システム_維持補修.Service.仮復旧Service;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 
 namespace 精算システム_維持補修.Service.舗装集計先の選択

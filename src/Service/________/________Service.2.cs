@@ -7,17 +7,10 @@ using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
-using 精算システム_維持補修.Util.定数;
-using 精算システム_維持補修.Model.Dao.Base;
-using 精算システム_維持補修.Model.ViewModel.全体情報.管理者;
 using 精算システム_維持補修.Model.ViewModel.計算実行.Tag;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.数量;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
-using 精算システム_維持補修.Util.Base.Object;
-using static 精算システム_維持補修.Util.UnitDefine;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Util.Base.StaticObject;
 using 精算システム_維持補修.Util;
 
 namespace 精算システム_維持補修.Service.舗装集計計算実行

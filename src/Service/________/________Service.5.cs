@@ -1,6 +1,6 @@
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Const.ApplicationSettings;
-using 精算システム_維持補修.Const.CommonConst;
+using static 精算システム_維持補修.Const.ApplicationSettings;
+using static 精算システム_維持補修.Const.CommonConst;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;

@@ -11,12 +11,8 @@ using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.標準;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
-using 精算システム_維持補修.Model.ViewModel.計算実行.詳細;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.ValueObject.Master;
-using 精算システム_維持補修.DataAccess.Master.Master;
 
 using 精算システム_維持補修.Properties;
 
@@ -25,21 +21,11 @@ using EntityDataModel = 精算システム_維持補修.Model.EntityDataModel;
 
 
 using 精算システム_維持補修.Model.EntityDataModel;
-using 精算システム_維持補修.Util.帳票;
 
-using 精算システム_維持補修.Model.Builder.Output;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Util.FormatProvider;
-using 精算システム_維持補修.Model.ValueObject;
-using 精算システム_維持補修.Model.Builder.Constructor;
-using 精算システム_維持補修.Model.ViewModel.Output;
-using 精算システム_維持補修.Model.ViewModel.Output.Header;
-using 精算システム_維持補修.Model.EntityDataModel.Calc;
 
-using 精算システム_維持補修.Model.ViewModel.水道舗装施設単価入力;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
-using 精算システム_維持補修.Const.CommonConst_計画.コードMaster;
 
 namespace 精算システム_維持補修.Service.舗装集計計算実行
 {

@@ -5,11 +5,9 @@ using System.Data.SqlClient;
 using System.Linq;
 
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.DataModel.Search;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
-using 精算システム_維持補修.Service.資料作成;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 

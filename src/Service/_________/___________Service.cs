@@ -1,13 +1,11 @@
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削計算実行;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削;
-using 精算システム_維持補修.Model.ViewModel.入力画面.ListViewItem;
 using 精算システム_維持補修.Model.ViewModel.計算実行.Tag;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
 using 精算システム_維持補修.Service.計算実行;
-using 精算システム_維持補修.Service.入力;
 using 精算システム_維持補修.Service.入力画面;
 using 精算システム_維持補修.Util.Extension;
 using System;
@@ -17,7 +15,6 @@ using System.Linq;
 using unvell.ReoGrid;
 using 精算システム_維持補修.Service.Log;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
-using 精算システム_維持補修.Model.ViewModel.道路補修小権;
 
 namespace 精算システム_維持補修.Service.人孔補修工開削計算
 {

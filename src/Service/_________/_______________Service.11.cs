@@ -5,23 +5,14 @@ using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
-using 精算システム_維持補修.Service.CIVIL_Data;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Const.Master;
 using 精算システム_維持補修.Service.計算実行;
 using static 精算システム_維持補修.Util.計算Util;
 using static 精算システム_維持補修.Const.CommonConst;
-using System.Collections.Immutable;
-using 精算システム_維持補修.Const.メニュー;
 using 精算システム_維持補修.Service.Log;
-using 精算システム_維持補修.Service.SAMネットワークアクセス;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
-using 精算システム_維持補修.Const.計算実行;
 using System.Diagnostics.Eventing.Reader;
-using 精算システム_維持補修.Service_WPF;
-using static 精算システム_維持補修.Util.計算Util._0_0_0特殊処理.標準活用;
-using static 精算システム_維持補修.Util.計算Util._0_0_0特殊処理.即日復旧;
 using 計算ValidateKey = System.ValueTuple<string, string, string, 精算システム_維持補修.Const.CommonConst.計算Key, string>;
 
 namespace 精算システム_維持補修.Service.人孔補修工開削計算

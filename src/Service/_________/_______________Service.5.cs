@@ -14,7 +14,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
     /// <summary>
     /// 人孔補修工開削_掘削計算実行サービス
     /// </summary>
-    public class 人孔補修工開削_掘削_計算実行Service : 計算BaseService
+    public partial class 人孔補修工開削_掘削_計算実行Service : 計算BaseService
     {
         /// <summary>
         /// 掘削工_路床掘削の計算

@@ -15,7 +15,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
     /// carries its formula in words, the same formula with numbers, and the result to three
     /// decimals.
     /// </summary>
-    public class 人孔補修工開削_掘削_計算実行Service : 計算実行.計算BaseService
+    public partial class 人孔補修工開削_掘削_計算実行Service : 計算実行.計算BaseService
     {
         /// <summary>
         /// Returns backfill rows for a repair range, each followed by a matching improved-soil

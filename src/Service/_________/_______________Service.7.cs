@@ -4,7 +4,6 @@ using System.Data;
 using Dapper;
 using System.Linq;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.ViewModel.管口補修工開削;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削;

@@ -11,7 +11,7 @@ using 精算システム_維持補修.Util.Extension;
 
 namespace 精算システム_維持補修.Service.人孔補修工開削計算
 {
-    public class 人孔補修工開削_掘削_計算実行Service : 計算BaseService
+    public partial class 人孔補修工開削_掘削_計算実行Service : 計算BaseService
     {
         #region 復旧
 

@@ -10,7 +10,6 @@ using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Service.計算実行;
-using 精算システム_維持補修.Service.数量;
 using 精算システム_維持補修.Util;
 
 namespace 精算システム_維持補修.Service.人孔補修工開削計算

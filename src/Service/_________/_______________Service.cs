@@ -5,7 +5,6 @@ using 精算システム_維持補修.Model;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工開削計算実行;
-using 精算システム_維持補修.Repository;
 using 精算システム_維持補修.Service.計算実行;
 using 精算システム_維持補修.Util.Extension;
 

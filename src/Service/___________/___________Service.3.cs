@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using 精算システム_維持補修.Dao.Master.工期短縮分類Dao;
 using 精算システム_維持補修.Dao.お客様サービス課長登録;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.お客様サービス課長登録;

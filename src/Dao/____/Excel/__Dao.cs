@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using 精算システム_維持補修.Model.ExcelModel.工事情報.印刷;
 using OfficeOpenXml;
-using 精算システム_維持補修.Common;
-using static 精算システム_維持補修.Common.定数Manager;
 
 namespace 精算システム_維持補修.Dao.工事情報.Excel
 {

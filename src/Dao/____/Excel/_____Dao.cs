@@ -1,7 +1,5 @@
 using OfficeOpenXml;
-using 精算システム_維持補修.Common;
 using 精算システム_維持補修.Model.ExcelModel.工事情報.選任届印刷;
-using static 精算システム_維持補修.Common.定数Manager;
 
 namespace 精算システム_維持補修.Dao.工事情報.Excel
 {

@@ -5,8 +5,6 @@ using unvell.ReoGrid;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using static 精算システム_維持補修.Const.CommonConst;
-using static 精算システム_維持補修.ModelConst;
-using static 精算システム_維持補修.Const.Write;
 using unvell.ReoGrid.Formula;
 using 精算システム_維持補修.Const;
 

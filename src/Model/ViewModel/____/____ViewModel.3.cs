@@ -1,6 +1,4 @@
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Logic;
-using static 精算システム_維持補修.Const.CommonConst;
 
 namespace 精算システム_維持補修.Model.ViewModel.工事情報
 {

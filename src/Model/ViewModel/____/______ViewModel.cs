@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Lib;
 using 精算システム_維持補修.Model.EntityDataModel.工事データ;
-using 精算システム_維持補修.Model.ViewModel.検索入力;
 using 精算システム_維持補修.Model.ViewModel.陥没調査計算実行;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.計算結果;
-using 精算システム_維持補修.Model.ViewModel.舗装構成;
 
 namespace 精算システム_維持補修.Model.ViewModel.陥没調査
 {

@@ -1,4 +1,3 @@
-using 精算システム_維持補修.Model.ViewModel.修理履歴表;
 using System.Collections.Generic;
 
 namespace 精算システム_維持補修.Model.ViewModel.桝上部集計

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using static 精算システム_維持補修.Const.CommonConst;
 
 namespace 精算システム_維持補修.Model.ViewModel.単価の選択
 {

@@ -1,6 +1,5 @@
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.計算タイプ.桝_取付管_本管補修工;
-using static 精算システム_維持補修.Const.CommonConst;
 
 namespace 精算システム_維持補修.Model.ViewModel.計算タイプ
 {

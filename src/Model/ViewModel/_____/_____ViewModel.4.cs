@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
-using static 精算システム_維持補修.Const.CommonConst;
 
 namespace 精算システム_維持補修.Model.ViewModel.桝上部入力
 {

@@ -1,5 +1,3 @@
-using 精算システム_維持補修.Common;
-using 精算システム_維持補修.Model.ViewModel.修理履歴表;
 using System;
 using System.Collections.Generic;
 

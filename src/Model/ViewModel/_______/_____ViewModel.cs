@@ -1,4 +1,3 @@
-using 精算システム_維持補修.Common;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
-using static 精算システム_維持補修.Const.CommonConst;
-using static 精算システム_維持補修.ModelConst;
-using static 精算システム_維持補修.Const.Write;
 using unvell.ReoGrid.Formula;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;
 using 精算システム_維持補修.Const;

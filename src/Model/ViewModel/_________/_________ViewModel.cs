@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using 精算システム_維持補修.Model.ViewModel.一般;
 
 namespace 精算システム_維持補修.Model.ViewModel.人孔補修工機械集計
 {

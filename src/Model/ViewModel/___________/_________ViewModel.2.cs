@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Model.DataModel.共通;
-using 精算システム_維持補修.Model.ViewModel.一般;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 
 namespace 精算システム_維持補修.Model.ViewModel.人孔補修工機械計算実行

@@ -1,12 +1,10 @@
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.ViewModel.Base;
 using System.Collections.Generic;
 using System.Linq;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Util.新工法;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ;

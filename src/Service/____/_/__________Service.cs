@@ -5,13 +5,8 @@ using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
-using 精算システム_維持補修.Util.ExtensionDapper;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
-using 精算システム_維持補修.Model.ViewModel.管取本入力;
-using 精算システム_維持補修.Util.十分;
-using 精算システム_維持補修.Model.ViewModel.共通;
-using CommonLibrary.Util;
 
 namespace 精算システム_維持補修.Service.計算実行.桝 {
     public class セットバック舗装計算Service : 断面計算BaseService {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Const.ApplicationSettings;
+using static 精算システム_維持補修.Const.ApplicationSettings;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;

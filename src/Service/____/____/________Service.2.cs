@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using 精算システム_維持補修.Const;
-using 精算システム_維持補修.Const.CommonConst;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;

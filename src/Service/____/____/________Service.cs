@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
-using 精算システム_維持補修.Model.EntityDataModel.Temp;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
+using 計算諸元データ = 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ;
 
 namespace 精算システム_維持補修.Service.計算実行.本管断面
 {

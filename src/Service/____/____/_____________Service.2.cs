@@ -3,7 +3,6 @@ using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ.取付管断面;
-using 精算システム_維持補修.Model.ViewModel.桝取取付入力;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;

@@ -8,7 +8,6 @@ using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
-using 精算システム_維持補修.Model.Services;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Const;

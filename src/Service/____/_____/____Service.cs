@@ -9,10 +9,8 @@ using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ.取付管断面;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
-using 精算システム_維持補修.Service.計算実行.明細_内訳;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
-using static 精算システム_維持補修.Const.CommonConst;
 
 namespace 精算システム_維持補修.Service.計算実行.取付管断面
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.諸元;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ.人孔;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Util;
-using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.共通;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Util.Extension;
-using 精算システム_維持補修.Const.EntityConst;
-using 精算システム_維持補修.Model.ViewModel.地上再delete要.工事情報;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
 
 namespace 精算システム_維持補修.Service.陥没調査計算実行.計算実行

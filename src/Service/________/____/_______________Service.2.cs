@@ -7,9 +7,9 @@ using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
-using 精算システム_維持補修.Repository.DataAccess;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
+using 計算諸元データ = 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ;
 
 namespace 精算システム_維持補修.Service.陥没調査計算実行.計算実行
 {

@@ -1,8 +1,6 @@
 using OfficeOpenXml;
 using System.Linq;
-using 精算システム_維持補修.Common;
 using 精算システム_維持補修.Model.ExcelModel.工事情報.写真帳印刷;
-using static 精算システム_維持補修.Common.定数Manager;
 
 
 namespace 精算システム_維持補修.Dao.工事情報.Excel.写真帳印刷

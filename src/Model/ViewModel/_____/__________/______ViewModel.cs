@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using static 精算システム_維持補修.Const.CommonConst;
-using static 精算システム_維持補修.Const.四捨五入;
 
 namespace 精算システム_維持補修.Model.ViewModel.計算タイプ.本復旧単独_舗装集計
 {
