@@ -306,7 +306,7 @@ namespace 精算システム_維持補修
             worksheet.Ranges["B1:B1"].Style.BackColor = ReoGridSttings.グレー;
 
             //文字列を入力させない小数点表示設定
-            worksheet.SetRangeDataFormat(9, 1, 1, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            worksheet.SetRangeDataFormat(9, 1, 1, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
 
             worksheet.Ranges[1, 1, 2, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;   // 補修名称・舗装構成番号を中央揃え
             worksheet.Ranges[9, 1, 1, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;    // 施工径を中央揃え
@@ -464,7 +464,7 @@ namespace 精算システム_維持補修
             worksheet.Ranges["A12:E12"].Style.BackColor = ReoGridSttings.薄紫;
 
             //文字列を入力させない小数点表示設定
-            worksheet.SetRangeDataFormat(8, 1, 1, 1, DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
+            worksheet.SetRangeDataFormat(8, 1, 1, 1, unvell.ReoGrid.DataFormat.CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
 
             worksheet.Ranges[8, 1, 1, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
 

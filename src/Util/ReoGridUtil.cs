@@ -12,9 +12,9 @@ using unvell.ReoGrid.Events;
 
 namespace 精算システム_維持補修.Util
 {
-    public class ReoGridUtil
+    public static class ReoGridUtil
     {
-        public static void DefaultSettings(ReoGridControl rg, int rows, int columns)
+        public static void DefaultSettings(this ReoGridControl rg, int rows, int columns)
         {
             rg.SetSettings(WorkbookSettings.ReadOnly_FreezeEditFocus, false);
 
@@ -169,7 +169,7 @@ namespace 精算システム_維持補修.Util
         /// </summary>
         /// <param name="sheet">ワークシート</param>
         /// <returns>変換された値</returns>
-        public static object[,] ReoGridConvertToArray(Worksheet sheet)
+        public static object[,] ReoGridConvertToArray(this Worksheet sheet)
         {
             RangePosition range = new RangePosition(1, 1, sheet.Rows, 10);
 
