@@ -23,6 +23,12 @@ public class JetDataTests
         return dir;
     }
 
+    /// <summary>Start appends to the unit-price trees, so the tests that only need the paths start once.</summary>
+    private static void 起動済み()
+    {
+        if (AppConfig.DBDirPath == null) AppConfig.Start();
+    }
+
     [Fact]
     public void 起動時に設定とマスターを読み単価ツリーを作る()
     {
@@ -44,7 +50,7 @@ public class JetDataTests
     [InlineData(true)]
     public void DataBasePatchは無い列だけを一度足す(bool 列あり)
     {
-        AppConfig.Start();
+        起動済み();
         var data = TempDir();
         Directory.CreateDirectory(Path.Combine(data, "P"));
         File.Copy(Path.Combine(AppConfig.AppCurrentDirPath, "Def", "Database", AppConfig.工事データDBName), Path.Combine(data, "P", AppConfig.工事データDBName));
@@ -77,7 +83,7 @@ public class JetDataTests
     [Fact]
     public void 舗装構成Daoの登録はMAX_IDで詳細を見出しに結ぶ()
     {
-        AppConfig.Start();
+        起動済み();
         var shipped = AppConfig.DBDirPath;
         var db = TempDir();
         File.Copy(Path.Combine(AppConfig.AppCurrentDirPath, "DB", AppConfig.舗装構成DBName), Path.Combine(db, AppConfig.舗装構成DBName));
