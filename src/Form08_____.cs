@@ -9,6 +9,7 @@ using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Model.ViewModel.計算タイプ;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
+using 精算システム_維持補修.Service.計算タイプ選択;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Util.UI;
 
