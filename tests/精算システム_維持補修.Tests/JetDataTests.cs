@@ -75,9 +75,8 @@ namespace 精算システム_維持補修.Tests
                 conn.Open();
                 foreach (var col in new[] { "汚水上部ます_打ち消し", "他企業復旧調整費を使用する" })
                     Assert.Equal(1, conn.GetSchema("Columns", new[] { null, null, "工事情報", col }).Rows.Count);
-                var row = conn.QuerySingle("SELECT [維補第号], [他企業復旧調整費を使用する] AS F FROM [工事情報]");
-                Assert.Equal("12", (string)row.維補第号);
-                Assert.False(Convert.ToBoolean(row.F));
+                Assert.Equal("12", conn.ExecuteScalar<string>("SELECT [維補第号] FROM [工事情報]"));
+                Assert.False(conn.ExecuteScalar<bool>("SELECT [他企業復旧調整費を使用する] FROM [工事情報]"));
             }
             AppConfig.DataDirPath = AppConfig.DefaultDataDirPath;
         }
