@@ -5,12 +5,12 @@ using System.Linq;
 
 namespace 精算システム_維持補修.Util
 {
-    public class 計算Util
+    public static class 計算Util
     {
         /// <summary>
         /// 延長計算
         /// </summary>
-        public static decimal 延長計算(decimal w, decimal x)
+        public static decimal 延長計算(this decimal w, decimal x)
         {
             // Every result here is cut to three decimals toward zero and parsed back to decimal,
             // e.g. 1.2345 × 2 = 2.469 and 1.23456 × 2 = 2.46912 → 2.469.
@@ -29,7 +29,7 @@ namespace 精算システム_維持補修.Util
             return (半径 * 半径 * System.Math.PI.ToString().ConvertToDecimal()).ConvertTo3DP_Str(ApplicationSettings.小数の扱い.小数点第4位以下切り捨て).ConvertToDecimal();
         }
 
-        public static decimal 体積計算(decimal a, decimal v)
+        public static decimal 体積計算(this decimal a, decimal v)
         {
             return (a * v).ConvertTo3DP_Str(ApplicationSettings.小数の扱い.小数点第4位以下切り捨て).ConvertToDecimal();
         }
@@ -67,7 +67,7 @@ namespace 精算システム_維持補修.Util
             var 消費税 = CacheDataStore.消費税List.OrderByDescending(d => d.ID).First().消費税;
             return System.Math.Truncate(金額 * 消費税);
         }
-        public static decimal 合算(decimal a, decimal b)
+        public static decimal 合算(this decimal a, decimal b)
         {
             return (a + b).ConvertTo3DP_Str(ApplicationSettings.小数の扱い.小数点第4位以下切り捨て).ConvertToDecimal();
         }

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace 精算システム_維持補修.Util
 {
-    public class 名称Util
+    public static class 名称Util
     {
         /// <summary>
         /// コンボボックスの選択された名称を取得する
@@ -122,7 +122,7 @@ namespace 精算システム_維持補修.Util
             return 舗装名称取得(舗装code);
         }
 
-        public static string 桝路面状況名称の取得(int 路面状況コード)
+        public static string 桝路面状況名称の取得(this int 路面状況コード)
         {
             // This table differs from the 取付管 and 本管 tables. Here 0 means 桝, and 舗装(歩) is -1. Any
             // code outside -1 to 4 also gives 舗装(歩), so an unknown code cannot be told apart from
@@ -146,7 +146,7 @@ namespace 精算システム_維持補修.Util
             }
         }
 
-        public static string 取付管路面状況名称の取得(int 路面状況コード)
+        public static string 取付管路面状況名称の取得(this int 路面状況コード)
         {
             // Codes outside 0 to 10 fall back to 舗装(歩), the same text as code 0. A caller cannot
             // detect an unknown code from the result.
@@ -179,7 +179,7 @@ namespace 精算システム_維持補修.Util
             }
         }
 
-        public static string 本管路面状況名称の取得(int 路面状況コード)
+        public static string 本管路面状況名称の取得(this int 路面状況コード)
         {
             // This mapping is the same as 取付管路面状況名称の取得 for every code. If one table changes, check
             // whether the other should change too.

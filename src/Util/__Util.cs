@@ -7,7 +7,7 @@ using 精算システム_維持補修.Model.EntityDataModel.Master;
 
 namespace 精算システム_維持補修.Util
 {
-    public partial class 単価Util
+    public static partial class 単価Util
     {
         /// <summary>
         /// 単価情報が見つからないとき返却用
@@ -54,7 +54,7 @@ namespace 精算システム_維持補修.Util
         /// </summary>
         /// <param name="単価コード"></param>
         /// <returns></returns>
-        public static string CIVILコードの取得(string 単価コード)
+        public static string CIVILコードの取得(this string 単価コード)
         {
             try
             {
@@ -96,7 +96,7 @@ namespace 精算システム_維持補修.Util
         /// </summary>
         /// <param name="CIVILコード"></param>
         /// <returns></returns>
-        public static string 単価名称の取得(string CIVILコード)
+        public static string 単価名称の取得(this string CIVILコード)
         {
             try
             {

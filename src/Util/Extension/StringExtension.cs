@@ -55,6 +55,19 @@ namespace 精算システム_維持補修.Util.Extension
             return null;
         }
 
+        /// <summary>
+        /// string.Format の短縮形
+        /// </summary>
+        public static string F(this string format, params object[] args)
+        {
+            return string.Format(format, args);
+        }
+
+        public static bool IsNullOrWhiteSpace(this string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
+
         public static string ConvertToString(this object value)
         {
             if (value != null)

@@ -2,13 +2,13 @@ using System.Windows.Forms;
 
 namespace 精算システム_維持補修.Util.UI
 {
-    public class FormUtil
+    public static class FormUtil
     {
         /// <summary>
         /// A form larger than the primary screen in either direction is maximised; AutoScroll is
         /// always turned on so content beyond the client area stays reachable.
         /// </summary>
-        public static void AdjustFormSize(Form form)
+        public static void AdjustFormSize(this Form form)
         {
             var primaryScreen = System.Windows.Forms.Screen.PrimaryScreen;
             var maxWidth = primaryScreen.Bounds.Width;
