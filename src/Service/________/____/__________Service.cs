@@ -284,7 +284,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             //添字25
             result.Add(new 埋戻工()
             {
-                Key = $"{CommonConst.計算Key.埋戻工_埋戻埋戻工}",
+                Key = CommonConst.計算Key.埋戻工_埋戻埋戻工,
                 タイプ = $"埋戻{Environment.NewLine}埋戻工",
                 計算式_文字 = Key値tank25,
                 計算式_数式 = 式tank25,
@@ -301,7 +301,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             //添字28
             result.Add(new 埋戻工()
             {
-                Key = $"{CommonConst.計算Key.埋戻工_埋戻運搬工}",
+                Key = CommonConst.計算Key.埋戻工_埋戻運搬工,
                 計算式_文字 = "埋戻運搬工＝埋戻工",
                 計算式_数式 = string.Empty,
                 式 = $"埋戻運搬工＝埋戻工",
