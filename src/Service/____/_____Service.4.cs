@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using 精算システム_維持補修.Util.Extension;
 
 namespace 精算システム_維持補修.Service.入力画面
 {
