@@ -230,7 +230,11 @@ namespace 精算システム_維持補修
                 下水道事務所 = lb下水道事務所.Text,
                 お客さまサービス課長 = lbお客さまサービス課長.Text
             };
-            _工事情報Service.お客様サービス課長呼出(viewModel);
+            // 出張所が未選択(-1)の場合は区の行がないため呼び出さない
+            if (viewModel.工事番号 > -1)
+            {
+                _工事情報Service.お客様サービス課長呼出(viewModel);
+            }
             lb下水道事務所.Text = viewModel.下水道事務所;
             lbお客さまサービス課長.Text = viewModel.お客さまサービス課長;
         }
