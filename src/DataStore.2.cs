@@ -59,17 +59,17 @@ namespace 精算システム_維持補修
                 if (item.種別.Equals(CommonConst.計算タイプ.桝_取付管_本管補修工.GetHashCode()))
                 {
                     // V_T_工×(V_T_桝取本詳細入力 = 1) 桝取本入力画面入力情報がlistに存在するフィルター
-                    if (登録情報DTO.桝取本詳細List.Any(c => c.桝取本ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.桝取本詳細List.Any(c => c.入力情報ID.Equals(item.入力情報ID)))
                     {
                         // Only the first matching detail row is used; any further rows with the
                         // same 桝取本ID are ignored.
-                        vm.桝取本入力 = new 桝取本入力ViewModel(登録情報DTO.桝取本詳細List.First(b => b.桝取本ID.Equals(item.入力情報ID)));
+                        vm.桝取本入力 = new 桝取本入力ViewModel(登録情報DTO.桝取本詳細List.First(b => b.入力情報ID.Equals(item.入力情報ID)));
                     }
 
                     // V_T_工_桝取断入力 桝取断面情報がlistに存在するフィルター
-                    if (登録情報DTO.桝断面List.Any(c => c.桝取本ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.桝断面List.Any(c => c.入力情報ID.Equals(item.入力情報ID)))
                     {
-                        foreach (var item桝断面 in 登録情報DTO.桝断面List.Where(b => b.桝取本ID.Equals(item.入力情報ID)))
+                        foreach (var item桝断面 in 登録情報DTO.桝断面List.Where(b => b.入力情報ID.Equals(item.入力情報ID)))
                         {
                             var vm桝断面 = new 桝断面ViewModel(item桝断面);
 
@@ -91,9 +91,9 @@ namespace 精算システム_維持補修
                     }
 
                     // V_T_工_取付入力 args.RowId == V_T_工_取付入力.桝取本ID
-                    if (登録情報DTO.取付管断面List.Any(b => b.桝取本ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.取付管断面List.Any(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
-                        foreach (var item取付管断面 in 登録情報DTO.取付管断面List.Where(b => b.桝取本ID.Equals(item.入力情報ID)))
+                        foreach (var item取付管断面 in 登録情報DTO.取付管断面List.Where(b => b.入力情報ID.Equals(item.入力情報ID)))
                         {
                             var vm取付管断面 = new 取付管断面ViewModel(item取付管断面);
 
@@ -110,9 +110,9 @@ namespace 精算システム_維持補修
                     }
 
                     // V_T_工_本管入力 args.RowId == V_T_工_本管入力.桝取本ID
-                    if (登録情報DTO.本管断面List.Any(b => b.桝取本ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.本管断面List.Any(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
-                        foreach (var item本管断面 in 登録情報DTO.本管断面List.Where(b => b.桝取本ID.Equals(item.入力情報ID)))
+                        foreach (var item本管断面 in 登録情報DTO.本管断面List.Where(b => b.入力情報ID.Equals(item.入力情報ID)))
                         {
                             var vm本管断面 = new 本管断面ViewModel(item本管断面);
 
@@ -268,10 +268,10 @@ namespace 精算システム_維持補修
                     vm.陥没調査入力 = new 陥没調査入力ViewModel() { 陥没調査入力DataModel = new List<陥没調査入力DataModel>() };
 
                     // 陥没調査入力情報がlistに存在する場合
-                    if (登録情報DTO.陥没調査List.Any(b => b.試験工事ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.陥没調査List.Any(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
                         vm.陥没調査入力.陥没調査入力DataModel = 登録情報DTO.陥没調査List
-                            .Where(b => b.試験工事ID.Equals(item.入力情報ID))
+                            .Where(b => b.入力情報ID.Equals(item.入力情報ID))
                             .Select(dm => new 陥没調査入力DataModel(dm))
                             .ToList();
 
@@ -312,10 +312,10 @@ namespace 精算システム_維持補修
                     vm.桝上部入力 = new 桝上部入力ViewModel() { 桝上部入力DataModel = new List<桝上部入力DataModel>() };
 
                     // V_T_工_桝上部 args.RowId == V_T_工_桝上部.試験工事ID
-                    if (登録情報DTO.桝上部List.Any(b => b.試験工事ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.桝上部List.Any(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
                         vm.桝上部入力.桝上部入力DataModel = 登録情報DTO.桝上部List
-                            .Where(b => b.試験工事ID.Equals(item.入力情報ID))
+                            .Where(b => b.入力情報ID.Equals(item.入力情報ID))
                             .Select(dm => new 桝上部入力DataModel(dm))
                             .ToList();
 
@@ -346,10 +346,10 @@ namespace 精算システム_維持補修
                     vm.内面被覆入力 = new 内面被覆入力ViewModel() { 内面被覆入力DataModel = new List<内面被覆入力DataModel>() };
 
                     // V_T_工_内面被覆 args.RowId == V_T_工_内面被覆.試験工事ID
-                    if (登録情報DTO.内面被覆List.Any(b => b.試験工事ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.内面被覆List.Any(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
                         vm.内面被覆入力.内面被覆入力DataModel = 登録情報DTO.内面被覆List
-                            .Where(b => b.試験工事ID.Equals(item.入力情報ID))
+                            .Where(b => b.入力情報ID.Equals(item.入力情報ID))
                             .Select(dm => new 内面被覆入力DataModel(dm))
                             .ToList();
                     }
@@ -361,10 +361,10 @@ namespace 精算システム_維持補修
                     vm.人孔補修工開削入力 = new 人孔補修工開削入力ViewModel() { 人孔補修工開削入力DataModel = new List<人孔補修工開削入力DataModel>() };
 
                     // V_T_工_人孔補修工開削 args.RowId == V_T_工_人孔補修工開削.試験工事ID
-                    if (登録情報DTO.人孔補修工開削List.Any(b => b.試験工事ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.人孔補修工開削List.Any(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
                         vm.人孔補修工開削入力.人孔補修工開削入力DataModel = 登録情報DTO.人孔補修工開削List
-                            .Where(b => b.試験工事ID.Equals(item.入力情報ID))
+                            .Where(b => b.入力情報ID.Equals(item.入力情報ID))
                             .Select(dm => new 人孔補修工開削入力DataModel(dm))
                             .ToList();
 
@@ -392,10 +392,10 @@ namespace 精算システム_維持補修
                     vm.人孔補修工機械入力 = new 人孔補修工機械入力ViewModel() { 人孔補修工機械入力DataModel = new List<人孔補修工機械入力DataModel>() };
 
                     // V_T_工_人孔補修工機械 args.RowId == V_T_工_人孔補修工機械.試験工事ID
-                    if (登録情報DTO.人孔補修工機械List.Any(b => b.試験工事ID.Equals(item.入力情報ID)))
+                    if (登録情報DTO.人孔補修工機械List.Any(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
                         vm.人孔補修工機械入力.人孔補修工機械入力DataModel = 登録情報DTO.人孔補修工機械List
-                            .Where(b => b.試験工事ID.Equals(item.入力情報ID))
+                            .Where(b => b.入力情報ID.Equals(item.入力情報ID))
                             .Select(dm => new 人孔補修工機械入力DataModel(dm))
                             .ToList();
 

@@ -8,7 +8,6 @@ using unvell.ReoGrid.Views;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Service.登録されている舗装データ呼出;
 using 精算システム_維持補修.Util;
-using Utility = 精算システム_維持補修.Util.Utility;
 
 namespace 精算システム_維持補修
 {

@@ -11,7 +11,6 @@ using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Service.登録されている舗装データ呼出;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.UI;
-using Utility = 精算システム_維持補修.Util.Utility;
 
 namespace 精算システム_維持補修
 {

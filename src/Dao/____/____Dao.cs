@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
 using Dapper;
-using consts = 精算システム_維持補修.Common.定数Manager;
 
 namespace 精算システム_維持補修.Dao.舗装構成
 {
