@@ -70,7 +70,8 @@ namespace 精算システム_維持補修.Tests
                             .FirstOrDefault(x => x != null && x != f.Text));
                         f.DialogResult = DialogResult.Yes;
                     }
-                    else answer?.Invoke(f);
+                    // Posted, so the timer (which does not tick inside its own Tick) answers what the answer opens.
+                    else if (answer != null) f.BeginInvoke(answer, f);
                 }
             };
             timer.Start();
