@@ -116,7 +116,7 @@ namespace 精算システム_維持補修
 
         private void bt新規追加_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(SystemMessage.ConfirmMsgAdd舗装集計, FormTitle.舗装集計先の選択, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) return;
+            if (MessageBox.Show(SystemMessage.ConfirmMsgAdd舗装集計, FormTitle.舗装集計先の選択, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
 
             this._舗装集計先の選択Service.新規追加(this._data, this.lv断面.Items);
             this.closeFlag = true;
@@ -127,7 +127,7 @@ namespace 精算システム_維持補修
         {
             if (this.lv舗装集計.SelectedItems.Count == 0) return;
             var selectData = this.lv舗装集計.SelectedItems[0];
-            if (MessageBox.Show(string.Format(SystemMessage.ConfirmMsgAdd舗装集計2, selectData.Text), FormTitle.舗装集計先の選択, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) return;
+            if (MessageBox.Show(string.Format(SystemMessage.ConfirmMsgAdd舗装集計2, selectData.Text), FormTitle.舗装集計先の選択, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
 
             this._舗装集計先の選択Service.既存の舗装集計に追加(this.lv断面.Items, selectData, this._data);
             this.closeFlag = true;
@@ -136,7 +136,7 @@ namespace 精算システム_維持補修
 
         private void bt上書き_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(SystemMessage.ConfirmMsgOverWrite, FormTitle.舗装集計先の選択, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) return;
+            if (MessageBox.Show(SystemMessage.ConfirmMsgOverWrite, FormTitle.舗装集計先の選択, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
 
             this._舗装集計先の選択Service.全て上書き(this._data, this.lv断面.Items);
             MessageBox.Show(SystemMessage.InfoMsg本復旧上書き完了, FormTitle.舗装集計先の選択, MessageBoxButtons.OK, MessageBoxIcon.Information);

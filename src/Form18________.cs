@@ -454,10 +454,10 @@ namespace 精算システム_維持補修
                 // overwritten next.
                 string oldCivilCode = vm.CIVILコード;
                 var dropDownSelect = 単価Util.計算実行用_区分の変更(vm.CIVILコード, 単価区分DropDown選択文字, 施工区分DropDown選択文字);
-                var costivilManager = dropDownSelect.単価edm;
+                var costivilManager = dropDownSelect.Item3;
                 vm.CIVILコード = costivilManager.CIVILコード;
                 vm.単価 = costivilManager.単価コード;
-                vm.単価区分 = dropDownSelect.単価区分;
+                vm.単価区分 = dropDownSelect.Item1;
                 vm.施工区分 = dropDownSelect.施工区分;
                 if (追加工種開始行 > cell.Row)
                 {

@@ -1,3 +1,4 @@
+using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel.舗装集計_本復旧単独_集計;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行;
@@ -18,7 +19,7 @@ namespace 精算システム_維持補修.Service.集計
         {
             model.舗装集計_本復旧単独_集計ViewModel vm = new model.舗装集計_本復旧単独_集計ViewModel();
 
-            if (data.計算タイプ == 計算タイプ.舗装集計)
+            if (data.計算タイプ == CommonConst.計算タイプ.舗装集計)
             {
                 // When no calculation result exists yet, the list is set to empty rather than
                 // null, so callers can always enumerate it.
@@ -45,13 +46,13 @@ namespace 精算システム_維持補修.Service.集計
 
         private void 集計(入力ListViewModel data, model.舗装集計_本復旧単独_集計ViewModel vm, bool is帳票系 = false)
         {
-            if (data.計算タイプ == 計算タイプ.舗装集計)
+            if (data.計算タイプ == CommonConst.計算タイプ.舗装集計)
             {
                 Dictionary<int, Dictionary<(string, string, string), decimal>> 舗装集計data = 舗装入力の単価別集計(data.舗装集計入力.舗装集計計算実行vm.計算DataList);
                 HashSet<(string 単価コード, string 単価区分, string 施工区分)> keyLst = KeyList作成(舗装集計data);
                 vm.集計DataModelList = Ajust(this.舗装集計(data.舗装集計入力.舗装集計計算実行vm.計算DataList, 舗装集計data, keyLst), is帳票系);
             }
-            else if (data.計算タイプ == 計算タイプ.本復旧単独)
+            else if (data.計算タイプ == CommonConst.計算タイプ.本復旧単独)
             {
                 Dictionary<int, Dictionary<(string, string, string), decimal>> 舗装集計data = 舗装入力の単価別集計(data.本復旧単独入力.舗装集計計算実行vm.計算DataList);
                 HashSet<(string 単価コード, string 単価区分, string 施工区分)> keyLst = KeyList作成(舗装集計data);

@@ -42,7 +42,7 @@ namespace 精算システム_維持補修.Service.舗装集計入力
         /// </summary>
         public object[] 斜め切断タイプComboBoxListData作成()
         {
-            return ComboBoxListData作成(斜め切断タイプComboBoxData取得(false)).ToArray();
+            return ComboBoxListData作成(ComboBoxUtil.ListConvertToDic(ComboBoxKey.Key斜め切断タイプ, false)).ToArray();
         }
 
         /// <summary>

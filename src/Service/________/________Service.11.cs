@@ -7,8 +7,6 @@ using CommonConst = 精算システム_維持補修.Const.CommonConst;
 using 計算実行Type = 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;
 using 単価Util = 精算システム_維持補修.Util.単価Util;
 using 計算Util = 精算システム_維持補修.Util.計算Util;
-using 切り方計算 = 精算システム_維持補修.Util.計算Util.切り方計算;
-using ExcelOutputUtil = 精算システム_維持補修.Util.excel.設計書ExcelOutputUtil;
 using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行;
 using 精算システム_維持補修.Model.ViewModel.舗装集計計算実行.タイプ;

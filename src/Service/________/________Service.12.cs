@@ -237,7 +237,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     // An item is kept if it has a settled value or a changed formula or unit
                     // price. Items whose key is Min are always left out.
                     foreach (var custObj in calc.仮復旧部_掘削工_路盤_砕石_掘削List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.仮復旧部), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "仮復旧部", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch(Exception)
                 {
@@ -246,7 +246,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 try
                 {
                     foreach (var custObj in calc.仮復旧部_舗装版破砕工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.仮復旧部), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "仮復旧部", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch (Exception)
                 {
@@ -255,7 +255,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 try
                 {
                     foreach (var custObj in calc.影響範囲部_掘削工_路盤_砕石List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.影響範囲部), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch (Exception)
                 {
@@ -264,7 +264,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 try
                 {
                     foreach (var custObj in calc.影響範囲部_掘削工_路盤_遮断砂List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.影響範囲部), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch (Exception)
                 {
@@ -273,7 +273,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 try
                 {
                     foreach (var custObj in calc.影響範囲部_舗装版破砕工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.影響範囲部), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch (Exception)
                 {
@@ -284,7 +284,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     // The index from Select is not used in the key, so two restoration items with
                     // equal Key and TypeName under one input ID still collide.
                     foreach (var (custObj, DataNo) in calc.舗装復旧List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min).Select((value, index) => (value, index)))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.舗装復旧), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "舗装復旧", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch (Exception)
                 {
@@ -293,7 +293,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 try
                 {
                     foreach (var custObj in calc.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.舗装版切断工), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "舗装版切断工", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch (Exception)
                 {
@@ -313,7 +313,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 try
                 {
                     foreach (var custObj in calc.関連補修工事List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.関連補修工事), custObj.Key, custObj.TypeName), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "関連補修工事", custObj.Key, custObj.TypeName), custObj);
                 }
                 catch (Exception)
                 {
@@ -325,7 +325,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     // flags and the Min exclusion do not apply here, and the CIVIL code takes the
                     // place of the type name in the key.
                     foreach (var custObj in calc.追加工種List.Where(a => !string.IsNullOrWhiteSpace(a.清算値)))
-                        calcs.Add((calc.舗装集計入力ID, nameof(calc.追加工種), custObj.Key, custObj.CIVILコード), custObj);
+                        calcs.Add((calc.舗装集計入力ID, "追加工種", custObj.Key, custObj.CIVILコード), custObj);
                 }
                 catch (Exception)
                 {

@@ -154,7 +154,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     //見た目の帳票出す上で変数を更新する（表層にAsを追加して単価取得しなおす
                     AsOrCo = "As";
                     単価情報 = 単価Util.単価情報の取得_舗装版破砕工(AsOrCo, 0.15M, item.単価区分CODE, item.施工区分CODE,
-                        CommonConst.計算タイプ.舗装集計, 補助工法を無視した厚さで補正取得する: true);
+                        CommonConst.計算タイプ.舗装集計, is補助工法: true);
                 }
 
                 // The normal crushing line is added only for As or concrete without ILB or special
