@@ -720,7 +720,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             // extra work list is left unchanged.
                             result.舗装集計_仮復旧面積DataModelList.AddRange(vmlist);
                             //断面と面積の紐づけ                            
-                            DataStore.断面舗装集計_紐付追加(vm桝断面.桝断面ID, 舗装集計Id);
+                            DataStore.断面舗装集計_紐付追加(vm桝断面.桝断面ID, result.舗装集計入力ID);
                         }
                         else
                         {
@@ -767,7 +767,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             result.舗装集計_仮復旧面積DataModelList.AddRange(vmlist1);
                             result.舗装集計_街きょ面積DataModelList.AddRange(vmlist2);
 
-                            DataStore.断面舗装集計_紐付追加(vm取付管断面.取付管断面ID, 舗装集計Id);
+                            DataStore.断面舗装集計_紐付追加(vm取付管断面.取付管断面ID, result.舗装集計入力ID);
                         }
                         else
                         {
@@ -814,7 +814,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             var vmlist2 = CreateInit_本管_街きょ面積DataList(vmList, data.タイトル);
                             result.舗装集計_仮復旧面積DataModelList.AddRange(vmlist1);
                             result.舗装集計_街きょ面積DataModelList.AddRange(vmlist2);
-                            DataStore.断面舗装集計_紐付追加(vm本管断面.本管断面ID, 舗装集計Id);
+                            DataStore.断面舗装集計_紐付追加(vm本管断面.本管断面ID, result.舗装集計入力ID);
 
                         }
                         else
@@ -862,7 +862,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             var vmlist2 = CreateInit_陥没調査_街きょ面積DataList(vmList);
                             result.舗装集計_仮復旧面積DataModelList.AddRange(vmlist1);
                             result.舗装集計_街きょ面積DataModelList.AddRange(vmlist2);
-                            DataStore.断面舗装集計_紐付追加(vm陥没調査断面.陥没調査断面ID, 舗装集計Id);
+                            DataStore.断面舗装集計_紐付追加(vm陥没調査断面.陥没調査断面ID, result.舗装集計入力ID);
                         }
                         else
                         {
@@ -1277,13 +1277,12 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
 
                 //断面のIDを使って紐づけた舗装集計IDを探す
+                if (!DataStore.断面舗装集計_紐付確認_断面ID(断面のID)) continue;
                 var 舗装集計Id = DataStore.断面舗装集計_断面紐付舗装集計ID取得(断面のID);
 
                 //舗装集計Idを使って舗装構成や工種集計を取得する
                 var 結果の舗装集計 = DataStore.入力情報_保存データ呼出().Where(a => a.Value.計算タイプ == CommonConst.計算タイプ.舗装集計).Select(a => a.Value.舗装集計入力).SelectMany(a => a.舗装集計入力DataModelList).Where(a => a.舗装集計入力ID == 舗装集計Id).FirstOrDefault();
 
-                // A null result also covers links made by 既存の舗装集計に追加 to an ID that no total
-                // carries.
                 if (結果の舗装集計 != null)
                 {
                     //舗装集計と断面からモデルを作成して差し替え
