@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using unvell.ReoGrid;
+using Xunit;
+using 精算システム_維持補修.Const;
+using 精算システム_維持補修.Model.ViewModel.入力画面;
+using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
+using 精算システム_維持補修.Model.ViewModel.桝取本入力;
+using 精算システム_維持補修.Model.ViewModel.舗装構成;
+using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
+using 精算システム_維持補修.Service.集計;
+using 精算システム_維持補修.Util.Extension;
+
+namespace 精算システム_維持補修.Tests
+{
+    /// <summary>
+    /// Jobs 12, 20, 27 and 28: Form07 (input saved on closing), Form18 (計算実行 from the input and the
+    /// 単価 master), the 集計 of its sheet, and Form17 (a 桝取本 calculation's sections sent to a
+    /// 舗装集計: new, added, overwritten), on the DataStore state the main screen leaves.
+    /// </summary>
+    public class 舗装集計Tests
+    {
+        public 舗装集計Tests()
+        {
+            if (AppConfig.DBDirPath == null) AppConfig.Start();
+            DataStore.データ初期化();
+        }
+
+        private static void Call(object form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static Worksheet Grid(Form form, string name) => ((ReoGridControl)form.Controls.Find(name, true).Single()).CurrentWorksheet;
+
+        /// <summary>Runs act; every message box that opens meanwhile is answered Yes and its text kept.</summary>
+        private static List<string> 操作(Action act)
+        {
+            var messages = new List<string>();
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToList())
+                {
+                    messages.Add(f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))
+                        .FirstOrDefault(x => x != null && x != f.Text));
+                    f.DialogResult = DialogResult.Yes;
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return messages;
+        }
+
+        /// <summary>密粒度As (M_21 コード 1, CIVIL-10-026 緊急昼) 50mm as the 本復旧 surface.</summary>
+        private static 舗装構成ViewModel 舗装(string 地区名 = "千代田区", string 識別番号 = "T1") => new 舗装構成ViewModel
+        {
+            地区名 = 地区名,
+            舗装識別番号 = 識別番号,
+            舗装名称 = "車道標準",
+            歩車道区分_車道 = true,
+            舗装構成_本復旧 = new 舗装構成DataModel { 表層1_名称CODE = "1", 表層1_厚 = "50" },
+        };
+
+        private static 入力ListViewTag 舗装集計を登録(CommonConst.舗装集計入力画面Mode mode)
+        {
+            var vm = new 舗装集計入力ViewModel { 備考 = "舗装集計" };
+            vm.舗装集計入力DataModelList.Add(new 舗装集計入力DataModel
+            {
+                舗装集計入力ID = Guid.NewGuid().ToString(),
+                タイトル = "車道",
+                復旧タイプCODE = (int)CommonConst.復旧タイプ.仮_本,
+                自己負担率 = "100",
+                舗装構成 = 舗装(),
+            });
+            if (mode == CommonConst.舗装集計入力画面Mode.舗装集計)
+            {
+                return new 入力ListViewTag(DataStore.舗装集計入力_追加(vm), CommonConst.計算タイプ.舗装集計, 入力ListViewTag.LevelEnum.大項目, "舗装集計");
+            }
+            var key = Guid.NewGuid().ToString();
+            DataStore.入力情報_保存(key, new 入力ListViewModel { タイトル = "本復旧単独", 計算タイプ = CommonConst.計算タイプ.本復旧単独, 本復旧単独入力 = vm });
+            return new 入力ListViewTag(key, CommonConst.計算タイプ.本復旧単独, 入力ListViewTag.LevelEnum.大項目, "本復旧単独");
+        }
+
+        private static 舗装集計入力ViewModel 保存データ(入力ListViewTag tag) =>
+            tag.Type == CommonConst.計算タイプ.舗装集計 ? DataStore.舗装集計入力_保存データ呼出(tag.Key) : DataStore.本復旧単独入力_保存データ呼出(tag.Key);
+
+        /// <summary>Own 仮復旧 2×10 and another company's 1×5 (rate 20/25), a 舗装復旧 2×10 with 12 m of cut, 3 m of L形側溝.</summary>
+        private static void 入力する(Form07舗装集計入力 form)
+        {
+            var 仮 = Grid(form, "rg仮復旧面積_0");
+            仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+            仮[3, 1] = "他社"; 仮[3, 2] = "他企業"; 仮[3, 3] = "1"; 仮[3, 4] = "5";
+            var 舗 = Grid(form, "rg舗装復旧_0");
+            舗[2, 1] = "車道"; 舗[2, 2] = "2"; 舗[2, 3] = "10"; 舗[2, 18] = "12";
+            var 関 = Grid(form, "rg関連補修工事_0");
+            関[2, 1] = "L形側溝 250B"; 関[2, 2] = "3";
+        }
+
+        [Theory]
+        [InlineData(CommonConst.舗装集計入力画面Mode.舗装集計)]
+        [InlineData(CommonConst.舗装集計入力画面Mode.本復旧単独)]
+        public void Form07の入力は閉じると保存され開き直すと戻る(CommonConst.舗装集計入力画面Mode mode)
+        {
+            var tag = 舗装集計を登録(mode);
+            using (var form = new Form07舗装集計入力(tag, mode))
+            {
+                入力する(form);
+                Call(form, "bt終了_Click");
+            }
+
+            var dm = 保存データ(tag).舗装集計入力DataModelList.Single();
+            Assert.Equal("80.00", dm.自己負担率);
+            Assert.Equal(new[] { ("桝-1", "", "2", "10", 20m), ("他社", "他企業", "1", "5", 5m) },
+                dm.舗装集計_仮復旧面積DataModelList.Select(a => (a.施工箇所, a.他企業チェック, a.幅, a.延長, a.仮復旧_面積.ConvertToDecimal())));
+            var 舗装復旧 = dm.舗装集計_舗装復旧DataModelList.Single();
+            Assert.Equal(("車道", 20m, 16m, 12m, 9.6m), (舗装復旧.施工箇所, 舗装復旧.舗装復旧_面積.ConvertToDecimal(), 舗装復旧.自己負担_面積.ConvertToDecimal(), 舗装復旧.切断延長.ConvertToDecimal(), 舗装復旧.自己負担切断延長.ConvertToDecimal()));
+            var 関連 = dm.舗装集計_関連補修工事DataModelList.Single();
+            Assert.Equal(("L形側溝 250B", 2.4m), (関連.タイプ, 関連.自己負担延長.ConvertToDecimal()));
+            Assert.Empty(dm.舗装集計_路盤復旧DataModelList);
+
+            using (var form = new Form07舗装集計入力(tag, mode))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                Assert.Equal(("桝-1", "2", "10", "他企業"), (仮[2, 1].ConvertToString(), 仮[2, 3].ConvertToString(), 仮[2, 4].ConvertToString(), 仮[3, 2].ConvertToString()));
+                Assert.Equal(12m, Grid(form, "rg舗装復旧_0")[2, 18].ConvertToString().ConvertToDecimal());
+            }
+        }
+
+        [Fact]
+        public void Form18の計算実行は入力と単価マスタから数量と単価を出し集計はその合計を出す()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                入力する(form);
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 計算 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single();
+                // 表層1: 自己負担の舗装面積 16 m2 × 5 cm (1cm換算), priced by M_21 コード 1's CIVIL code.
+                var 表層 = 計算.舗装復旧List.Single(a => a.Key == CommonConst.計算Key.舗装復旧_表層1);
+                var 単価 = CacheDataStore.単価List.Single(a => a.CIVILコード == "CIVIL-10-026");
+                Assert.Equal((80m, "CIVIL-10-026", 単価.単価コード, 単価.単位), (表層.計算値.ConvertToDecimal(), 表層.CIVILコード, 表層.単価, 表層.単位));
+                Assert.NotEmpty(計算.関連補修工事List);
+                form.Show();
+                form.Close();
+            }
+
+            var data = DataStore.入力情報_保存データ呼出()[tag.Key];
+            Assert.NotNull(data.舗装集計入力.舗装集計計算実行vm);
+            var 集計 = new 舗装集計_本復旧単独_集計Service().CreateViewModel(data).集計DataModelList;
+            var 表層集計 = 集計.Single(a => a.単価コード == CacheDataStore.単価List.Single(b => b.CIVILコード == "CIVIL-10-026").単価コード);
+            Assert.Equal(80m, 表層集計.数量.Last().ConvertToDecimal());
+
+            using (var form20 = new Form20舗装集計_本復旧単独_集計(tag))
+                Assert.Contains(Grid(form20, "rg合計").Ranges["B3:B" + (集計.Count + 2)].Data.Cast<object>(), a => a.ConvertToString() == 表層集計.単価コード);
+        }
+
+        /// <summary>A 桝取本 entry whose 桝 sections all carry a 舗装構成 (as Form14 leaves it after 計算実行).</summary>
+        private static 入力ListViewTag 桝取本を登録(params 桝断面ViewModel[] 断面)
+        {
+            var key = Guid.NewGuid().ToString();
+            var vm = new 入力ListViewModel
+            {
+                タイトル = "桝取本",
+                桝_備考 = "No1",
+                計算タイプ = CommonConst.計算タイプ.桝取本,
+                桝取本入力 = new 桝取本入力ViewModel { 桝_掘削幅 = "0.8", 桝_新設桝CODE = 2 },
+            };
+            vm.桝取本入力.桝断面List.AddRange(断面);
+            DataStore.入力情報_保存(key, vm);
+            return new 入力ListViewTag(key, CommonConst.計算タイプ.桝取本, 入力ListViewTag.LevelEnum.大項目, "桝取本");
+        }
+
+        private static 桝断面ViewModel 桝(int index, string 延長 = "1.5", int 施工区分 = 0, int 復旧タイプ = 0, int 単価区分 = 0, string 地区名 = "千代田区", string 識別番号 = "T1") => new 桝断面ViewModel
+        {
+            桝断面ID = Guid.NewGuid().ToString(),
+            Index = index,
+            路面状況CODE = -1,
+            掘削延長 = 延長,
+            施工区分CODE = 施工区分,
+            復旧タイプCODE = 復旧タイプ,
+            単価区分CODE = 単価区分,
+            舗装構成 = 舗装(地区名, 識別番号),
+        };
+
+        private static bool Form17(入力ListViewTag tag, string button, Action<Form17舗装集計先の選択> 選択 = null)
+        {
+            using (var form = new Form17舗装集計先の選択(tag))
+            {
+                選択?.Invoke(form);
+                操作(() => Call(form, button));
+                return form.closeFlag;
+            }
+        }
+
+        [Theory]
+        [InlineData("新規追加")]
+        [InlineData("既存に追加")]
+        [InlineData("上書き")]
+        public void Form17は断面の舗装から舗装集計を作り足し上書きしForm07で開ける(string 操作名)
+        {
+            var 断面 = 桝(0);
+            var tag = 桝取本を登録(断面);
+            string key;
+            if (操作名 == "既存に追加")
+            {
+                var 既存 = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+                Assert.True(Form17(tag, "bt既存に追加_Click", f => Field<ListView>(f, "lv舗装集計").Items[0].Selected = true));
+                key = 既存.Key;
+            }
+            else
+            {
+                Assert.True(Form17(tag, "bt新規追加_Click"));
+                key = DataStore.舗装集計入力一覧取得().Single().Key;
+                if (操作名 == "上書き")
+                {
+                    断面.掘削延長 = "3.0";
+                    Assert.True(Form17(tag, "bt上書き_Click"));
+                }
+            }
+
+            var entry = DataStore.入力情報_保存データ呼出()[key];
+            var 集計 = entry.舗装集計入力.舗装集計入力DataModelList.Single();
+            Assert.Equal(集計.舗装集計入力ID, DataStore.断面舗装集計_断面紐付舗装集計ID取得(断面.桝断面ID));
+            var 延長 = 操作名 == "上書き" ? "3.0" : "1.5";
+            Assert.Equal(("桝取本 桝-1:舗(歩)", "0.8", 延長, "雨水ます L30"),
+                集計.舗装集計_仮復旧面積DataModelList.Select(a => (a.施工箇所, a.幅, a.延長, a.桝タイプ)).Single());
+
+            // The section's row opens in Form07 with its area (幅 × 延長 less the 桝蓋控除 of M_33).
+            var 集計tag = new 入力ListViewTag(key, CommonConst.計算タイプ.舗装集計, 入力ListViewTag.LevelEnum.大項目, entry.タイトル);
+            using (var form = new Form07舗装集計入力(集計tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+                Assert.Equal(0.8m * 延長.ConvertToDecimal() - 0.09m, Grid(form, "rg仮復旧面積_0")[2, 17].ConvertToString().ConvertToDecimal());
+
+            // A sent section shows its 舗装集計, so another 新規追加 leaves it out.
+            using (var form = new Form17舗装集計先の選択(tag))
+                Assert.Equal(entry.タイトル, Field<ListView>(form, "lv断面").Items.Cast<ListViewItem>().Single().SubItems[4].Text);
+        }
+
+        [Theory]
+        [InlineData(0, 0, 0, "千代田区", "T1", 1)]
+        [InlineData(1, 0, 0, "千代田区", "T1", 2)]
+        [InlineData(0, 2, 0, "千代田区", "T1", 2)]
+        [InlineData(0, 0, 1, "千代田区", "T1", 2)]
+        [InlineData(0, 0, 0, "中央区", "T1", 2)]
+        [InlineData(0, 0, 0, "千代田区", "T2", 2)]
+        public void 新規追加は地区名と識別番号と施工区分と復旧タイプと単価区分が同じ断面を一行にまとめる(int 施工区分, int 復旧タイプ, int 単価区分, string 地区名, string 識別番号, int 行数)
+        {
+            var tag = 桝取本を登録(桝(0), 桝(1, 施工区分: 施工区分, 復旧タイプ: 復旧タイプ, 単価区分: 単価区分, 地区名: 地区名, 識別番号: 識別番号));
+
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value;
+            Assert.Equal("No1 舗装集計", 集計.タイトル);
+            Assert.Equal(行数, 集計.舗装集計入力.舗装集計入力DataModelList.Count);
+            Assert.Equal(2, 集計.舗装集計入力.舗装集計入力DataModelList.Sum(a => a.舗装集計_仮復旧面積DataModelList.Count));
+        }
+    }
+}
