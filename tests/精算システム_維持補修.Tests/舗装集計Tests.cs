@@ -35,7 +35,9 @@ namespace 精算システム_維持補修.Tests
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private static Worksheet Grid(Form form, string name) => ((ReoGridControl)form.Controls.Find(name, true).Single()).CurrentWorksheet;
+        private static IEnumerable<Control> 全部(Control c) => c.Controls.Cast<Control>().SelectMany(a => new[] { a }.Concat(全部(a)));
+
+        private static Worksheet Grid(Form form, string name) => ((ReoGridControl)全部(form).Single(a => a.Name == name)).CurrentWorksheet;
 
         /// <summary>Runs act; every message box that opens meanwhile is answered Yes and its text kept.</summary>
         private static List<string> 操作(Action act)
@@ -105,10 +107,11 @@ namespace 精算システム_維持補修.Tests
         }
 
         [Theory]
-        [InlineData(CommonConst.舗装集計入力画面Mode.舗装集計)]
-        [InlineData(CommonConst.舗装集計入力画面Mode.本復旧単独)]
-        public void Form07の入力は閉じると保存され開き直すと戻る(CommonConst.舗装集計入力画面Mode mode)
+        [InlineData("舗装集計")]
+        [InlineData("本復旧単独")]
+        public void Form07の入力は閉じると保存され開き直すと戻る(string 画面Mode)
         {
+            var mode = (CommonConst.舗装集計入力画面Mode)Enum.Parse(typeof(CommonConst.舗装集計入力画面Mode), 画面Mode);
             var tag = 舗装集計を登録(mode);
             using (var form = new Form07舗装集計入力(tag, mode))
             {
@@ -163,7 +166,7 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(80m, 表層集計.数量.Last().ConvertToDecimal());
 
             using (var form20 = new Form20舗装集計_本復旧単独_集計(tag))
-                Assert.Contains(Grid(form20, "rg合計").Ranges["B3:B" + (集計.Count + 2)].Data.Cast<object>(), a => a.ConvertToString() == 表層集計.単価コード);
+                Assert.Contains(((object[,])Grid(form20, "rg合計").Ranges["B3:B" + (集計.Count + 2)].Data).Cast<object>(), a => a.ConvertToString() == 表層集計.単価コード);
         }
 
         /// <summary>A 桝取本 entry whose 桝 sections all carry a 舗装構成 (as Form14 leaves it after 計算実行).</summary>
@@ -198,6 +201,7 @@ namespace 精算システム_維持補修.Tests
         {
             using (var form = new Form17舗装集計先の選択(tag))
             {
+                form.Show();
                 選択?.Invoke(form);
                 操作(() => Call(form, button));
                 return form.closeFlag;
