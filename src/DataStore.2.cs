@@ -137,7 +137,7 @@ namespace 精算システム_維持補修
                     var 本復旧単独vm = new 舗装集計入力ViewModel();
 
                     //入力情報IDが一致するものに絞り込み
-                    foreach (var item本復旧単独 in 登録情報DTO.本復旧単独List.Where(b => b.舗装集計入力ID.Equals(item.入力情報ID)))
+                    foreach (var item本復旧単独 in 登録情報DTO.本復旧単独List.Where(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
                         var 本復旧単独dm = new 舗装集計入力DataModel(item本復旧単独);
 
@@ -203,7 +203,7 @@ namespace 精算システム_維持補修
                     var 舗装集計入力vm = new 舗装集計入力ViewModel();
 
                     //入力情報IDが一致するものに絞り込み
-                    foreach (var item舗装集計 in 登録情報DTO.舗装集計入力List.Where(b => b.舗装集計入力ID.Equals(item.入力情報ID)))
+                    foreach (var item舗装集計 in 登録情報DTO.舗装集計入力List.Where(b => b.入力情報ID.Equals(item.入力情報ID)))
                     {
                         var 舗装集計入力dm = new 舗装集計入力DataModel(item舗装集計);
 

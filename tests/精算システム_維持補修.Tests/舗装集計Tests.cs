@@ -119,8 +119,23 @@ namespace 精算システム_維持補修.Tests
                 Call(form, "bt終了_Click");
             }
 
+            // 保存 writes the project DB; opening it again reads the rows back through the entities.
+            var data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hs_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(data);
+            AppConfig.DataDirPath = data + @"\";
+            try
+            {
+                new 精算システム_維持補修.Service.入力画面.入力画面Service().新規保存("P");
+                DataStore.DBToDataStore();
+            }
+            finally
+            {
+                AppConfig.DataDirPath = AppConfig.DefaultDataDirPath;
+                AppConfig.工事名 = AppConfig.工事名未設定;
+            }
+
             var dm = 保存データ(tag).舗装集計入力DataModelList.Single();
-            Assert.Equal("80.00", dm.自己負担率);
+            Assert.Equal(("車道", "80.00", "千代田区"), (dm.タイトル, dm.自己負担率, dm.舗装構成.地区名));
             Assert.Equal(new[] { ("桝-1", "", "2", "10", 20m), ("他社", "他企業", "1", "5", 5m) },
                 dm.舗装集計_仮復旧面積DataModelList.Select(a => (a.施工箇所, a.他企業チェック, a.幅, a.延長, a.仮復旧_面積.ConvertToDecimal())));
             var 舗装復旧 = dm.舗装集計_舗装復旧DataModelList.Single();
