@@ -72,7 +72,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
         /// <summary>
         /// 共通ロジックの為、工法分の出力は行わないようにすること。
         /// </summary>
-        public List<Model.ViewModel.計算実行.タイプ.計算諸元> 計算諸元List作成(Model.ViewModel.陥没調査.陥没調査断面ViewModel data, Model.ViewModel.計算実行.計算諸元データ.取付管断面.街渠_計算諸元 計算諸元)
+        public List<Model.ViewModel.計算実行.タイプ.計算諸元> 計算諸元List作成(Model.ViewModel.陥没調査.陥没調査断面ViewModel data, Model.ViewModel.計算実行.タイプ.計算諸元データ.Base計算諸元 計算諸元)
         {
             return new List<Model.ViewModel.計算実行.タイプ.計算諸元>()
             {
@@ -94,7 +94,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
         /// <summary>
         /// 共通ロジックの為、工法分の出力は行わないようにすること。
         /// </summary>
-        public List<Model.ViewModel.計算実行.タイプ.断面.掘削工_路床掘削> 掘削工_路床掘削List作成(Model.ViewModel.陥没調査.陥没調査断面ViewModel item, Model.ViewModel.計算実行.計算諸元データ.取付管断面.街渠_計算諸元 計算諸元)
+        public List<Model.ViewModel.計算実行.タイプ.断面.掘削工_路床掘削> 掘削工_路床掘削List作成(Model.ViewModel.陥没調査.陥没調査断面ViewModel item, Model.ViewModel.計算実行.タイプ.計算諸元データ.Base計算諸元 計算諸元)
         {
             var retValue = new List<Model.ViewModel.計算実行.タイプ.断面.掘削工_路床掘削>();
 
@@ -138,6 +138,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
                 計算式_文字 = $"発生土処分工＝路床掘削量",
                 計算式_数式 = string.Empty,
                 式 = $"発生土処分工＝路床掘削量",
+                計算値 = 路床掘削量.ConvertTo3DP_Str_計算用(),
                 単位 = model_発生土処分.単位,
                 単価 = model_発生土処分.単価コード,
                 単価名称 = 単価Util.単価名称の取得(model_発生土処分.CIVILコード),
@@ -156,7 +157,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
         /// <summary>
         /// 共通ロジックの為、工法分の出力は行わないようにすること。
         /// </summary>
-        public List<Model.ViewModel.計算実行.タイプ.断面.埋戻工> 埋戻工List作成(Model.ViewModel.陥没調査.陥没調査断面ViewModel item, Model.ViewModel.計算実行.計算諸元データ.取付管断面.街渠_計算諸元 計算諸元)
+        public List<Model.ViewModel.計算実行.タイプ.断面.埋戻工> 埋戻工List作成(Model.ViewModel.陥没調査.陥没調査断面ViewModel item, Model.ViewModel.計算実行.タイプ.計算諸元データ.Base計算諸元 計算諸元)
         {
             var retValue = new List<Model.ViewModel.計算実行.タイプ.断面.埋戻工>();
 
