@@ -16,7 +16,7 @@ using 精算システム_維持補修.Util.Extension;
 
 namespace 精算システム_維持補修.Service.計算実行
 {
-    public class 断面計算BaseService : 計算BaseService
+    public partial class 断面計算BaseService : 計算BaseService
     {
         #region 断面共通
 
