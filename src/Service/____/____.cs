@@ -460,9 +460,9 @@ namespace 精算システム_維持補修.Service.計算実行
                         // passed along with the view model, which may be null by default.
                         list.AddRange(Create路盤_街渠_仮復旧路盤先行ありRowData(
                             dm: dm,
-                            復旧材CODE: 復旧材名称CODE,
-                            下層層CODE: 下層層名称CODE,
-                            復旧面積合計: 復旧面積合計,
+                            舗装名称コード1: 復旧材名称CODE,
+                            舗装名称コード2: 下層層名称CODE,
+                            復旧面積: 復旧面積合計,
                             単価区分コード: 単価区分コード,
                             施工区分コード: 施工区分コード,
                             vm: vm
@@ -478,9 +478,9 @@ namespace 精算システム_維持補修.Service.計算実行
                         // directly, and the recovery/lower codes worked out above are not used.
                         list.AddRange(Create路盤_街渠_仮復旧路盤先行なしRowData(
                             dm: dm,
-                            復旧材CODE: dm.路盤1_名称CODE,
-                            復旧材厚: dm.路盤1_厚,
-                            復旧面積合計: 復旧面積合計,
+                            舗装名称コード: dm.路盤1_名称CODE,
+                            路盤厚: dm.路盤1_厚,
+                            復旧面積: 復旧面積合計,
                             単価区分コード: 単価区分コード,
                             施工区分コード: 施工区分コード,
                             vm: vm

@@ -20,6 +20,7 @@ using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using static 精算システム_維持補修.Const.ApplicationSettings;
+using static 精算システム_維持補修.Const.CommonConst.計算Key;
 
 namespace 精算システム_維持補修.Service.計算実行
 {
@@ -47,7 +48,7 @@ namespace 精算システム_維持補修.Service.計算実行
             decimal 調整_減算 = 舗装Util.表基層のAs厚の取得(dm) * 100;
 
             //  路盤工(基礎砕石部)
-            var s3_adRow_tv = 舗装Util.単価情報の取得_舗装コード(舗装名称コード1, 単価区分コード, 施工区分コード);
+            var s3_adRow_tv = 単価Util.単価情報の取得_舗装コード(舗装名称コード1, 単価区分コード, 施工区分コード);
             var KnK_DR = 計算Util.体積計算(復旧面積, 砕石厚_加算);
             var sKnK_dr = $"路盤工＝復旧面積×基礎砕石厚＝{復旧面積.ConvertTo3DP_Str_計算用()}×{砕石厚_加算.ConvertTo3DP_Str_計算用()}＝{KnK_DR.ConvertTo3DP_Str_計算用()}";
             // This stays empty, so the second line of 式 for the crushed-stone row is blank.
@@ -69,7 +70,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
             // 路盤工（本体）
             var 開削オープン_DR_1 = 計算Util.体積計算(復旧面積, 開削オープン_前厚 + 調整Co厚_加算 - 調整_減算);
-            var s2_adRow_tv = 舗装Util.単価情報の取得_舗装コード(舗装名称コード2, 単価区分コード, 施工区分コード);
+            var s2_adRow_tv = 単価Util.単価情報の取得_舗装コード(舗装名称コード2, 単価区分コード, 施工区分コード);
             // The body row leaves out the base crushed-stone thickness because that thickness gets
             // its own row above. Thickness = front + adjust Co − surface As, so 15 + 5 − 5 = 15
             // gives a volume of 復旧面積 × 15.
@@ -112,7 +113,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
             // 復旧面積, 幅, 体積算出
             var knKnR = 計算Util.体積計算(復旧面積, 開削オープン_前厚 + 調整Co厚_加算 + 砕石厚_加算 - 調整_減算);
-            var s1_adRow_tv = 舗装Util.単価情報の取得_舗装コード(舗装名称コード, 単価区分コード, 施工区分コード);
+            var s1_adRow_tv = 単価Util.単価情報の取得_舗装コード(舗装名称コード, 単価区分コード, 施工区分コード);
             var sKnKDr_s1 = $"路盤工＝復旧面積×(ｴﾌﾟﾛﾝ前面＋調整Co厚＋基礎砕石厚－仮復旧AS厚)";
             var sKnKknR_ss1 = $"{復旧面積.ConvertTo3DP_Str_計算用()}×({開削オープン_前厚.ConvertTo3DP_Str_計算用()}＋{調整Co厚_加算.ConvertTo3DP_Str_計算用()}＋{砕石厚_加算.ConvertTo3DP_Str_計算用()}－{調整_減算.ConvertTo3DP_Str_計算用()})＝{knKnR.ConvertTo3DP_Str_計算用()}";
 
