@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using 精算システム_維持補修.Const;
+using 精算システム_維持補修.Model.ViewModel.入力画面;
+using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
+using 精算システム_維持補修.Model.ViewModel.桝取本入力;
+using 精算システム_維持補修.Model.ViewModel.計算実行;
+using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
+using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
+using 精算システム_維持補修.Service.計算実行;
+using 精算システム_維持補修.Service.桝取本入力;
+using 精算システム_維持補修.Service.桝取本集計;
+using 取付管 = 精算システム_維持補修.Service.計算実行.取付管断面;
+using 本管 = 精算システム_維持補修.Service.計算実行.本管断面;
+using 桝 = 精算システム_維持補修.Service.計算実行.桝;
+
+namespace 精算システム_維持補修.Tests
+{
+    /// <summary>
+    /// 桝取本補修工: input (桝取本入力Service), 計算実行 (計算実行Service and the section services) and 集計
+    /// (桝取本集計Service), on the unit-price master the program's start-up loads.
+    /// </summary>
+    public class 桝取本Tests
+    {
+        public 桝取本Tests()
+        {
+            if (AppConfig.DBDirPath == null) AppConfig.Start();
+            DataStore.データ初期化();
+        }
+
+        /// <summary>
+        /// 0.800 wide, 2.000 long, 1.200 deep at both ends, 0.200 m2 of pavement deduction; block 0.150 +
+        /// base Co 0.100 + crushed stone 0.050 = 0.300, new block (施工タイプ 1); 緊急・昼間.
+        /// </summary>
+        private static T 断面<T>(int 路面状況CODE) where T : IBase取付管本管断面ViewModel, new()
+        {
+            var vm = new T
+            {
+                路面状況CODE = 路面状況CODE,
+                掘削延長 = "2.000",
+                掘削深_上流 = "1.200",
+                掘削深_下流 = "1.200",
+                共通_掘削埋戻_舗装控除面積 = "0.200",
+                Cal_平均掘削深 = 1.200m,
+                Cal_上流側掘削深 = "1.200",
+                Cal_下流側掘削深 = "1.200",
+                L形側溝_ブロックCODE = 1, L形側溝_ブロック厚 = "0.150", L形側溝_基礎Co厚 = "0.100", L形側溝_砕石厚 = "0.050", L形側溝_ブロック施工タイプCODE = 1,
+                境界ブロック_ブロックCODE = 1, 境界ブロック_ブロック厚 = "0.150", 境界ブロック_基礎Co厚 = "0.100", 境界ブロック_砕石厚 = "0.050", 境界ブロック_ブロック施工タイプCODE = 1,
+                植栽ブロック_ブロックCODE = 1, 植栽ブロック_ブロック厚 = "0.150", 植栽ブロック_基礎Co厚 = "0.100", 植栽ブロック_砕石厚 = "0.050", 植栽ブロック_ブロック施工タイプCODE = 1,
+                歩道止石_ブロックCODE = 1, 歩道止石_ブロック厚 = "0.150", 歩道止石_基礎Co厚 = "0.100", 歩道止石_砕石厚 = "0.050", 歩道止石_ブロック施工タイプCODE = 1,
+                U字溝_U字構厚 = "0.100", U字溝_内空幅 = "0.300", U字溝_内空高 = "0.300", U字溝_基礎Co厚 = "0.100", U字溝_砕石厚 = "0.100",
+                植樹帯_客土厚 = "0.300",
+                特殊堀_幅 = "1.000", 特殊堀_高 = "1.500",
+            };
+            return vm;
+        }
+
+        private static 桝取本入力ViewModel 入力(params 取付管断面ViewModel[] 取付管断面List)
+        {
+            return new 桝取本入力ViewModel
+            {
+                既設取付管CODE = -1,
+                新設取付管CODE = -1,
+                取付管_掘削幅 = "0.800",
+                本管_掘削幅 = "0.800",
+                桝_掘削幅 = "0.800",
+                取付管断面List = 取付管断面List.ToList(),
+            };
+        }
+
+        private static 入力ListViewTag 追加(桝取本入力ViewModel input)
+        {
+            DataStore.入力情報_追加(new 入力ListViewModel { 計算タイプ = CommonConst.計算タイプ.桝_取付管_本管補修工, 桝取本入力 = input });
+            var key = DataStore.入力情報_保存データ呼出().Keys.Last();
+            return new 入力ListViewTag(key, CommonConst.計算タイプ.桝_取付管_本管補修工, 入力ListViewTag.LevelEnum.大項目, "桝取本", 0, 入力ListViewTag.桝取本_中項目Enum.取付管);
+        }
+
+        private static string 値(IEnumerable<工種データ> list, CommonConst.計算Key key) => list.First(a => a.Key == key).計算値;
+
+        [Fact]
+        public void 入力はデータ保存のあとデータ読み込みで戻る()
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+            var service = new 桝取本入力Service();
+
+            var vm = service.データ読み込み(tag).桝取本入力;
+            vm.取付管断面List[0].L形側溝_ブロック厚 = "0.180";
+            vm.占用延長 = "3.500";
+            service.データ保存(tag, vm);
+
+            var 読み込み = service.データ読み込み(tag).桝取本入力;
+            Assert.Equal("0.180", 読み込み.取付管断面List[0].L形側溝_ブロック厚);
+            Assert.Equal("3.500", 読み込み.占用延長);
+        }
+
+        /// <summary>
+        /// 計算実行 over the whole input: the L形側溝 section's rows follow from its sizes, and each row
+        /// carries the unit-price master's code and unit.
+        /// </summary>
+        [Fact]
+        public void 計算実行は入力と単価マスタから数量と単価を出す()
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+
+            var vm = new 計算実行Service().CreateViewModel(tag);
+
+            var 断面 = vm.取付管断面計算vmList.Single();
+            Assert.Equal(CommonConst.取付管_路面状況.L形側溝, 断面.路面状況);
+            Assert.Equal("1.400", 断面.計算諸元List.First(a => a.Key == CommonConst.計算Key.計算諸元_復旧面積).計算諸元用_計算値);
+            // 1.600 × (1.200 − 0.300) = 1.440; backfill less the new pipe's 0.021 × 2.000
+            Assert.Equal("1.440", 値(断面.掘削工_路床掘削List, CommonConst.計算Key.路床掘削工_路床掘削掘削工));
+            Assert.Equal("1.398", 値(断面.埋戻工List, CommonConst.計算Key.埋戻工_埋戻埋戻工));
+            var 設置工 = 断面.復旧List.First(a => a.Key == CommonConst.計算Key.L形側溝設置工);
+            var 単価 = CacheDataStore.単価List.Single(a => a.CIVILコード == "CIVIL-10-152");
+            Assert.Equal("0.800", 設置工.計算値);
+            Assert.Equal(単価.単価コード, 設置工.単価);
+            Assert.Equal(単価.単位, 設置工.単位);
+            Assert.Equal("CIVIL-03-180", 断面.復旧List.First(a => a.Key == CommonConst.計算Key.L形側溝材料).CIVILコード);
+        }
+
+        /// <summary>
+        /// The block surfaces share one path for 取付管 and 本管: block area 1.600 − 0.200 = 1.400,
+        /// Co 1.400 × 0.150 = 0.210, crushed stone 1.400 × 0.050 = 0.070, setting = width 0.800, one
+        /// new block.
+        /// </summary>
+        [Theory]
+        [InlineData(3, "CIVIL-10-152", "CIVIL-03-180")]
+        [InlineData(4, "CIVIL-10-149", "CIVIL-03-177")]
+        [InlineData(5, "", "")]
+        [InlineData(6, "CIVIL-10-157", "CIVIL-03-183")]
+        public void ブロック系の断面は面積と厚から数量を出す(int 路面状況CODE, string 設置工CIVIL, string 材料CIVIL)
+        {
+            var data = 入力(断面<取付管断面ViewModel>(路面状況CODE));
+            data.本管断面List.Add(断面<本管断面ViewModel>(路面状況CODE));
+
+            var 取付管List = new 取付管断面計算Service().CreateViewModel(data);
+            var 本管List = new 本管断面計算Service().CreateViewModel(data);
+
+            foreach (var (復旧List, 破砕List, 砕石List) in new[]
+            {
+                (取付管List[0].復旧List, 取付管List[0].舗装版破砕工List, 取付管List[0].掘削工_路盤_砕石_掘削List),
+                (本管List[0].復旧List, 本管List[0].舗装版破砕工List, 本管List[0].掘削工_路盤_砕石_掘削List),
+            })
+            {
+                Assert.Equal("0.210", 値(破砕List, CommonConst.計算Key.舗装版破砕工_Coこわしコンクリートこわし工));
+                Assert.Equal("0.140", 値(破砕List, CommonConst.計算Key.舗装版破砕工_基礎Coこわしコンクリートこわし工));
+                Assert.Equal("0.070", 値(砕石List, CommonConst.計算Key.路盤砕石掘削工_掘削工));
+                Assert.Equal(2, 復旧List.Count);
+                Assert.Equal("0.800", 復旧List[0].計算値);
+                Assert.Equal("1", 復旧List[1].計算値);
+                if (設置工CIVIL != "")
+                {
+                    Assert.Equal(設置工CIVIL, 復旧List[0].CIVILコード);
+                    Assert.Equal(材料CIVIL, 復旧List[1].CIVILコード);
+                }
+            }
+        }
+
+        /// <summary>
+        /// U字溝 0.300 × 0.300 inside, 0.100 walls: concrete section (0.500 × 0.400 − 0.090) = 0.110,
+        /// broken over the 0.800 width = 0.088; rebuilt with the base (1.400 × 0.100) = 0.228; forms
+        /// (0.300 + 0.400) × 2 × 0.800 = 1.120; depth below it 1.200 − (0.300 + 0.100 + 0.100 + 0.100).
+        /// </summary>
+        [Fact]
+        public void U字溝の断面は断面Co面積と掘削幅から数量を出す()
+        {
+            var data = 入力(断面<取付管断面ViewModel>(7));
+            data.本管断面List.Add(断面<本管断面ViewModel>(7));
+
+            var 取付管vm = new 取付管断面計算Service().CreateViewModel(data)[0];
+            var 本管vm = new 本管断面計算Service().CreateViewModel(data)[0];
+
+            foreach (var vm in new 断面計算Lists[] { new 断面計算Lists(取付管vm.舗装版破砕工List, 取付管vm.復旧List, 取付管vm.掘削工_路床掘削List), new 断面計算Lists(本管vm.舗装版破砕工List, 本管vm.復旧List, 本管vm.掘削工_路床掘削List) })
+            {
+                Assert.Equal("0.088", 値(vm.破砕, CommonConst.計算Key.舗装版破砕工_Coこわしコンクリートこわし工));
+                Assert.Equal("0.228", 値(vm.復旧, CommonConst.計算Key.U字溝_コンクリート工));
+                Assert.Equal("1.120", 値(vm.復旧, CommonConst.計算Key.U字溝_型枠工));
+                Assert.Equal("1.400", 値(vm.復旧, CommonConst.計算Key.U字溝_路盤工));
+                Assert.Equal("0.960", 値(vm.路床, CommonConst.計算Key.路床掘削工_路床掘削掘削工));
+            }
+        }
+
+        private class 断面計算Lists
+        {
+            public 断面計算Lists(List<舗装版破砕工> 破砕, List<復旧> 復旧, List<掘削工_路床掘削> 路床) { this.破砕 = 破砕; this.復旧 = 復旧; this.路床 = 路床; }
+            public List<舗装版破砕工> 破砕;
+            public List<復旧> 復旧;
+            public List<掘削工_路床掘削> 路床;
+        }
+
+        /// <summary>
+        /// 植樹帯: topsoil 1.600 × 0.300 = 0.480 dug and refilled on its own; the subgrade and backfill
+        /// depths leave it out: 1.600 × (1.200 − 0.300) = 1.440, backfill 1.440 − 0.042 = 1.398.
+        /// </summary>
+        [Fact]
+        public void 植樹帯の取付管断面は客土厚を路床掘削と埋戻から除く()
+        {
+            var service = new 取付管.植樹帯計算Service();
+            var item = 断面<取付管断面ViewModel>(8);
+            var 計算諸元 = service.計算諸元作成("0.800", item);
+
+            Assert.Equal("0.480", 値(service.掘削工_客土掘削List作成(item, 計算諸元), CommonConst.計算Key.客土掘削_掘削工));
+            Assert.Equal("0.480", 値(service.客土埋戻工List作成(item, 計算諸元), CommonConst.計算Key.客土埋戻工));
+            var 路床 = service.掘削工_路床掘削List作成(item, false, -1, 計算諸元)[0];
+            Assert.Equal("1.440", 路床.計算値);
+            Assert.Equal("1.600×(1.200－0.300)－0.000＝1.440", 路床.計算式_数式);
+            Assert.Equal("1.398", service.埋戻工List作成(item, false, -1, 計算諸元)[0].計算値);
+        }
+
+        /// <summary>
+        /// 特殊堀 (取付管 and 桝): width 1.000 × length 2.000 = 2.000, depth is the 特殊堀 height 1.500, so
+        /// subgrade 3.000; the 取付管 backfill also takes the new pipe's 0.042.
+        /// </summary>
+        [Fact]
+        public void 特殊堀は特殊堀の幅と高で掘削する()
+        {
+            var 取付管Service = new 取付管.特殊堀計算Service();
+            var item = 断面<取付管断面ViewModel>(10);
+            var 計算諸元 = 取付管Service.計算諸元作成(item);
+            var 路床 = 取付管Service.掘削工_路床掘削List作成(item, false, -1, 計算諸元)[0];
+            Assert.Equal("3.000", 路床.計算値);
+            Assert.Equal("掘削面積×掘削深－掘削控除量", 路床.計算式_文字);
+            Assert.Equal("2.958", 取付管Service.埋戻工List作成(item, false, -1, 計算諸元)[0].計算値);
+
+            var 桝Service = new 桝.特殊堀計算Service();
+            var 桝断面 = new 桝断面ViewModel { 路面状況CODE = 2, 掘削延長 = "2.000", 特殊堀_幅 = "1.000", 特殊堀_高 = "1.500" };
+            var 桝計算諸元 = 桝Service.計算諸元作成(桝断面);
+            Assert.Equal("3.000", 値(桝Service.桝用_共通_路床掘削工List作成(桝断面, false, -1, 桝計算諸元), CommonConst.計算Key.路床掘削工_路床掘削掘削工));
+        }
+
+        /// <summary>
+        /// 土砂堀 (取付管, 本管) and the 桝's セットバック: only excavation and backfill, 0.800 × 2.000 over
+        /// the depth; the 桝 uses the paved section's depth when its own is blank.
+        /// </summary>
+        [Fact]
+        public void 土砂堀とセットバックは掘削面積と掘削深だけで計算する()
+        {
+            var data = 入力(断面<取付管断面ViewModel>(9));
+            data.本管断面List.Add(断面<本管断面ViewModel>(9));
+            var 取付管vm = new 取付管断面計算Service().CreateViewModel(data)[0];
+            var 本管vm = new 本管断面計算Service().CreateViewModel(data)[0];
+            Assert.Equal("1.920", 値(取付管vm.掘削工_路床掘削List, CommonConst.計算Key.路床掘削工_路床掘削掘削工));
+            Assert.Equal("1.920", 値(本管vm.掘削工_路床掘削List, CommonConst.計算Key.路床掘削工_路床掘削掘削工));
+            Assert.Null(取付管vm.復旧List);
+
+            var service = new 桝.セットバック計算Service();
+            var 桝断面 = new 桝断面ViewModel { 路面状況CODE = 3, 掘削延長 = "2.000" };
+            var 計算諸元 = service.計算諸元作成("0.800", "1.000", 桝断面);
+            Assert.Equal("1.600", 値(service.桝用_共通_路床掘削工List作成(桝断面, false, -1, 計算諸元), CommonConst.計算Key.路床掘削工_路床掘削掘削工));
+        }
+
+        /// <summary>
+        /// A 清算値 typed into the 復旧 sheet is saved (復旧清算値保存データ作成) and put back on the same row
+        /// when the calculation is rebuilt; the other rows keep their computed values.
+        /// </summary>
+        [Fact]
+        public void 復旧の清算値は保存して再計算しても残る()
+        {
+            var 舗装 = 断面<取付管断面ViewModel>(0);
+            舗装.舗装構成 = new Model.ViewModel.舗装構成.舗装構成ViewModel { 舗装識別番号 = "1", 舗装名称 = "As" };
+            foreach (var dm in new[] { 舗装.舗装構成.舗装構成_仮復旧_路盤先行なし, 舗装.舗装構成.舗装構成_仮復旧_路盤先行あり, 舗装.舗装構成.舗装構成_本復旧 })
+            {
+                dm.表層1_名称CODE = "1";
+                dm.表層1_厚 = "0.050";
+            }
+            var tag = 追加(入力(舗装));
+            var service = new 計算実行Service();
+            var vm = service.CreateViewModel(tag);
+            var 行 = vm.復旧計算vm.仮復旧List.First(a => !a.ヘッダー行フラグ && !string.IsNullOrEmpty(a.タイプ));
+            int index = vm.復旧計算vm.仮復旧List.IndexOf(行);
+            行.清算値 = "9.999";
+
+            service.復旧清算値保存データ作成(vm);
+            DataStore.計算実行_保存(tag.Key, vm);
+            var 再計算 = service.CreateViewModel(tag);
+
+            Assert.Equal("9.999", 再計算.復旧計算vm.仮復旧List[index].清算値);
+            Assert.Single(再計算.復旧計算vm.仮復旧List, a => a.清算値 == "9.999");
+        }
+
+        /// <summary>
+        /// 集計 reads the saved sheets (清算値 before 計算値) and totals each unit price per section and
+        /// overall; the 合計 tab adds the 復旧 sheet.
+        /// </summary>
+        [Fact]
+        public void 集計は各シートの数量を単価ごとに合計する()
+        {
+            var input = 入力(断面<取付管断面ViewModel>(3), 断面<取付管断面ViewModel>(3));
+            var 単価コード = CacheDataStore.単価List.First(a => a.CIVILコード == "CIVIL-10-152").単価コード;
+            object[,] シート(params (string 計算値, string 清算値)[] rows)
+            {
+                var sheet = new object[rows.Length, 9];
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    sheet[r, 2] = rows[r].計算値;
+                    sheet[r, 3] = rows[r].清算値;
+                    sheet[r, 5] = "緊";
+                    sheet[r, 6] = "昼";
+                    sheet[r, 7] = 単価コード;
+                }
+                return sheet;
+            }
+            input.計算実行vm = new 計算実行ViewModel
+            {
+                取付管全体計算vm = new 取付管全体計算ViewModel { SheetData = シート(("1.000", "")) },
+                取付管断面計算vmList = new List<取付管断面計算ViewModel>
+                {
+                    new 取付管断面計算ViewModel { SheetData = シート(("0.800", ""), ("0.200", "0.500")) },
+                    new 取付管断面計算ViewModel { SheetData = シート(("0.800", "")) },
+                },
+                復旧計算vm = new 復旧計算ViewModel { SheetData = シート(("2.000", "")) },
+            };
+            DataStore.入力情報_追加(new 入力ListViewModel { 計算タイプ = CommonConst.計算タイプ.桝_取付管_本管補修工, 桝取本入力 = input });
+
+            var service = new 桝取本集計Service();
+            var vm = service.AdjustData(service.CreateViewModel(DataStore.入力情報_保存データ呼出().Values.Last()));
+
+            var 取付管 = vm.取付管入力集計DataModelList.Single();
+            Assert.Equal(new[] { "1.000", "1.300", "0.800", "3.100" }, 取付管.数量);
+            Assert.Equal(new[] { "3.100", "2.000", "5.100" }, vm.合計集計DataModelList.Single().数量);
+            Assert.Empty(vm.桝入力集計DataModelList);
+        }
+    }
+}
