@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using unvell.ReoGrid;
 using Xunit;
@@ -10,16 +11,14 @@ using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
 using 精算システム_維持補修.Model.ViewModel.陥没調査計算実行;
-using 精算システム_維持補修.Model.ViewModel.舗装構成;
-using 精算システム_維持補修.Service.陥没調査入力;
 using 精算システム_維持補修.Service.陥没調査計算実行;
 
 namespace 精算システム_維持補修.Tests
 {
     /// <summary>
-    /// Jobs 14, 22 and 28 (陥没・空洞調査): the sections Form27 saves on close, 計算実行 from them
-    /// (陥没調査計算実行Service, as Form30 calls it) with each surface's section service, and the
-    /// 集計 screen Form31, on the DataStore state the screens leave.
+    /// Jobs 14, 22 and 28 (陥没・空洞調査): the sections Form27 saves on close, Form30's 計算実行 from
+    /// them (and, through 陥没調査計算実行Service, each surface's section service on a hand-computed
+    /// input), and the 集計 screen Form31 on the sheets Form30 saves.
     /// </summary>
     public class 陥没調査Tests
     {
@@ -69,32 +68,45 @@ namespace 精算システム_維持補修.Tests
 
         private static string 値(IEnumerable<工種データ> list, CommonConst.計算Key key) => list.Single(a => a.Key == key).計算値;
 
+        private static void Call(Form form, string handler, EventArgs e) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e });
+
+        private static Worksheet Sheet(Control parent, string name) => ((ReoGridControl)parent.Controls.Find(name, true).Single()).CurrentWorksheet;
+
+        /// <summary>
+        /// Form27 shows the saved sections; what is typed into the section grid and the L形側溝 grid
+        /// is saved on close (データ保存) and shown again when Form27 opens next.
+        /// </summary>
         [Fact]
-        public void データ保存は断面に連番を振り舗装構成を断面に合わせる()
+        public void 断面の入力は画面を閉じても残る()
         {
-            var 舗装 = 断面(CommonConst.路面状況.車道舗装);
-            舗装.Index = 5;
-            舗装.施工区分CODE = (int)CommonConst.施工区分.夜間;
-            舗装.舗装構成 = new 舗装構成ViewModel();
-            var 土砂 = 断面(CommonConst.路面状況.土砂堀);
-            土砂.Index = 9;
-            var tag = 保存();
-            var vm = new 陥没調査入力ViewModel { 陥没調査入力DataModel = new List<陥没調査入力DataModel> { 調査(土砂), 調査(舗装) } };
+            var l形 = 断面(CommonConst.路面状況.L形側溝);
+            l形.Index = 7;
+            var 入力 = 調査(l形, 断面(CommonConst.路面状況.土砂堀));
+            var tag = 保存(入力);
 
-            new 陥没調査入力Service().データ保存(tag, vm);
+            using (var form = new Form27陥没空洞調査入力(tag))
+            {
+                Sheet(form, "rg断面_" + 入力.陥没調査ID).Cells[2, 2].Data = "3.500";
+                Sheet(form, "rgL形側溝_" + l形.陥没調査断面ID).Cells[2, 1].Data = "0.120";
+                Call(form, "陥没空洞調査入力_FormClosed", new FormClosedEventArgs(CloseReason.UserClosing));
+            }
 
-            var saved = DataStore.入力情報_保存データ呼出()[tag.Key].陥没調査入力.陥没調査入力DataModel;
+            var saved = DataStore.入力情報_保存データ呼出()[tag.Key].陥没調査入力.陥没調査入力DataModel.Single().断面List;
+            Assert.Equal(new[] { "2.000", "3.500" }, saved.Select(a => a.掘削延長));
+            Assert.Equal("0.120", saved[0].L形側溝_ブロック厚);
             Assert.Equal(new[] { 0, 1 }, saved.Select(a => a.Index));
-            Assert.Same(土砂, saved[0].断面List.Single());
-            Assert.Equal(0, 土砂.Index);
-            Assert.Equal(0, 舗装.Index);
-            Assert.Equal(4, 舗装.舗装構成.Type);
-            Assert.Equal((int)CommonConst.施工区分.夜間, 舗装.舗装構成.施工区分CODE);
+            using (var form = new Form27陥没空洞調査入力(tag))
+            {
+                Assert.Equal("3.500", Sheet(form, "rg断面_" + 入力.陥没調査ID).Cells[2, 2].Data);
+                Assert.Equal("0.120", Sheet(form, "rgL形側溝_" + l形.陥没調査断面ID).Cells[2, 1].Data);
+            }
         }
 
         /// <summary>
-        /// Two sections share the depths by 平均掘削深の計算 (the second has no upstream depth), the
-        /// shoring type gives the four 山留工 rows, and each section gets its surface's lists.
+        /// Form30 calculates from the input and saves its sheets on closing: the depths are shared by
+        /// 平均掘削深の計算 (the second section has no upstream depth), the shoring type gives the four
+        /// 山留工 rows, and each section gets its surface's lists.
         /// </summary>
         [Fact]
         public void 計算実行は入力から全体と各断面の数量を作る()
@@ -107,19 +119,20 @@ namespace 精算システム_維持補修.Tests
             特殊.特殊堀_高 = "1.200";
             var 入力 = 調査(土砂, 特殊);
             入力.陥没調査_山留タイプCODE = 1;
-            入力.陥没調査_単価区分CODE = (int)CommonConst.単価区分.緊急工事;
+            var tag = 保存(入力);
 
-            var vm = new 陥没調査計算実行Service().CreateViewModel(保存(入力));
+            using (var form = new Form30陥没調査計算実行(tag, true))
+                Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
 
-            var dm = vm.計算DataModelList.Single();
+            var dm = DataStore.入力情報_保存データ呼出()[tag.Key].陥没調査入力.計算実行vm.計算DataModelList.Single();
             Assert.Equal(入力.陥没調査ID, dm.陥没調査ID);
             Assert.Equal(4, dm.全体計算.山留工List.Count);
             Assert.Equal(1.400m, 土砂.Cal_平均掘削深);
             Assert.Equal("1.300", 特殊.Cal_上流側掘削深);
             Assert.Equal(new[] { CommonConst.取付管_路面状況.土砂堀, CommonConst.取付管_路面状況.特殊堀 }, dm.断面計算.Select(a => a.路面状況).ToArray());
-            // 土砂堀: 掘削面積 2.000 × 平均掘削深 1.400
+            // 土砂堀: 掘削面積 2.000 × 平均掘削深 1.400, read back from the sheet
             Assert.Equal("2.800", 値(dm.断面計算[0].掘削工_路床掘削List, CommonConst.計算Key.路床掘削工_路床掘削掘削工));
-            Assert.Same(dm.断面計算[1], 特殊.陥没調査断面計算);
+            Assert.NotNull(dm.断面計算[1].SheetData);
         }
 
         /// <summary>
@@ -198,48 +211,28 @@ namespace 精算システム_維持補修.Tests
         }
 
         /// <summary>
-        /// Form31 on the state Form30 leaves: each list's grid rows (式, 計算値, 清算値, 単位, 単価区分,
-        /// 施工区分, 単価) as SheetData. The 土砂堀 section's 路床掘削 (2.000×1.500 = 3.000) shows in its
-        /// survey's grid and in the total.
+        /// Form31 on the sheets Form30 saves: the 土砂堀 section's 路床掘削 (2.000×1.500 = 3.000) shows in
+        /// its survey's grid (全体 blank, the section, 合計) and in the total grid.
         /// </summary>
         [Fact]
         public void 集計は計算表の数量を単価ごとに合計する()
         {
-            var tag = 保存(調査(断面(CommonConst.路面状況.土砂堀)));
-            var vm = new 陥没調査計算実行Service().CreateViewModel(tag);
-            var dm = vm.計算DataModelList[0];
-            dm.全体計算.SheetData = SheetData(dm.全体計算.山留工List);
-            dm.断面計算[0].SheetData = SheetData(dm.断面計算[0].掘削工_路床掘削List.Concat<工種データ>(dm.断面計算[0].埋戻工List));
-            vm.復旧計算DataModel.SheetData = SheetData(Enumerable.Empty<工種データ>());
-            DataStore.陥没調査_計算実行_保存(tag.Key, vm);
-            var 路床掘削 = dm.断面計算[0].掘削工_路床掘削List[0];
+            var 入力 = 調査(断面(CommonConst.路面状況.土砂堀));
+            var tag = 保存(入力);
+            using (var form = new Form30陥没調査計算実行(tag, true))
+                Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+            var 単価 = DataStore.入力情報_保存データ呼出()[tag.Key].陥没調査入力.計算実行vm.計算DataModelList[0].断面計算[0].掘削工_路床掘削List[0].単価;
 
             using (var form = new Form31陥没調査集計(tag))
             {
-                var tabs = form.Controls.OfType<TabControl>().Single();
-                var 調査sheet = ((ReoGridControl)tabs.Controls[$"tab_page_{dm.陥没調査ID}"].Controls[$"rg_{dm.陥没調査ID}"]).CurrentWorksheet;
-                var 合計sheet = ((ReoGridControl)tabs.Controls["tab_page_total"].Controls["rg_total"]).CurrentWorksheet;
-                var 調査row = Enumerable.Range(2, 調査sheet.RowCount - 2).Single(r => (string)調査sheet.Cells[r, 1].Data == 路床掘削.単価);
-                Assert.Equal("3.000", 調査sheet.Cells[調査row, 6].Data);
-                Assert.Equal("3.000", 調査sheet.Cells[調査row, 7].Data);
-                var 合計row = Enumerable.Range(2, 合計sheet.RowCount - 2).Single(r => (string)合計sheet.Cells[r, 1].Data == 路床掘削.単価);
+                var 調査sheet = Sheet(form, "rg_" + 入力.陥没調査ID);
+                var 合計sheet = Sheet(form, "rg_total");
+                var 調査row = Enumerable.Range(2, 調査sheet.RowCount - 2).Single(r => (string)調査sheet.Cells[r, 1].Data == 単価);
+                Assert.Equal(new object[] { "", "3.000", "3.000" }, Enumerable.Range(5, 3).Select(c => 調査sheet.Cells[調査row, c].Data));
+                var 合計row = Enumerable.Range(2, 合計sheet.RowCount - 2).Single(r => (string)合計sheet.Cells[r, 1].Data == 単価);
                 // the survey, 復旧 (none), the total, then 単価区分 and 施工区分
                 Assert.Equal(new object[] { "3.000", "", "3.000", "緊", "昼" }, Enumerable.Range(5, 5).Select(c => 合計sheet.Cells[合計row, c].Data));
             }
-        }
-
-        /// <summary>The rows of a calculation grid as ReoGridUtil.ReoGridConvertToArray gives them (column 0 is the tag).</summary>
-        private static object[,] SheetData(IEnumerable<工種データ> rows)
-        {
-            var list = rows.ToList();
-            var data = new object[list.Count, 10];
-            for (var r = 0; r < list.Count; r++)
-            {
-                var row = list[r];
-                var cells = new object[] { null, row.式, row.計算値, row.清算値, row.単位, row.単価区分, row.施工区分, row.単価, row.単価名称, null };
-                for (var c = 0; c < cells.Length; c++) data[r, c] = cells[c];
-            }
-            return data;
         }
     }
 }
