@@ -20,6 +20,7 @@ using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using static 精算システム_維持補修.Const.ApplicationSettings;
+using static 精算システム_維持補修.Const.CommonConst.計算Key;
 
 namespace 精算システム_維持補修.Service.計算実行
 {
