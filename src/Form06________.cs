@@ -117,7 +117,7 @@ namespace 精算システム_維持補修
                 var model = item.value;
                 var no = item.index + 1;
 
-                var tp = new TabPage(no.ToString() + ") " + 桝路面状況名称の取得(model.路面状況CODE));
+                var tp = new TabPage(no.ToString() + ") " + 名称Util.桝路面状況名称の取得(model.路面状況CODE));
                 tb桝断面.TabPages.Add(tp);
 
                 var 布設替取付管 = _桝取本入力Service.Deserialize布設替取付管(model.布設替取付管List).Count();
@@ -361,7 +361,7 @@ namespace 精算システム_維持補修
                 var no = id + 1;
 
                 var str = no.ToString() + ") ";
-                str += 取付管路面状況名称の取得(model.路面状況CODE);
+                str += 名称Util.取付管路面状況名称の取得(model.路面状況CODE);
 
                 var tp = new TabPage(str);
                 tb取付管断面.TabPages.Add(tp);
