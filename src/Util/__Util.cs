@@ -75,7 +75,7 @@ namespace 精算システム_維持補修.Util
         /// </summary>
         /// <param name="CIVILコード"></param>
         /// <returns></returns>
-        public static string 単価コードの取得(string CIVILコード)
+        public static string 単価コードの取得(this string CIVILコード)
         {
             try
             {

@@ -17,7 +17,6 @@ using 精算システム_維持補修.Model.ViewModel.舗装集計入力;
 using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Service.計算実行;
 using 精算システム_維持補修.Service.陥没調査計算実行.計算実行;
-using Ookii.Dialogs.WinForms;
 using System.Collections.Generic;
 
 namespace 精算システム_維持補修.Service.入力画面 {
@@ -354,7 +353,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
         }
 
         private List<string> Create桝上部List(string title,桝上部入力DataModel 桝上部入力) {
-            桝上部入力.桝上部入力Service service = new 桝上部入力.桝上部入力Service();
+            Service.桝上部入力.桝上部入力Service service = new Service.桝上部入力.桝上部入力Service();
             var 桝の種類 = service.桝の種類ComboBoxData取得();
             // The code is turned into the combo-box display value before output, so the CSV
             // carries the display value rather than the numeric code.

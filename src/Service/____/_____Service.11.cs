@@ -3,7 +3,6 @@ using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Util;
 using System.Collections.Generic;
 using System.Linq;
-using structure = 精算システム_維持補修.Model.TableModel.入力画面;
 using excel = 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
 using vm = 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Util.Extension;

@@ -4,7 +4,6 @@ using OfficeOpenXml.Drawing.Vml;
 using OfficeOpenXml.Style;
 using 精算システム_維持補修.Dao;
 using 精算システム_維持補修.Model;
-using 精算システム_維持補修.Service.保存選択;
 using System;
 using System.Collections.Generic;
 using System.Data;

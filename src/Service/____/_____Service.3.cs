@@ -3,6 +3,7 @@ using 精算システム_維持補修.Model.ExcelModel.入力画面.計算表;
 using 精算システム_維持補修.Model.ViewModel.舗装集計_本復旧単独_集計;
 using 精算システム_維持補修.Service.集計;
 using 精算システム_維持補修.Service.桝取本集計;
+using 精算システム_維持補修.Model.ViewModel.桝取本集計;
 using 精算システム_維持補修.Service.陥没調査集計;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using System.Collections.Generic;

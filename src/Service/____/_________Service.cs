@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Ookii.Dialogs.WinForms;
 using Newtonsoft.Json;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
