@@ -12,6 +12,7 @@ using 精算システム_維持補修.Util.Extension;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Model.ViewModel.人孔補修工機械;
 using 精算システム_維持補修.Service.入力画面;
+using 精算システム_維持補修.Model.ViewModel.入力画面;
 using unvell.ReoGrid.Events;
 
 namespace 精算システム_維持補修

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -6,6 +7,7 @@ using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Service.内面被覆入力;
 using 精算システム_維持補修.Service.入力画面;
+using 精算システム_維持補修.Util;
 using 精算システム_維持補修.ViewHelper;
 using unvell.ReoGrid;
 using unvell.ReoGrid.Events;
@@ -152,6 +154,67 @@ namespace 精算システム_維持補修 {
 
             // コントロールにリストの要素をバインドする
             BindToView();
+        }
+        #endregion
+
+        #region イベント
+        /// <summary>
+        /// 画面を閉じた時の処理を行います。
+        /// </summary>
+        private void 内面被覆入力_FormClosed(object sender, FormClosedEventArgs e) {
+            ReoGridUtil.ForceEditEnd(this);
+            _内面被覆入力Service.データ保存(_tag, BindToViewModel());
+        }
+
+        /// <summary>
+        /// 終了ボタン押下時の処理を行います。
+        /// </summary>
+        private void bt終了_Click(object sender, EventArgs e) {
+            this.Close();
+        }
+
+        private void bt集計_Click(object sender, EventArgs e) {
+            ReoGridUtil.ForceEditEnd(this);
+            Form39内面被覆集計 form39 = new Form39内面被覆集計(_tag);
+            form39.ShowDialog();
+        }
+
+        private void 終了ToolStripMenuItem_Click(object sender, EventArgs e) {
+            this.Close();
+        }
+
+        private void 保存ToolStripMenuItem_Click(object sender, EventArgs e) {
+            ReoGridUtil.ForceEditEnd(this);
+            _内面被覆入力Service.データ保存(_tag, BindToViewModel());
+
+            Form25保存確認 form25 = new Form25保存確認(_入力画面Service.IsNewData());
+            form25.ShowDialog();
+
+            try {
+                switch (form25.選択保存タイプ) {
+                    case Form25保存確認.保存.新規保存:
+                        //新規保存処理
+                        Form11保存選択 form11 = new Form11保存選択(false);
+                        form11.ShowDialog();
+                        if (string.IsNullOrEmpty(form11.登録工事名)) {
+                            return;
+                        }
+
+                        _入力画面Service.新規保存(form11.登録工事名);
+
+                        this.Text = _入力画面Service.フォームタイトル生成();
+                        break;
+                    case Form25保存確認.保存.上書き保存:
+                        //上書き更新処理
+                        _入力画面Service.更新();
+                        break;
+                    case Form25保存確認.保存.保存せずに閉じる:
+                        break;
+                }
+            }
+            catch (Exception ex) {
+                throw new Exception("保存処理でエラーが発生しました。", ex);
+            }
         }
         #endregion
 

@@ -201,7 +201,7 @@ namespace 精算システム_維持補修.Util
         /// <param name="new単価区分"></param>
         /// <param name="new施工区分"></param>
         /// <returns></returns>
-        public static (string 施工箇所数量計算区分, string 施工区分, 単価EntityDataModel 取得CIVILコード) 計算実行用_区分の変更(string CIVILコード, string new単価区分, string new施工区分)
+        public static (string 単価区分, string 施工区分, 単価EntityDataModel 単価) 計算実行用_区分の変更(string CIVILコード, string new単価区分, string new施工区分)
         {
 
             try

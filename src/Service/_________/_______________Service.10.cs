@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.EntityDataModel.Master;
 using 精算システム_維持補修.Model.ViewModel;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
+using 精算システム_維持補修.Model.ViewModel.人孔補修工開削;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.復旧;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Service.計算実行;
@@ -581,6 +583,31 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // The returned list holds the header followed by the layer rows and then the spray
             // rows, each in the fixed layer order above.
             return result;
+        }
+
+        /// <summary>
+        /// 仮復旧の舗装1cm換算: the same rows as 即日復旧, with one 復旧面積 for every layer.
+        /// </summary>
+        private List<仮復旧> Create舗装1cm換算List_仮復旧(人孔補修工開削入力DataModel item, 舗装構成DataModel dm, decimal 復旧面積, int 単価区分コード, int 施工区分コード, int 復旧方法CODE, int 補修範囲CODE)
+        {
+            return Create舗装1cm換算List_即日復旧(dm, 復旧面積, 復旧面積, 単価区分コード, 施工区分コード, 復旧方法CODE, 補修範囲CODE)
+                .Select(a => new 仮復旧()
+                {
+                    Key = a.Key,
+                    ヘッダー行フラグ = a.ヘッダー行フラグ,
+                    変更不可行フラグ = a.変更不可行フラグ,
+                    タイプ = a.タイプ,
+                    計算式_文字 = a.計算式_文字,
+                    計算式_数式 = a.計算式_数式,
+                    式 = a.式,
+                    計算値 = a.計算値,
+                    単価区分 = a.単価区分,
+                    施工区分 = a.施工区分,
+                    単位 = a.単位,
+                    単価 = a.単価,
+                    単価名称 = a.単価名称,
+                    CIVILコード = a.CIVILコード,
+                }).ToList();
         }
 
         private string 復旧用_舗装1cm換算変換(string 舗装厚)
