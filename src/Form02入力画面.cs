@@ -450,7 +450,7 @@ namespace 精算システム_維持補修
 
         private void 集計表ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            帳票出力(入力画面出力帳票.種類.集計表, () => 集計表作成画面表示());
+            帳票出力(入力画面出力帳票.種類.集計表, () => new Form集計表作成().ShowDialog());
         }
 
         private void 完了届内訳書ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -479,14 +479,6 @@ namespace 精算システム_維持補修
                 service.Create添付ファイル();
                 MessageBox.Show(service.Get添付ファイルPath() + Environment.NewLine + service.Getタイトル() + Environment.NewLine + service.Get本文(), FormTitle.添付ファイル作成, MessageBoxButtons.OK, MessageBoxIcon.Information);
             });
-        }
-
-        /// <summary>
-        /// 集計表作成画面（outputs の担当）を開く
-        /// </summary>
-        private void 集計表作成画面表示()
-        {
-            // 集計表作成画面: 集計表作成Service.CreateViewModel → 集計表備考登録 → DataStore.集計表集計Listデータ保存 → 集計表作成
         }
 
         #endregion
