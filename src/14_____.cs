@@ -89,7 +89,7 @@ namespace 精算システム_維持補修
             //桝のデータがある場合の処理
             if (_data.桝取本入力.桝断面List.Any())
             {
-                tb桝.TabPages[0].Controls.Add(Create計算実行表("", 100, true));
+                tb桝.TabPages[0].Controls.Add(Create計算実行表("rg桝全体", 100, true));
             }
             else
             {
@@ -99,7 +99,7 @@ namespace 精算システム_維持補修
             //取付管のデータがある場合の処理
             if (_data.桝取本入力.取付管断面List.Any())
             {
-                tb取付管.TabPages[0].Controls.Add(Create計算実行表("", 100, true));
+                tb取付管.TabPages[0].Controls.Add(Create計算実行表("rg取付管全体", 100, true));
             }
             else
             {
@@ -109,7 +109,7 @@ namespace 精算システム_維持補修
             //本管のデータがある場合の処理
             if (_data.桝取本入力.本管断面List.Any())
             {
-                tb本管.TabPages[0].Controls.Add(Create計算実行表("", 100, true));
+                tb本管.TabPages[0].Controls.Add(Create計算実行表("rg本管全体", 100, true));
             }
             else
             {
@@ -120,7 +120,7 @@ namespace 精算システム_維持補修
 
             #region 復旧タブ表示切替処理
 
-            tb復旧.TabPages[0].Controls.Add(Create計算実行表("", 100, true));
+            tb復旧.TabPages[0].Controls.Add(Create計算実行表("rg復旧", 100, true));
 
             #endregion
 

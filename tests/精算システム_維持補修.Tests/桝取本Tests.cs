@@ -95,6 +95,45 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal("3.500", 読み込み.占用延長);
         }
 
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+
+        /// <summary>
+        /// Form06: what is typed into the 取付管 grid, the section grid and the section's L形側溝 tab is saved
+        /// when the form closes and shown again when it opens.
+        /// </summary>
+        [Fact]
+        public void 入力画面で入力した値は閉じて開き直しても残る()
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+
+            using (var form = new Form06桝取本補修工入力(tag))
+            {
+                form.Show();
+                Field<unvell.ReoGrid.ReoGridControl>(form, "rg取付管").CurrentWorksheet.Cells["B9"].Data = "0.900";
+                Field<unvell.ReoGrid.ReoGridControl>(form, "rg取付管断面").CurrentWorksheet.Cells[2, 1].Data = "3.000";
+                var tp = Field<System.Windows.Forms.TabControl>(form, "tb取付管断面").TabPages[0];
+                ((unvell.ReoGrid.ReoGridControl)tp.Controls["rgL形側溝_取付管_1"]).CurrentWorksheet.Cells["B3"].Data = "0.180";
+                form.Close();
+            }
+
+            var 保存 = DataStore.入力情報_保存データ呼出()[tag.Key].桝取本入力;
+            Assert.Equal("0.900", 保存.取付管_掘削幅);
+            Assert.Equal("3.000", 保存.取付管断面List[0].掘削延長);
+            Assert.Equal("0.180", 保存.取付管断面List[0].L形側溝_ブロック厚);
+            Assert.Equal(3, 保存.取付管断面List[0].路面状況CODE);
+            Assert.Equal("0.100", 保存.取付管断面List[0].L形側溝_基礎Co厚);
+
+            using (var form = new Form06桝取本補修工入力(tag))
+            {
+                form.Show();
+                var tp = Field<System.Windows.Forms.TabControl>(form, "tb取付管断面").TabPages[0];
+                Assert.Equal("0.180", ((unvell.ReoGrid.ReoGridControl)tp.Controls["rgL形側溝_取付管_1"]).CurrentWorksheet.Cells["B3"].Data.ToString());
+                Assert.Equal("3.000", Field<unvell.ReoGrid.ReoGridControl>(form, "rg取付管断面").CurrentWorksheet.Cells[2, 1].Data.ToString());
+                form.Close();
+            }
+        }
+
         /// <summary>
         /// 計算実行 over the whole input: the L形側溝 section's rows follow from its sizes, and each row
         /// carries the unit-price master's code and unit.
@@ -118,6 +157,64 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(単価.単価コード, 設置工.単価);
             Assert.Equal(単価.単位, 設置工.単位);
             Assert.Equal("CIVIL-03-180", 断面.復旧List.First(a => a.Key == CommonConst.計算Key.L形側溝材料).CIVILコード);
+        }
+
+        /// <summary>
+        /// Form14: 計算実行 shows the section's rows with their quantities; a 清算値 typed there is kept by
+        /// 編集終了 (データ保存) and comes back when the calculation is run again.
+        /// </summary>
+        [Fact]
+        public void 計算実行画面の清算値は保存して計算し直しても残る()
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+
+            (unvell.ReoGrid.Worksheet sheet, int row) 設置工行(Form14計算実行 form)
+            {
+                var tb = Field<System.Windows.Forms.TabControl>(form, "tb取付管");
+                var sheet = ((unvell.ReoGrid.ReoGridControl)tb.TabPages[1].Controls["rg取付管_1"]).CurrentWorksheet;
+                int row = Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, 0].Tag is Model.ViewModel.計算実行.Tag.計算実行GridRowTag t
+                    && t.Data is 工種データ d && d.Key == CommonConst.計算Key.L形側溝設置工);
+                return (sheet, row);
+            }
+
+            using (var form = new Form14計算実行(tag))
+            {
+                form.Show();
+                var (sheet, row) = 設置工行(form);
+                Assert.Equal("0.800", sheet.Cells[row, 計算実行Service.行Field.計算値].Data.ToString());
+                sheet.Cells[row, 計算実行Service.行Field.清算値].Data = "0.900";
+                form.GetType().GetMethod("bt編集終了_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            using (var form = new Form14計算実行(tag))
+            {
+                form.Show();
+                var (sheet, row) = 設置工行(form);
+                Assert.Equal("0.900", sheet.Cells[row, 計算実行Service.行Field.清算値].Data.ToString());
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Form21: an edited formula is written into the row's tag and marks the row as changed, so
+        /// データ保存 keeps it.
+        /// </summary>
+        [Fact]
+        public void 計算式の編集はタグの式を書き換える()
+        {
+            var row = new 埋戻工 { 計算式_文字 = "埋戻面積×平均掘削深", 計算式_数式 = "1.600×1.200＝1.920" };
+            row.計算式_文字_原本 = row.計算式_文字;
+            row.計算式_数式_原本 = row.計算式_数式;
+            var tag = new Model.ViewModel.計算実行.Tag.計算実行GridRowTag { Data = row };
+
+            using (var form = new Form21計算式の編集(tag))
+            {
+                Field<System.Windows.Forms.TextBox>(form, "tb計算数式").Text = "1.600×1.100＝1.760";
+                form.GetType().GetMethod("btOK_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.True(row.計算式変更フラグ);
+            Assert.Equal("埋戻面積×平均掘削深" + Environment.NewLine + "1.600×1.100＝1.760", row.式);
         }
 
         /// <summary>
