@@ -56,7 +56,10 @@ namespace 精算システム_維持補修
             SetCombo(sheet, _桝_新設桝_pos, _桝ComboBoxData, vm.桝_新設桝CODE);
             // 桝蓋の選択肢は桝で決まる（桝基本情報Grid変更イベントと同じ作り方）
             sheet[_桝_既設桝蓋_pos] = new unvell.ReoGrid.CellTypes.DropdownListCell(_桝取本入力Service.Create桝蓋ComboBoxListData(vm.桝_既設桝CODE, true));
-            sheet[_桝_新設桝蓋_pos] = new unvell.ReoGrid.CellTypes.DropdownListCell(_桝取本入力Service.Create桝蓋ComboBoxListData(vm.桝_新設桝CODE, false));
+            // 新設桝が未選択なら空の選択肢だけ（桝基本情報Grid変更イベントと同じ）
+            sheet[_桝_新設桝蓋_pos] = new unvell.ReoGrid.CellTypes.DropdownListCell(string.IsNullOrEmpty(_桝取本入力Service.ConvertKeyToValue(_桝ComboBoxData, vm.桝_新設桝CODE))
+                ? new List<string> { "" }
+                : _桝取本入力Service.Create桝蓋ComboBoxListData(vm.桝_新設桝CODE, false));
             SetCombo(sheet, _桝_既設桝蓋_pos, _桝蓋ComboBoxData, vm.桝_既設桝蓋CODE);
             SetCombo(sheet, _桝_新設桝蓋_pos, _桝蓋ComboBoxData, vm.桝_新設桝蓋CODE);
             sheet.Cells[_桝_桝深_pos].Data = vm.桝_桝深;

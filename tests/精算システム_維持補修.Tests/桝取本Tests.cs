@@ -105,7 +105,10 @@ namespace 精算システム_維持補修.Tests
         [Fact]
         public void 入力画面で入力した値は閉じて開き直しても残る()
         {
-            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+            var input = 入力(断面<取付管断面ViewModel>(3));
+            input.桝断面List.Add(new 桝断面ViewModel { 路面状況CODE = 0, 掘削延長 = "1.000", 桝_裏管土量 = "0.100" });
+            input.本管断面List.Add(断面<本管断面ViewModel>(2));
+            var tag = 追加(input);
 
             using (var form = new Form06桝取本補修工入力(tag))
             {
@@ -114,6 +117,8 @@ namespace 精算システム_維持補修.Tests
                 Field<unvell.ReoGrid.ReoGridControl>(form, "rg取付管断面").CurrentWorksheet.Cells[2, 1].Data = "3.000";
                 var tp = Field<System.Windows.Forms.TabControl>(form, "tb取付管断面").TabPages[0];
                 ((unvell.ReoGrid.ReoGridControl)tp.Controls["rgL形側溝_取付管_1"]).CurrentWorksheet.Cells["B3"].Data = "0.180";
+                var 本管tp = Field<System.Windows.Forms.TabControl>(form, "tb本管断面").TabPages[0];
+                ((unvell.ReoGrid.ReoGridControl)本管tp.Controls["rg街渠_本管_1"]).CurrentWorksheet.Cells["B3"].Data = "0.250";
                 form.Close();
             }
 
@@ -123,6 +128,8 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal("0.180", 保存.取付管断面List[0].L形側溝_ブロック厚);
             Assert.Equal(3, 保存.取付管断面List[0].路面状況CODE);
             Assert.Equal("0.100", 保存.取付管断面List[0].L形側溝_基礎Co厚);
+            Assert.Equal("0.250", 保存.本管断面List[0].街渠_後厚);
+            Assert.Equal("0.100", 保存.桝断面List[0].桝_裏管土量);
 
             using (var form = new Form06桝取本補修工入力(tag))
             {
@@ -166,7 +173,12 @@ namespace 精算システム_維持補修.Tests
         [Fact]
         public void 計算実行画面の清算値は保存して計算し直しても残る()
         {
-            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+            var input = 入力(断面<取付管断面ViewModel>(3));
+            input.桝断面List.Add(new 桝断面ViewModel { 路面状況CODE = 0, 掘削延長 = "1.000", 掘削深 = "1.000" });
+            input.本管断面List.Add(断面<本管断面ViewModel>(7));
+            input.本管_新設本管CODE = CacheDataStore.管List.First().ID;
+            input.本管_既設本管CODE = CacheDataStore.管List.First().ID;
+            var tag = 追加(input);
 
             (unvell.ReoGrid.Worksheet sheet, int row) 設置工行(Form14計算実行 form)
             {

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.計算諸元データ.桝断面;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
