@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 
@@ -260,6 +261,9 @@ namespace 精算システム_維持補修.Tests
             操作(() => Call(main, "パターン追加ToolStripMenuItem_Click"), f => { Get<ListBox>(f, "lbパターン").SelectedIndex = 3; Call(f, "btOK_Click"); });
             操作(() => Call(main, "計算タイプの追加ToolStripMenuItem_Click"), 計算タイプ入力("rb陥没_空洞調査", "陥没", "2"));
             DataStore.工事情報_保存データ呼出().維補第号 = "34";
+            var 本管 = DataStore.入力情報_保存データ呼出().Values.First(a => a.桝取本入力 != null).桝取本入力.本管断面List[0];
+            本管.舗装構成 = new 舗装構成ViewModel { 地区名 = "A", 舗装名称 = "車道", 舗装識別番号 = "1" };
+            本管.舗装構成.舗装構成_本復旧.表層1_厚 = "0.05";
             var 保存前 = 項目(main);
 
             操作(() => Call(main, "保存ToolStripMenuItem_Click"), 保存(Form25保存確認.保存.新規保存, "工事A"));
@@ -272,6 +276,7 @@ namespace 精算システム_維持補修.Tests
             開く(main, "工事A");
             Assert.Equal(保存前, 項目(main));
             Assert.Equal("34", DataStore.工事情報_保存データ呼出().維補第号);
+            Assert.Equal("0.05", DataStore.入力情報_保存データ呼出().Values.First(a => a.桝取本入力 != null).桝取本入力.本管断面List[0].舗装構成.舗装構成_本復旧.表層1_厚);
             Assert.EndsWith(" ： 工事A", main.Text);
 
             選択(main, 1);

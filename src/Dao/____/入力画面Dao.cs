@@ -89,13 +89,20 @@ namespace 精算システム_維持補修.Dao.入力画面
         {
             conn.Execute(string.Format("DELETE FROM [{0}]", テーブル名), transaction: tran);
 
-            var 列List = typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite).Select(p => p.Name).ToList();
+            // 派生クラスが同名で隠したプロパティ（桝取本_舗装構成詳細の舗装構成IDなど）は派生側の1列だけ
+            var 列List = typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite)
+                .GroupBy(p => p.Name).Select(g => g.FirstOrDefault(p => p.DeclaringType == typeof(T)) ?? g.First()).ToList();
             string sql = string.Format("INSERT INTO [{0}] ({1}) VALUES ({2})",
                 テーブル名,
-                string.Join(", ", 列List.Select(a => "[" + a + "]")),
-                string.Join(", ", 列List.Select(a => "@" + a)));
+                string.Join(", ", 列List.Select(a => "[" + a.Name + "]")),
+                string.Join(", ", 列List.Select(a => "@" + a.Name)));
 
-            var 登録List = rows.Where(a => a != null).ToList();
+            var 登録List = rows.Where(a => a != null).Select(row =>
+            {
+                var param = new DynamicParameters();
+                列List.ForEach(p => param.Add(p.Name, p.GetValue(row)));
+                return param;
+            }).ToList();
             if (登録List.Any())
             {
                 conn.Execute(sql, 登録List, transaction: tran);
