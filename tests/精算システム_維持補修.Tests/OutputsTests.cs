@@ -12,6 +12,7 @@ using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.内面被覆入力;
 using 精算システム_維持補修.Service.入力画面;
 using 精算システム_維持補修.Service.工事情報;
+using 精算システム_維持補修.Service.添付ファイル作成;
 
 namespace 精算システム_維持補修.Tests
 {
@@ -232,6 +233,46 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal("概要,令和7年度　出張所　維補　第12号,千代田区,テスト建設,##", lines[0]);
             Assert.Contains(lines, a => a.StartsWith("タイトル,内面被覆1"));
             Assert.True(File.Exists(Path(@"Excel図化\Excel図化.xlsm")));
+        }
+
+        /// <summary>
+        /// 添付ファイル: the project DB copied as DB_工事データ.png, the K (工事情報) and T (単価) texts in
+        /// Shift_JIS named after the zero-padded 維補第号, and DB_使用単価 filled and renamed .png.
+        /// </summary>
+        [Fact]
+        public void 添付ファイルは工事データと工事情報と単価のファイルを作る()
+        {
+            File.Copy(AppConfig.DefDirPath + @"Database\DB_工事データ.mdb", Path("DB_工事データ.mdb"), true);
+
+            var service = new 添付ファイル作成Service();
+            service.Create添付ファイル();
+
+            Assert.Equal(Path("添付ファイル"), service.Get添付ファイルPath());
+            Assert.True(File.Exists(Path(@"添付ファイル\DB_工事データ.png")));
+            Assert.True(File.Exists(Path(@"添付ファイル\DB_使用単価.png")));
+            Assert.False(File.Exists(Path(@"添付ファイル\DB_使用単価.mdb")));
+            var K = File.ReadAllText(Path(@"添付ファイル\_000012K.txt"), Encoding.GetEncoding("Shift_JIS"));
+            Assert.Contains("千代田区", K);
+            Assert.Contains("テスト建設", K);
+            var T = File.ReadAllText(Path(@"添付ファイル\_000012T.txt"), Encoding.GetEncoding("Shift_JIS"));
+            Assert.Contains(単価コード("CIVIL-03-087"), T);
+            Assert.Equal("R7,維補自動送信,-12", service.Getタイトル());
+        }
+
+        /// <summary>
+        /// The gate before 添付ファイル: 工期着手 (令和) must fall in the fiscal year of AppConfig.元号数字
+        /// (令和7: 2025-04-01 to 2026-03-31, both ends in); an impossible date is refused.
+        /// </summary>
+        [Theory]
+        [InlineData(7, 4, 1, true)]
+        [InlineData(8, 3, 31, true)]
+        [InlineData(7, 3, 31, false)]
+        [InlineData(8, 4, 1, false)]
+        [InlineData(7, 2, 30, false)]
+        public void 添付ファイルは工期着手が今年度のときだけ作れる(int 年, int 月, int 日, bool 作れる)
+        {
+            Assert.Equal("7", AppConfig.元号数字);
+            Assert.Equal(作れる, new 入力画面Service().添付ファイル作成チェック(年, 月, 日));
         }
     }
 }
