@@ -70,21 +70,6 @@ namespace 精算システム_維持補修.Tests
 
         private static string 単価コード(string civil) => CacheDataStore.単価List.Single(a => a.CIVILコード == civil).単価コード;
 
-        /// <summary>
-        /// Each output ends with Process.Start(file). Mono 6.8 here finds xdg-open for a document but does
-        /// not run it and throws Win32Exception ("Access denied"); the file is written before that.
-        /// </summary>
-        private static void 出力(Action action)
-        {
-            try
-            {
-                action();
-            }
-            catch (System.ComponentModel.Win32Exception e) when (e.StackTrace.Contains("System.Diagnostics.Process.Start"))
-            {
-            }
-        }
-
         private static ExcelPackage Open(string name)
         {
             Assert.True(File.Exists(Path(name)), name);
@@ -98,7 +83,7 @@ namespace 精算システム_維持補修.Tests
         [Fact]
         public void 計算表は画面ごとに計算書と単価ごとの合計を出す()
         {
-            出力(() => new 計算表出力Service().Export());
+            new 計算表出力Service().Export();
 
             using (var p = Open("維補_計算表.xlsx"))
             {
@@ -138,17 +123,7 @@ namespace 精算システム_維持補修.Tests
                 grid.Rows[0].Cells["清算値"].Value = "5";
                 grid.Rows[0].Cells["備考"].Value = "写真あり";
 
-                出力(() =>
-                {
-                    try
-                    {
-                        typeof(Form集計表作成).GetMethod("bt出力_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-                    }
-                    catch (TargetInvocationException e)
-                    {
-                        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                    }
-                });
+                typeof(Form集計表作成).GetMethod("bt出力_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             }
 
             var 修正 = DataStore.集計表集計Listデータ呼出().Single(a => a.CIVILコード == "CIVIL-02-001");
@@ -175,7 +150,7 @@ namespace 精算システム_維持補修.Tests
         {
             DataStore.工事情報_保存データ呼出().完了届一行目項目チェック3 = true;
 
-            出力(() => new 完了届内訳書出力Service().Export());
+            new 完了届内訳書出力Service().Export();
 
             using (var p = Open("維補_完了届_内訳書.xlsx"))
             {
@@ -208,9 +183,9 @@ namespace 精算システム_維持補修.Tests
         public void 工事情報の印刷は施工場所と工期を書く(string 種類, string file, string 施工場所, string 着手月)
         {
             var vm = DataStore.工事情報_保存データ呼出();
-            if (種類 == "扉") 出力(() => new 印刷ExcelService().出力(vm));
-            if (種類 == "選任届") 出力(() => new 選任届ExcelService().出力(vm));
-            if (種類 == "写真帳") 出力(() => new 写真帳ExcelService().出力(vm));
+            if (種類 == "扉") new 印刷ExcelService().出力(vm);
+            if (種類 == "選任届") new 選任届ExcelService().出力(vm);
+            if (種類 == "写真帳") new 写真帳ExcelService().出力(vm);
 
             using (var p = Open(file))
             {
@@ -227,7 +202,7 @@ namespace 精算システム_維持補修.Tests
         [Fact]
         public void 図面配置はShift_JISのCSVとExcel図化を出す()
         {
-            出力(() => new 図面配置CSV出力Service().出力());
+            new 図面配置CSV出力Service().出力();
 
             var lines = File.ReadAllLines(Path(@"Excel図化\Excel図化.csv"), Encoding.GetEncoding("Shift_JIS"));
             Assert.Equal("概要,令和7年度　出張所　維補　第12号,千代田区,テスト建設,##", lines[0]);
