@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
 using static 精算システム_維持補修.Const.CommonConst;
 
@@ -69,6 +70,29 @@ namespace 精算システム_維持補修.Tests
         public void Fは書式に値を埋める()
         {
             Assert.Equal("0.500×(0.600－0.200)＝0.200", "{0}×({1}－{2})＝{3}".F("0.500", "0.600", "0.200", 0.2m.ConvertTo3DP_Str_計算用()));
+        }
+
+        [Theory]
+        [InlineData("体積計算", 1.2345, 2, 2.469)]
+        [InlineData("延長計算", 1.23456, 2, 2.469)]
+        [InlineData("合算", 1.0006, 0.0007, 1.001)]
+        public void 計算は小数第4位以下を切り捨てる(string 計算, double a, double b, double expected)
+        {
+            decimal x = (decimal)a, y = (decimal)b;
+            decimal actual = 計算 == "体積計算" ? x.体積計算(y) : 計算 == "延長計算" ? x.延長計算(y) : x.合算(y);
+            Assert.Equal((decimal)expected, actual);
+        }
+
+        [Fact]
+        public void 単価名称とCIVILコードを単価マスタから引き無ければ単価なし()
+        {
+            if (AppConfig.DBDirPath == null) AppConfig.Start();
+
+            Assert.Equal("交通誘導警備員交通誘導警備員A", "CIVIL-02-001".単価名称の取得());
+            Assert.Equal("CIVIL-02-001", "A02-001".CIVILコードの取得());
+            Assert.Equal(string.Empty, "A02-001".単価名称の取得());
+            Assert.Equal("単価なし", ((string)null).単価名称の取得());
+            Assert.Equal("単価なし", "Z99-999".CIVILコードの取得());
         }
     }
 }
