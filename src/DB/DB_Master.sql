@@ -164,5 +164,5 @@ INSERT INTO [M_32_追加工種デフォルト] ([ID], [CIVILコード], [施工�
 COMMIT;
 -- Master IDs the M_04 code rows point at: C001 工事番号 = M_01/M_13 ID 1-23; C005 = M_10 ID 1-10; C006 = M_14 ID 1-2;
 -- C012 = M_24 ID 1-3; C015 = M_11 ID 1; C017 = M_08 ID 1-3; C020 = M_09 ID 1-4; C023 = M_15 ID 1-3; C025 = M_22 ID 1-4;
--- C038/C056 = M_16 ID 1-2; C041/C050 = M_19 ID 1-2; C042 = M_18 ID 1; C043 = M_17 ID 1; C048 = M_29 桝種類_code 1-2; C049 = M_28 補修範囲 0-3.
+-- C038/C056 = M_16 ID 1-15 (3-15 in DB_Master.人孔.sql); C041/C050 = M_19 ID 1-2; C042 = M_18 ID 1; C043 = M_17 ID 1; C048 = M_29 桝種類_code 1-2; C049 = M_28 補修範囲 0-3.
 -- M_04_ComboBoxData rows (or in DB_Master.*.sql, which the build runs after this script)

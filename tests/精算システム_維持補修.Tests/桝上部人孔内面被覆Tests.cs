@@ -364,5 +364,53 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal(合計, sheet.Cells[row, 6].Data.ToString().ConvertToDecimal());
             }
         }
+
+        /// <summary>
+        /// Form35 works 施工径 (B10) out of its dropdowns (補修範囲 B6, 新設人孔蓋 B8, 工法 B9, 特殊施工径 B11)
+        /// and saves it; the cover's 撤去据付工 price follows from 特殊施工径, 工法 and that 施工径.
+        /// </summary>
+        [Theory]
+        [InlineData("鉄枠まで", "RCH-80UH-CP100 (3)", "スライド工法", "", "1.0", "CIVIL-08-006")]
+        [InlineData("調整コンクリートまで", "RCH-70UH-CP100 (9)", "置き換え工法2", "", "1.40", "CIVIL-08-014")]
+        [InlineData("鉄枠まで", "RCH-80UH-CP100 (3)", "置き換え工法2", "あり", "1.40", "CIVIL-08-013")]
+        public void 人孔機械の施工径は入力画面の選択から決まる(string 補修範囲, string 新設人孔蓋, string 工法, string 特殊施工径, string 施工径, string civil)
+        {
+            var tag = 項目(CommonConst.計算タイプ.人孔補修工機械);
+            var dm = 保存データ(tag).人孔補修工機械入力.人孔補修工機械入力DataModel[0];
+            using (var form = new Form35人孔補修工機械入力(tag))
+            {
+                form.Show();
+                var sheet = Sheet(form, "rg基本情報_" + dm.人孔補修工機械ID);
+                sheet.Cells["B4"].Data = "緊急";
+                sheet.Cells["B6"].Data = 補修範囲;
+                sheet.Cells["B8"].Data = 新設人孔蓋;
+                sheet.Cells["B9"].Data = 工法;
+                sheet.Cells["B11"].Data = 特殊施工径;
+                Assert.Equal(施工径, sheet.Cells["B10"].Data?.ToString());
+                Call(form, "bt終了_Click");
+            }
+
+            dm = 保存データ(tag).人孔補修工機械入力.人孔補修工機械入力DataModel[0];
+            Assert.Equal(施工径, dm.施工径_m);
+            Assert.Equal(civil, 単価Util.単価情報の取得_機械_人孔蓋撤去据付工(dm.単価区分CODE, dm.特殊施工径CODE, dm.工法CODE, dm.施工径_m.ConvertToDecimal()).CIVILコード);
+        }
+
+        /// <summary>The dropdown lists Form28 (開削) and Form35 (機械) load through their services hold the master rows.</summary>
+        [Theory]
+        [InlineData(false, "補修範囲_人孔補修開削ComboBoxData取得")]
+        [InlineData(false, "人孔補修工_再利用タイプComboBoxData取得")]
+        [InlineData(false, "副管取付工_本管径ComboBoxData取得")]
+        [InlineData(false, "副管高ComboBoxData取得")]
+        [InlineData(false, "副管径_人孔形状_落差ComboBoxData取得")]
+        [InlineData(true, "補修範囲_機械施工ComboBoxData取得")]
+        [InlineData(true, "工法ComboBoxData取得")]
+        [InlineData(true, "特殊施工径ComboBoxData取得")]
+        public void 人孔の入力画面のコンボボックスに選択肢がある(bool 機械, string 取得)
+        {
+            Service.BaseService service = 機械 ? (Service.BaseService)new Service.陥没調査入力.人孔補修工機械入力Service() : new Service.陥没調査入力.人孔補修工開削入力Service();
+            var data = (Dictionary<int, string>)service.GetType().GetMethod(取得).Invoke(service, null);
+            Assert.Equal(string.Empty, data[-1]);
+            Assert.Contains(data, a => a.Key >= 0 && a.Value != string.Empty);
+        }
     }
 }
