@@ -162,8 +162,8 @@ INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (234, 'C047', 13, '仮復旧(As直)ｺﾝｸﾘｰﾄA5', 'CommonConst.舗装_復旧方法');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (235, 'C047', 14, '仮復旧(As直)ｺﾝｸﾘｰﾄ小Co', 'CommonConst.舗装_復旧方法');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (236, 'C047', 15, '仮復旧(As路)ｺﾝｸﾘｰﾄA5', 'CommonConst.舗装_復旧方法');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (237, 'C048', 1, '鋳鉄製補修ます', 'M_29.桝種類_code / CommonConst.桝の種類');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (238, 'C048', 2, '鉄蓋ます', 'M_29.桝種類_code / CommonConst.桝の種類');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (237, 'C048', 1, 'L30', 'M_29.桝種類_code / CommonConst.桝の種類');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (238, 'C048', 2, 'L35', 'M_29.桝種類_code / CommonConst.桝の種類');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (239, 'C050', 1, '調整ブロック 50', 'M_19_人孔調整ブロック.ID');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (240, 'C050', 2, '調整ブロック 100', 'M_19_人孔調整ブロック.ID');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (241, 'C056', 1, '人孔蓋 T-14', 'M_16_人孔蓋.ID');

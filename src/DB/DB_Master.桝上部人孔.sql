@@ -3,8 +3,6 @@
 -- the services take 1, 2, 8, 9 as L-lid (rectangular) kinds, 3, 5 as Co蓋, 4, 6 as 鉄蓋 (4 = 丸50, its 鉄枠 list C054), 7 as 小桝.
 -- C049 補修範囲_桝上部 (no blank row): 1 takes the lid area off the excavation, 2 the 異形塊 area (M_28.補修範囲 = CODE - 1).
 BEGIN;
-UPDATE [M_04_ComboBoxData] SET [NAME] = 'L30' WHERE [KEY] = 'C048' AND [CODE] = 1;
-UPDATE [M_04_ComboBoxData] SET [NAME] = 'L35' WHERE [KEY] = 'C048' AND [CODE] = 2;
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1001, 'C048', 3, '丸50・Co蓋', 'M_29.桝種類_code');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1002, 'C048', 4, '丸50・鉄蓋', 'M_29.桝種類_code');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1003, 'C048', 5, '丸70・Co蓋', 'M_29.桝種類_code');
@@ -14,8 +12,6 @@ INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1007, 'C048', 9, '小L35', 'M_29.桝種類_code');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1011, 'C049', 1, '縁塊まで', 'M_28.補修範囲 + 1');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1012, 'C049', 2, '異形塊まで', 'M_28.補修範囲 + 1');
-UPDATE [M_29_桝上部補修桝一覧] SET [タイプ] = 'L30雨' WHERE [ID] = 1;
-UPDATE [M_29_桝上部補修桝一覧] SET [タイプ] = 'L35雨' WHERE [ID] = 2;
 INSERT INTO [M_29_桝上部補修桝一覧] ([ID], [コード], [桝種類], [桝種類_code], [タイプ], [丸桝蓋外径], [L桝蓋長], [L桝蓋幅], [蓋控除面積], [異形塊控除面積]) VALUES (3, '3', '汚水ます', 3, '丸50', 0.6, 0, 0, 0.28, 0.2);
 INSERT INTO [M_29_桝上部補修桝一覧] ([ID], [コード], [桝種類], [桝種類_code], [タイプ], [丸桝蓋外径], [L桝蓋長], [L桝蓋幅], [蓋控除面積], [異形塊控除面積]) VALUES (4, '4', '汚水ます', 4, '丸50', 0.6, 0, 0, 0.28, 0.2);
 INSERT INTO [M_29_桝上部補修桝一覧] ([ID], [コード], [桝種類], [桝種類_code], [タイプ], [丸桝蓋外径], [L桝蓋長], [L桝蓋幅], [蓋控除面積], [異形塊控除面積]) VALUES (5, '5', '汚水ます', 5, '丸70', 0.8, 0, 0, 0.5, 0.4);

@@ -47,7 +47,7 @@ namespace 精算システム_維持補修.Tests
             new object[] { "C036", (int)桝蓋.鉄蓋T25, "鉄蓋(T-25)" },
             new object[] { "C040", (int)人孔_モルタル型枠.小型構造物_残置しない, "小型構造物(残置しない)" },
             new object[] { "C047", (int)舗装_復旧方法.完全復旧, "完全復旧" },
-            new object[] { "C048", (int)桝の種類.鉄蓋ます, "鉄蓋ます" },
+            new object[] { "C048", (int)桝の種類.鉄蓋ます, "L35" },
         };
 
         [Theory]
