@@ -168,4 +168,7 @@ INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (240, 'C050', 2, '調整ブロック 100', 'M_19_人孔調整ブロック.ID');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (241, 'C056', 1, '人孔蓋 T-14', 'M_16_人孔蓋.ID');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (242, 'C056', 2, '人孔蓋 T-25', 'M_16_人孔蓋.ID');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (243, 'C011', 0, 'なし', '山留工List作成 (0 なし, 1 建込, 2 圧入)');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (244, 'C011', 1, '軽量鋼矢板建込工', '山留工List作成 (0 なし, 1 建込, 2 圧入)');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (245, 'C011', 2, '軽量鋼矢板圧入工', '山留工List作成 (0 なし, 1 建込, 2 圧入)');
 COMMIT;

@@ -43,7 +43,7 @@ namespace 精算システム_維持補修.Tests
         /// Runs act; every modal form that opens meanwhile goes to answer (message boxes: their text
         /// is kept and they are answered with reply).
         /// </summary>
-        private static List<string> 操作(Action act, Action<Form> answer = null, DialogResult reply = DialogResult.Yes)
+        internal static List<string> 操作(Action act, Action<Form> answer = null, DialogResult reply = DialogResult.Yes)
         {
             var messages = new List<string>();
             var seen = new Dictionary<Form, int>();

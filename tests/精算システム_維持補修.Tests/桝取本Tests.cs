@@ -229,6 +229,124 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal("埋戻面積×平均掘削深" + Environment.NewLine + "1.600×1.100＝1.760", row.式);
         }
 
+        /// <summary>Runs a form's private method: an event handler with (null, Empty) unless args are given.</summary>
+        private static void Run(object form, string handler, params object[] args)
+        {
+            var method = form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            method.Invoke(form, method.GetParameters().Length == 0 ? null : args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        private static IEnumerable<System.Windows.Forms.TreeNode> 葉(System.Windows.Forms.TreeNodeCollection nodes) =>
+            nodes.Cast<System.Windows.Forms.TreeNode>().SelectMany(n => n.Nodes.Count == 0 ? new[] { n } : 葉(n.Nodes));
+
+        /// <summary>Form16: the leaf whose key starts with key, OK; Form22: the quantity, OK.</summary>
+        private static Action<System.Windows.Forms.Form> 単価を選ぶ(string key, string 数量 = null) => f =>
+        {
+            // A failure closes the dialog, so the test fails instead of waiting on it.
+            try
+            {
+                if (f is Form16単価の選択)
+                {
+                    var tree = Field<System.Windows.Forms.TreeView>(f, "treeView1");
+                    tree.SelectedNode = 葉(tree.Nodes).First(n => n.Name.StartsWith(key));
+                    Run(f, "bt選択OK_Click");
+                }
+                else if (f is Form22数量入力) { Field<System.Windows.Forms.TextBox>(f, "tb数量").Text = 数量; Run(f, "btOK_Click"); }
+                else f.Close();
+            }
+            catch { f.Close(); throw; }
+        };
+
+        /// <summary>
+        /// Form14's context menu on the 取付管 sheet: 材料追加 (Form16 材料のみ, then Form22's quantity) and
+        /// 全単価から追加 (Form16 ALL) put the chosen price on the first free material row, and データ保存
+        /// keeps it in 材料List; 材料削除 on that row empties it again.
+        /// </summary>
+        [Theory]
+        [InlineData("材料追加ToolStripMenuItem_Click", "CIVIL-02-005", "2.500")]
+        [InlineData("全単価から追加ToolStripMenuItem_Click", "CIVIL-10-149_夜_緊急", "")]
+        public void 材料追加した行は保存され材料削除で消える(string handler, string key, string 数量)
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+            var civil = key.Split('_')[0];
+            using (var form = new Form14計算実行(tag))
+            {
+                form.Show();
+                var rg = (unvell.ReoGrid.ReoGridControl)Field<System.Windows.Forms.TabControl>(form, "tb取付管").TabPages[0].Controls["rg取付管全体"];
+                var sheet = rg.CurrentWorksheet;
+                var menu = Field<System.Windows.Forms.ContextMenuStrip>(form, "contextMenuStrip1");
+                // A right click (WM_CONTEXTMENU) opens the menu on the sheet and makes it its SourceControl.
+                typeof(System.Windows.Forms.Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(rg, new object[] { System.Windows.Forms.Message.Create(rg.Handle, 0x7B, rg.Handle, IntPtr.Zero) });
+                menu.Close();
+
+                MainScreenTests.操作(() => Run(form, handler), 単価を選ぶ(key, 数量));
+
+                int row = Enumerable.Range(0, sheet.RowCount).Single(r => sheet.Cells[r, 0].Tag is Model.ViewModel.計算実行.Tag.計算実行GridRowTag t && t.Data is 材料 m && m.CIVILコード == civil);
+                Assert.Equal(CacheDataStore.単価List.Single(a => a.CIVILコード == civil).単価コード, sheet.Cells[row, 計算実行Service.行Field.単価].Data);
+                Assert.Equal(数量, (sheet.Cells[row, 計算実行Service.行Field.清算値].Data ?? "").ToString());
+                Run(form, "データ保存");
+                Assert.Contains(DataStore.入力情報_保存データ呼出()[tag.Key].桝取本入力.計算実行vm.取付管全体計算vm.材料List, a => a.CIVILコード == civil && a.清算値 == 数量);
+
+                sheet.FocusPos = new unvell.ReoGrid.CellPosition(row, 2);
+                Run(form, "材料削除ToolStripMenuItem_Click");
+                Assert.Null(sheet.Cells[row, 0].Tag);
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// A click on a row's 単価 cell opens Form16 (ALL) on its code; the price chosen there becomes the
+        /// row's CIVIL code, unit-price code and 単価区分/施工区分.
+        /// </summary>
+        [Fact]
+        public void 単価の選択で行の単価が変わる()
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+            using (var form = new Form14計算実行(tag))
+            {
+                form.Show();
+                var sheet = ((unvell.ReoGrid.ReoGridControl)Field<System.Windows.Forms.TabControl>(form, "tb取付管").TabPages[1].Controls["rg取付管_1"]).CurrentWorksheet;
+                int row = Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, 0].Tag is Model.ViewModel.計算実行.Tag.計算実行GridRowTag t
+                    && t.Data is 工種データ d && d.Key == CommonConst.計算Key.L形側溝設置工);
+
+                MainScreenTests.操作(() => Run(form, "計算実行Gridイベント", sheet, new unvell.ReoGrid.Events.CellMouseEventArgs(sheet.Cells[row, 計算実行Service.行Field.単価])), 単価を選ぶ("CIVIL-10-149_夜_緊急"));
+
+                var data = ((Model.ViewModel.計算実行.Tag.計算実行GridRowTag)sheet.Cells[row, 0].Tag).Data;
+                Assert.Equal("CIVIL-10-149", data.CIVILコード);
+                Assert.Equal("A10-149", sheet.Cells[row, 計算実行Service.行Field.単価].Data);
+                Assert.Equal(new object[] { "緊", "夜" }, new[] { sheet.Cells[row, 6].Data, sheet.Cells[row, 7].Data });
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// 本復旧計算: Form06's 計算実行 opens Form14, whose 本復旧計算 opens Form17; 新規追加 there makes a
+        /// 舗装集計 from the paved section and sets closeFlag, which closes Form14 and then Form06.
+        /// </summary>
+        [Fact]
+        public void 本復旧計算は舗装集計を作り計算実行と入力画面を閉じる()
+        {
+            var 舗装 = 断面<取付管断面ViewModel>(0);
+            舗装.舗装構成 = new Model.ViewModel.舗装構成.舗装構成ViewModel { 舗装識別番号 = "1", 舗装名称 = "As", 舗装構成_本復旧 = new Model.ViewModel.舗装構成.舗装構成DataModel { 表層1_名称CODE = "1", 表層1_厚 = "50" } };
+            var tag = 追加(入力(舗装));
+            int 舗装集計数 = DataStore.舗装集計入力一覧取得().Count();
+            Form14計算実行 form14 = null;
+
+            var form06 = new Form06桝取本補修工入力(tag);
+            form06.Show();
+            MainScreenTests.操作(() => Run(form06, "bt計算実行_Click"), f =>
+            {
+                if (f is Form14計算実行 form) { form14 = form; Run(form, "bt本復旧計算_Click"); }
+                else if (f is Form17舗装集計先の選択) Run(f, "bt新規追加_Click");
+                else f.Close();
+            });
+
+            Assert.True(form14.CloseFlag);
+            Assert.True(form06.IsDisposed);
+            Assert.Equal(舗装集計数 + 1, DataStore.舗装集計入力一覧取得().Count());
+        }
+
         /// <summary>
         /// The block surfaces share one path for 取付管 and 本管: block area 1.600 − 0.200 = 1.400,
         /// Co 1.400 × 0.150 = 0.210, crushed stone 1.400 × 0.050 = 0.070, setting = width 0.800, one
