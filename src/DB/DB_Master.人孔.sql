@@ -1,6 +1,5 @@
 -- 人孔補修工 (開削 Form28 / 機械 Form35), ます上部 (Form26) and 桝取本/陥没調査 (Form06/Form27) dropdown rows
 -- (after DB_Master.sql; IDs 1101-1271). CODEs as the services and Util branch on them:
--- C011 山留タイプ: 0 なし, 1 軽量鋼矢板建込工, 2 軽量鋼矢板圧入工 (山留工List作成's switch).
 -- C035 同時補修取付管: 1 takes the lateral into the main-pipe section (== 1).
 -- C037 補修範囲_人孔補修開削: 0 cover only, 1 + 側塊, 2 + 側塊 + 床版 (Form28 opens those cells; 埋戻工 layers A/B/C).
 -- C038/C056 人孔蓋 = M_16.ID 1-15 (単価Util: 1 RCH-80UH-T100, 2-8 RCH-80UH-CP100, 9-14 RCH-70UH-CP100, 15 RCH-50UH-CP100);
@@ -12,9 +11,6 @@
 -- C055 補修範囲_人孔補修機械: 0 smaller, 1 larger 施工径 (M_20's 鉄枠or調ｺﾝ). C057 工法: 0 スライド工法, 1-2 置き換え工法.
 -- C058 特殊施工径: 0 = the special diameter (施工径 1.40, CIVIL-08/23-013); blank = ordinary.
 BEGIN;
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1101, 'C011', 0, 'なし', '山留タイプ (0 = なし)');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1102, 'C011', 1, '軽量鋼矢板建込工', '山留タイプ (0 = なし)');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1103, 'C011', 2, '軽量鋼矢板圧入工', '山留タイプ (0 = なし)');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1111, 'C035', 0, 'なし', '同時補修取付管 (1 = あり)');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1112, 'C035', 1, 'あり', '同時補修取付管 (1 = あり)');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (1121, 'C037', 0, '蓋枠まで', '補修範囲_人孔補修開削');

@@ -23,7 +23,7 @@ namespace 精算システム_維持補修.Tests
             var re = new Regex(@"INSERT INTO \[M_04_ComboBoxData\] \([^)]*\) VALUES \(\d+, '([^']*)', (-?\d+), '([^']*)'");
             foreach (var file in Directory.GetFiles(Path.Combine(dir.FullName, "src", "DB"), "DB_Master*.sql"))
                 foreach (Match m in re.Matches(File.ReadAllText(file)))
-                    rows[(m.Groups[1].Value, int.Parse(m.Groups[2].Value))] = m.Groups[3].Value;
+                    rows.Add((m.Groups[1].Value, int.Parse(m.Groups[2].Value)), m.Groups[3].Value);
             return rows;
         });
 
