@@ -62,7 +62,7 @@ namespace 精算システム_維持補修
                     if (登録情報DTO.桝取本詳細List.Any(c => c.入力情報ID.Equals(item.入力情報ID)))
                     {
                         // Only the first matching detail row is used; any further rows with the
-                        // same 桝取本ID are ignored.
+                        // same 入力情報ID are ignored.
                         vm.桝取本入力 = new 桝取本入力ViewModel(登録情報DTO.桝取本詳細List.First(b => b.入力情報ID.Equals(item.入力情報ID)));
                     }
 
