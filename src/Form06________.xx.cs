@@ -395,7 +395,7 @@ namespace 精算システム_維持補修
             {
                 var 添字 = col.ToString();
                 var tabPage = tb桝断面.TabPages[col - 1];
-                var grid = ((ReoGridControl)tabPage.Controls[$"rg布設替取付管_桝_{添字}"]).CurrentWorksheet;
+                var grid = ((ReoGridControl)tabPage.Controls[$"rg布設替取付管__{添字}"]).CurrentWorksheet;
                 //Gridの値を入れ替える
                 //　新たな値のGRIDを作る
                 grid.Resize(値 + 1, 3);

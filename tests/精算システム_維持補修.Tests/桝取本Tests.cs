@@ -100,7 +100,8 @@ namespace 精算システム_維持補修.Tests
 
         /// <summary>
         /// Form06: what is typed into the 取付管 grid, the section grid and the section's L形側溝 tab is saved
-        /// when the form closes and shown again when it opens.
+        /// when the form closes and shown again when it opens; a 布設替管接続数 typed for a 桝 section resizes
+        /// that tab's 布設替取付管 grid.
         /// </summary>
         [Fact]
         public void 入力画面で入力した値は閉じて開き直しても残る()
@@ -119,6 +120,9 @@ namespace 精算システム_維持補修.Tests
                 ((unvell.ReoGrid.ReoGridControl)tp.Controls["rgL形側溝_取付管_1"]).CurrentWorksheet.Cells["B3"].Data = "0.180";
                 var 本管tp = Field<System.Windows.Forms.TabControl>(form, "tb本管断面").TabPages[0];
                 ((unvell.ReoGrid.ReoGridControl)本管tp.Controls["rg街渠_本管_1"]).CurrentWorksheet.Cells["B3"].Data = "0.250";
+                Field<unvell.ReoGrid.ReoGridControl>(form, "rg桝断面").CurrentWorksheet.Cells[5, 1].Data = "2";
+                var 桝tp = Field<System.Windows.Forms.TabControl>(form, "tb桝断面").TabPages[0];
+                Assert.Equal(3, ((unvell.ReoGrid.ReoGridControl)桝tp.Controls["rg布設替取付管__1"]).CurrentWorksheet.RowCount);
                 form.Close();
             }
 
