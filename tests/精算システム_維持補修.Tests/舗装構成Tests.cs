@@ -96,9 +96,9 @@ namespace 精算システム_維持補修.Tests
         {
             List<string> 保存;
             using (var form = new Form15舗装構成(入力("千代田区", "T1", "車道標準")))
-                保存 = 操作(() => Call(form, "bt元データに上書_Click"));
+                保存 = 操作(() => { Call(form, "bt元データに上書_Click"); Call(form, "bt元データに上書_Click"); });
 
-            Assert.Equal(new[] { "元データに保存しました。" }, 保存);
+            Assert.Equal(new[] { "元データに保存しました。", "元データに保存しました。" }, 保存);
             CacheDataStore.ReLoad舗装構成DataList();
             var edm = CacheDataStore.舗装構成List.Single(a => a.識別番号 == "T1");
             Assert.Equal(("千代田区", "車道標準", 1), (edm.地区名, edm.舗装名称, edm.歩車道区分));
@@ -130,6 +130,8 @@ namespace 精算システム_維持補修.Tests
                 Field<TextBox>(form, "tx舗装名称").Text = "消す舗装";
                 var 登録 = 操作(() => Call(form, "bt登録_上書_Click"));
                 Assert.Equal(new[] { "追加して保存してもよろしいですか？", "元データに保存しました。" }, 登録);
+                // The second save, with no reload by the test, must find the row it just wrote.
+                Assert.Equal(new[] { "同じ識別番号があります。上書きしてもよろしいですか？", "元データに保存しました。" }, 操作(() => Call(form, "bt登録_上書_Click")));
 
                 CacheDataStore.ReLoad舗装構成DataList();
                 var id = CacheDataStore.舗装構成List.Single(a => a.識別番号 == "D9").ID;

@@ -245,7 +245,8 @@ namespace 精算システム_維持補修.Service.舗装構成
                                   , Create舗装構成詳細EntityDataModel(vm)
                                   , Create舗装構成地区名EntityDataModel(vm));
             }
-
+            // 登録チェック reads the cache, so it is reloaded for the next save to find this row.
+            CacheDataStore.ReLoad舗装構成DataList();
         }
 
         /// <summary>
@@ -416,6 +417,7 @@ namespace 精算システム_維持補修.Service.舗装構成
             // type for this structure is rewritten together.
             _舗装構成Dao.Update(Create舗装構成EntityDataModel(vm, id)
                               , Create舗装構成詳細EntityDataModel(vm, id));
+            CacheDataStore.ReLoad舗装構成DataList();
         }
     }
 }
