@@ -94,6 +94,15 @@ namespace 精算システム_維持補修.Tests
         [Fact]
         public void Form15は元データに上書で新規登録し元データ呼出で読み戻す()
         {
+            // A fresh install's DB_舗装構成 already holds one layout, so Form04 opens and hands it back.
+            using (var form = new Form15舗装構成(new 舗装構成ViewModel { 地区名 = "千代田区" }))
+            {
+                操作(() => Call(form, "bt元データ呼出_Click"), f => Call(f, "bt呼出_Click"));
+                Call(form, "bt終了_Click");
+                var vm = form.選択舗装構成ViewModel;
+                Assert.Equal(("1", "As舗装", "1", "50", "7", "250"), (vm.舗装識別番号, vm.舗装名称, vm.舗装構成_本復旧.表層1_名称CODE, vm.舗装構成_本復旧.表層1_厚, vm.舗装構成_本復旧.路盤1_名称CODE, vm.舗装構成_本復旧.路盤1_厚));
+            }
+
             List<string> 保存;
             using (var form = new Form15舗装構成(入力("千代田区", "T1", "車道標準")))
                 保存 = 操作(() => Call(form, "bt元データに上書_Click"));
@@ -171,10 +180,11 @@ namespace 精算システム_維持補修.Tests
         [InlineData("千代田区", " ", "", "識別番号、舗装構成名称が入力されていません。")]
         public void 上書は空の項目を挙げて保存しない(string 地区名, string 識別番号, string 名称, string 文言)
         {
+            var 件数 = CacheDataStore.舗装構成List.Count;
             using (var form = new Form15舗装構成(入力(地区名, 識別番号, 名称)))
                 Assert.Equal(new[] { 文言 }, 操作(() => Call(form, "bt元データに上書_Click")));
             CacheDataStore.ReLoad舗装構成DataList();
-            Assert.Empty(CacheDataStore.舗装構成List);
+            Assert.Equal(件数, CacheDataStore.舗装構成List.Count);
         }
     }
 }
