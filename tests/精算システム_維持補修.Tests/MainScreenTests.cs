@@ -286,15 +286,18 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(new[] { 保存前[0], "陥没2:2" }, 項目(main));
         }
 
-        /// <summary>ファイル → 開く, the folder dialog answered with the project folder.</summary>
+        /// <summary>ファイル → 開く: the folder dialog opens at the data folder, and the project folder is chosen in it.</summary>
         private void 開く(Form02入力画面 main, string name)
         {
-            AppConfig.DataDirPath = Path.Combine(data, name);
+            object at = null;
             操作(() => Call(main, "開くToolStripMenuItem_Click"), f =>
             {
-                var ok = f.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<Button>().First(b => b.Text == "OK");
-                ok.PerformClick();
+                var tree = f.Controls.OfType<TreeView>().First();
+                at = tree.SelectedNode?.Tag;
+                tree.SelectedNode = tree.SelectedNode?.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == name);
+                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
             });
+            Assert.Equal(data, at);
             Assert.Equal(data + @"\", AppConfig.DataDirPath);
         }
 
