@@ -108,7 +108,6 @@ namespace 精算システム_維持補修.Tests
                 保存 = 操作(() => { Call(form, "bt元データに上書_Click"); Call(form, "bt元データに上書_Click"); });
 
             Assert.Equal(new[] { "元データに保存しました。", "元データに保存しました。" }, 保存);
-            CacheDataStore.ReLoad舗装構成DataList();
             var edm = CacheDataStore.舗装構成List.Single(a => a.識別番号 == "T1");
             Assert.Equal(("千代田区", "車道標準", 1), (edm.地区名, edm.舗装名称, edm.歩車道区分));
             Assert.Equal(new[] { 0, 1, 2, 3, 4 }, CacheDataStore.舗装構成詳細List.Where(a => a.舗装構成ID == edm.ID).Select(a => a.種別CODE).OrderBy(a => a));
@@ -142,7 +141,6 @@ namespace 精算システム_維持補修.Tests
                 // The second save, with no reload by the test, must find the row it just wrote.
                 Assert.Equal(new[] { "同じ識別番号があります。上書きしてもよろしいですか？", "元データに保存しました。" }, 操作(() => Call(form, "bt登録_上書_Click")));
 
-                CacheDataStore.ReLoad舗装構成DataList();
                 var id = CacheDataStore.舗装構成List.Single(a => a.識別番号 == "D9").ID;
                 Assert.Equal(5, CacheDataStore.舗装構成詳細List.Count(a => a.舗装構成ID == id));
 
@@ -170,7 +168,6 @@ namespace 精算システム_維持補修.Tests
             using (var form = new Form15舗装構成(入力(地区名, "A1", "新")))
                 操作(() => Call(form, "bt元データに上書_Click"));
 
-            CacheDataStore.ReLoad舗装構成DataList();
             Assert.Equal(件数, CacheDataStore.舗装構成List.Count(a => a.識別番号 == "A1"));
             var row = CacheDataStore.舗装構成List.Single(a => a.地区名 == 地区名 && a.識別番号 == "A1");
             Assert.Equal(("新", 1), (row.舗装名称, row.歩車道区分));
