@@ -141,6 +141,11 @@ namespace 精算システム_維持補修 {
                     // The key being absent has the same effect.
                     if (Directory.Exists(data["データ保存先Dir"].ConvertToString())){
                         DataDirPath = data["データ保存先Dir"].ConvertToString();
+                        // The project name is appended to DataDirPath directly, so it must end
+                        // with a separator.
+                        if (!DataDirPath.EndsWith(@"\") && !DataDirPath.EndsWith("/")) {
+                            DataDirPath += @"\";
+                        }
                     }
                 } catch (Exception) {
                     // Any failure while checking the path falls back to the default data folder.
