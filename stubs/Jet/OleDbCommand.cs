@@ -1,6 +1,7 @@
 // Stands in for System.Data.OleDb.OleDbCommand (Jet 4.0 OLE DB provider), the command Dapper
 // gets from OleDbConnection.CreateCommand. It hands on to a Mono.Data.Sqlite command and turns the
-// one piece of Jet SQL the program uses that SQLite reads otherwise: the YESNO column type.
+// two pieces of Jet SQL the program uses that SQLite reads otherwise: the YESNO column type and
+// SELECT @@IDENTITY.
 // Parameters are SQLite's, bound by name (@p1 … in the program's SQL, in the order Jet binds them).
 using System.Data.Common;
 using System.Text.RegularExpressions;
@@ -41,10 +42,12 @@ namespace System.Data.OleDb
         public override object ExecuteScalar() { Translate(); return inner.ExecuteScalar(); }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { Translate(); return inner.ExecuteReader(behavior); }
 
-        /// <summary>Jet's YESNO holds no Null: a column added to rows already there reads False.</summary>
+        /// <summary>Jet's YESNO holds no Null: a column added to rows already there reads False.
+        /// Jet's @@IDENTITY is the last AutoNumber made on this connection, SQLite's last_insert_rowid().</summary>
         private void Translate()
         {
-            inner.CommandText = !Regex.IsMatch(CommandText, @"^\s*(ALTER|CREATE)\s+TABLE\b", RegexOptions.IgnoreCase) ? CommandText
+            inner.CommandText = Regex.IsMatch(CommandText, @"^\s*SELECT\s+@@IDENTITY\s*$", RegexOptions.IgnoreCase) ? "SELECT last_insert_rowid()"
+                : !Regex.IsMatch(CommandText, @"^\s*(ALTER|CREATE)\s+TABLE\b", RegexOptions.IgnoreCase) ? CommandText
                 : Regex.Replace(CommandText, @"\bYESNO\b", "BOOLEAN NOT NULL DEFAULT 0", RegexOptions.IgnoreCase);
         }
 
