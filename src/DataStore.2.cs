@@ -289,14 +289,13 @@ namespace 精算システム_維持補修
                         foreach (var item断面 in item陥没調査.断面List)
                         {
                             // 舗装ID comes from the same section row found by its ID. If that row's
-                            // 舗装構成ID is null, the 舗装ID.Equals call in the Any below throws
-                            // NullReferenceException whenever the pavement list is non-empty.
+                            // 舗装構成ID is null, no pavement layout is attached.
                             var 舗装ID = (from b in 登録情報DTO.陥没調査断面List
                                        where b.陥没調査断面ID.Equals(item断面.陥没調査断面ID)
                                        select b.舗装構成ID).FirstOrDefault<string>();
 
                             //舗装構成IDが空でない場合、追加
-                            if (登録情報DTO.陥没調査断面舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
+                            if (舗装ID != null && 登録情報DTO.陥没調査断面舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
                             {
                                 // FirstOrDefault cannot return null here, because the Any check
                                 // above guarantees a match. The detail list may still be empty.
@@ -332,7 +331,7 @@ namespace 精算システム_維持補修
                                    select b.舗装構成ID).FirstOrDefault<string>();
 
                         //舗装構成IDが空でない場合、追加
-                        if (登録情報DTO.桝上部舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
+                        if (舗装ID != null && 登録情報DTO.桝上部舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
                         {
                             // The constructor code 4 is shared with the 陥没調査 and 人孔補修工 pavement.
                             item桝上部.舗装構成 = new 舗装構成ViewModel(4, 登録情報DTO.桝上部舗装構成List.FirstOrDefault(b => 舗装ID.Equals(b.舗装構成ID)), 登録情報DTO.桝上部舗装構成詳細List.Where(b => 舗装ID.Equals(b.舗装構成ID)).ToList() /*can't be null*/);
@@ -380,7 +379,7 @@ namespace 精算システム_維持補修
                                    select b.舗装構成ID).FirstOrDefault<string>();
 
                         //舗装構成IDが空でない場合、追加
-                        if (登録情報DTO.人孔補修工開削舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
+                        if (舗装ID != null && 登録情報DTO.人孔補修工開削舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
                         {
                             item人孔補修工開削.舗装構成 = new 舗装構成ViewModel(4, 登録情報DTO.人孔補修工開削舗装構成List.FirstOrDefault(b => 舗装ID.Equals(b.舗装構成ID)), 登録情報DTO.人孔補修工開削舗装構成詳細List.Where(b => 舗装ID.Equals(b.舗装構成ID)).ToList() /*can't be null*/);
                         }
@@ -412,7 +411,7 @@ namespace 精算システム_維持補修
 
 
                         //舗装構成IDが空でない場合、追加
-                        if (登録情報DTO.人孔補修工機械舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
+                        if (舗装ID != null && 登録情報DTO.人孔補修工機械舗装構成List.Any(b => 舗装ID.Equals(b.舗装構成ID)))
                         {
                             item人孔補修工機械.舗装構成 = new 舗装構成ViewModel(4, 登録情報DTO.人孔補修工機械舗装構成List.FirstOrDefault(b => 舗装ID.Equals(b.舗装構成ID)), 登録情報DTO.人孔補修工機械舗装構成詳細List.Where(b => 舗装ID.Equals(b.舗装構成ID)).ToList() /*can't be null*/);
                         }
