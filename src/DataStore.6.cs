@@ -114,10 +114,11 @@ namespace 精算システム_維持補修
                 foreach (var row in csvItems)
                 {
                     string[] commaSplit = row.Split('\t');
+                    if (commaSplit.Length < 2) continue;
                     if (commaSplit.Length < 3)
                     {
                         // A line with only two tab-separated fields stores its second field as the
-                        // value. A line with no tab makes this index fail, and a key repeated on
+                        // value. A line with no tab is skipped above, and a key repeated on
                         // two-field lines makes Add throw, so the whole read fails.
                         item.Add(commaSplit[0], commaSplit[1]);
                     }
