@@ -243,6 +243,7 @@ namespace 精算システム_維持補修
                 .Where(a => a.地区名.Equals(selectData.地区名))
                 .Where(a => a.識別番号.Equals(selectData.識別番号))
                 .FirstOrDefault();
+            Clear舗装構成ReoGrid();
             舗装構成BindToReoGrid(edm);
         }
 
