@@ -406,11 +406,11 @@ namespace 精算システム_維持補修
             sheet.Ranges[1, 0, dataCount + 1, 1].Style.BackColor = (ReoGridSttings.グレー);
 
             // 表示上の数値フォーマットを指定する 
-            sheet.SetRangeDataFormat(1, 1, 4, 1,
+            sheet.SetRangeDataFormat(1, 2, dataCount, 1,
                                CellDataFormatFlag.Number,
                                ReoGridSttings.小数セル用フォーマット);
             // 横位置を中央にする
-            sheet.Ranges[1, 1, 4, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
+            sheet.Ranges[1, 2, dataCount, 1].Style.HorizontalAlign = ReoGridHorAlign.Center;
 
             // 列幅を設定
             sheet.SetColumnsWidth(0, 1, 60);
