@@ -1156,15 +1156,15 @@ namespace 精算システム_維持補修
                 {
                     var data = e.Cell.Data.ConvertToString();
                     // Choosing a block type copies four thicknesses into the next four columns.
-                    // Here 後厚 goes to the column headed 前厚 and 前厚 goes to the one headed 後厚. The
+                    // Each thickness goes to the column headed with its own name. The
                     // entity is dereferenced without a null check, so an unknown type throws
                     // inside the event. Clearing the cell leaves the thicknesses as they were.
                     if (!string.IsNullOrWhiteSpace(data))
                     {
                         var entity = this._舗装集計入力Service.街きょブロックタイプの取得(data);
                         var workSheet = (Worksheet)s;
-                        workSheet.Cells[e.Cell.Row, e.Cell.Column + 1].Data = entity.後厚m;
-                        workSheet.Cells[e.Cell.Row, e.Cell.Column + 2].Data = entity.前厚m;
+                        workSheet.Cells[e.Cell.Row, e.Cell.Column + 1].Data = entity.前厚m;
+                        workSheet.Cells[e.Cell.Row, e.Cell.Column + 2].Data = entity.後厚m;
                         workSheet.Cells[e.Cell.Row, e.Cell.Column + 3].Data = entity.基礎Co厚m;
                         workSheet.Cells[e.Cell.Row, e.Cell.Column + 4].Data = entity.砕石厚m;
                     }
@@ -1810,8 +1810,8 @@ namespace 精算システム_維持補修
             var frm = new Form18舗装集計計算実行(this._tag, this._mode);
             frm.ShowDialog();
 
-            // Afterwards only the 追加工種 grids are refreshed, from _data. _data is the view model
-            // loaded at construction or last set in Show舗装構成, not the one saved just now.
+            // Afterwards only the 追加工種 grids are refreshed, from _data. _data is the object the
+            // store holds, which the calculation screen edits and saves.
             this.BindToView追加工種のみ(this._data);
             this.Visible = true;
         }
