@@ -526,8 +526,9 @@ namespace 精算システム_維持補修
             if (_mode == Mode.桝取本)
             {
                 // Only the sum of the three split counts is checked, so for example 0, 0 and 2
-                // pass. Blank cells are passed to ConvertToDecimal as they are.
-                if (viewModel.桝取本入力vm.桝_分割数.ConvertToDecimal() + viewModel.桝取本入力vm.取付管_分割数.ConvertToDecimal() + viewModel.桝取本入力vm.本管_分割数.ConvertToDecimal() == 0)
+                // pass. Blank cells are passed to ConvertToDecimal as they are. With no type
+                // chosen there are no counts, which is reported the same way.
+                if (viewModel.桝取本入力vm == null || viewModel.桝取本入力vm.桝_分割数.ConvertToDecimal() + viewModel.桝取本入力vm.取付管_分割数.ConvertToDecimal() + viewModel.桝取本入力vm.本管_分割数.ConvertToDecimal() == 0)
                 {
                     return "分割数が0です。";
                 }
