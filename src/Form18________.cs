@@ -711,7 +711,7 @@ namespace 精算システム_維持補修
 
 
             //追加工種の行なら計算式つくる
-            if (addStartrow < row)
+            if (addStartrow <= row)
             {
                 ws.Cells[row, 2].Data = tag.Data.式;
             }
