@@ -994,17 +994,17 @@ namespace 精算システム_維持補修
             {
                 // Changing the basin type uses the default-value version, whereas loading uses
                 // 活性非活性_桝の種類, which keeps stored values.
-                活性非活性_桝の種類_初期値(ws, e.Cell.Data.ToString());
+                活性非活性_桝の種類_初期値(ws, e.Cell.Data.ConvertToString());
             }
             //補修範囲
             else if (e.Cell.Position.Equals(_補修範囲_code_pos))
             {
-                活性非活性_補修範囲(ws, e.Cell.Data.ToString(), ws.Cells[_桝の種類_code_pos].Data.ToString());
+                活性非活性_補修範囲(ws, e.Cell.Data.ConvertToString(), ws.Cells[_桝の種類_code_pos].Data.ConvertToString());
             }
             //モルタル型枠高
             else if (e.Cell.Position.Equals(_モルタル型枠高_pos))
             {
-                活性非活性_モルタル型枠高(ws, e.Cell.Data.ToString());
+                活性非活性_モルタル型枠高(ws, e.Cell.Data.ConvertToString());
             }
             //掘削深Cell変更イベント
             else if (e.Cell.Position.Equals(_掘削深_pos))
@@ -1024,7 +1024,7 @@ namespace 精算システム_維持補修
             //L形側溝ブロック
             else if (e.Cell.Position.Equals(_L形側溝_ブロック_code_pos))
             {
-                活性非活性_L形側溝_ブロック_初期値(ws, e.Cell.Data.ToString());
+                活性非活性_L形側溝_ブロック_初期値(ws, e.Cell.Data.ConvertToString());
             }
         }
 
@@ -1390,8 +1390,8 @@ namespace 精算システム_維持補修
         {
             if (モルタル型枠高 != "―" && モルタル型枠高 != String.Empty)
             {
-                // Convert.ToDecimal throws on any other non-numeric text entered in this cell.
-                if (Convert.ToDecimal(モルタル型枠高) > (decimal)0)
+                // Non-numeric text entered in this cell is treated like a height of zero.
+                if (decimal.TryParse(モルタル型枠高, out var 型枠高) && 型枠高 > (decimal)0)
                 {
                     状態変更(sheet, _モルタル型枠工_code_pos, false, "×", Const.ReoGridSttings.薄黄);
                 }
@@ -1553,9 +1553,8 @@ namespace 精算システム_維持補修
                 DataModel.アンカーボルト数 = 基本情報Sheet.Cells[_アンカーボルト数_pos].Data.ConvertToString();  //アンカーボルト数 
                 DataModel.モルタル型枠高 = 基本情報Sheet.Cells[_モルタル型枠高_pos].Data.ConvertToString();  //モルタル型枠高
                 DataModel.モルタル型枠工CODE = _桝上部入力Service.ConvertValueToKey(_モルタル型枠工ComboBoxData, 基本情報Sheet.Cells[_モルタル型枠工_code_pos].Data.ComboBoxConvertToString()); //モルタル型枠工                  
-                // _鉄枠種類ComboBoxData holds whichever list was loaded last, for any tab. A tab whose
-                // type uses the other list is converted with the wrong dictionary.
-                DataModel.鉄枠種類CODE = _桝上部入力Service.ConvertValueToKey(_鉄枠種類ComboBoxData, 基本情報Sheet.Cells[_鉄枠種類_code_pos].Data.ComboBoxConvertToString()); //鉄枠種類                
+                // The iron-frame list is chosen per tab from its basin type, as in BindToView.
+                DataModel.鉄枠種類CODE = _桝上部入力Service.ConvertValueToKey(DataModel.桝の種類CODE == 4 ? _桝上部入力Service.鉄枠種類_丸50ComboBoxData取得() : _桝上部入力Service.鉄枠種類ComboBoxData取得(), 基本情報Sheet.Cells[_鉄枠種類_code_pos].Data.ComboBoxConvertToString()); //鉄枠種類                
                 DataModel.小桝歩車区分CODE = _桝上部入力Service.ConvertValueToKey(_小桝歩車区分ComboBoxData, 基本情報Sheet.Cells[_小桝歩車区分_code_pos].Data.ComboBoxConvertToString()); //小桝歩車区分     
                 DataModel.掘削幅 = 基本情報Sheet.Cells[_掘削幅_pos].Data.ConvertToString();  //掘削幅
                 DataModel.掘削延長 = 基本情報Sheet.Cells[_掘削延長_pos].Data.ConvertToString();  //掘削延長                                                                       
