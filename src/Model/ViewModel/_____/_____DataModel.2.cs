@@ -101,13 +101,13 @@ namespace 精算システム_維持補修.Model.ViewModel.桝上部入力
         /// </summary>
         public Model.EntityDataModel.工事データ.桝上部EntityDataModel ConvertToEdm()
         {
-            // The display title goes to 備考 and Index goes to タブ並び順; the record constructor reads
+            // The display title goes to 備考 and Index goes to 並び順; the record constructor reads
             // 備考 and 並び順, so keep the two directions in step when renaming.
             var ret = new Model.EntityDataModel.工事データ.桝上部EntityDataModel()
             {
                 桝上部ID = this.桝上部ID,
                 備考 = this.タイトル,
-                タブ並び順 = this.Index,
+                並び順 = this.Index,
                 補修名称 = this.補修名称,
                 単価区分CODE = this.単価区分CODE,
                 施工区分CODE = this.施工区分CODE,
@@ -162,7 +162,7 @@ namespace 精算システム_維持補修.Model.ViewModel.桝上部入力
         {
             this.桝上部ID = edm.桝上部ID;
             this.タイトル = edm.備考;
-            // Reads 並び順, while ConvertToEdm writes Index to タブ並び順.
+            // Reads 並び順, where ConvertToEdm writes Index.
             this.Index = edm.並び順;
             this.単価区分CODE = edm.単価区分CODE;
             this.補修名称 = edm.補修名称;
