@@ -1378,7 +1378,7 @@ namespace 精算システム_維持補修.Model.ViewModel.内面被覆入力
             // the record with no default. A null column in the record therefore stays null here,
             // and a caller reading a quantity must handle null as well as empty text.
             内面被覆ID = edm.内面被覆ID;
-            Index = edm.並び順;
+            Index = edm.タブ並び順;
             内面被覆名称 = edm.内面被覆名称;
 
 
