@@ -753,6 +753,10 @@ namespace 精算システム_維持補修.Service.計算実行
                 if (掘削深計算Down > 2.5M)
                 {
                     ratio250over = 計算Util.Divide(掘削延長計 * 掘削深最小値, 掘削深比較計).ConvertTo3DP_計算用();
+                    if (ratio250over < 0)
+                    {
+                        ratio250over = 0;
+                    }
                     ratio += 掘削延長計 - ratio250over;
                 }
             }
