@@ -456,17 +456,17 @@ namespace 精算システム_維持補修.Util
 
         /// <summary>
         /// 呼び径 is compared as a string, so "150" matches but "150.0" or " 150" would not and would
-        /// return NotFound単価().
+        /// return NotFound単価(). A null pipe also returns NotFound単価().
         /// </summary>
         public static 単価EntityDataModel 単価情報の取得_布設替_取付管布設工(管EntityDataModel 取付管, int 単価区分CODE)
         {
             string civilコード;
             
-            if (取付管.呼び径 == "150")
+            if (取付管?.呼び径 == "150")
             {
                 civilコード = "CIVIL-04-008";
             }
-            else if (取付管.呼び径 == "200")
+            else if (取付管?.呼び径 == "200")
             {
                 civilコード = "CIVIL-04-009";
             }

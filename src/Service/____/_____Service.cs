@@ -335,9 +335,9 @@ namespace 精算システム_維持補修.Service.計算実行
                 foreach (var data in 布設替取付管リスト)
                 {
                     int key = data.Id;
-                    // First throws when a pipe Id has no match in the cached 管List.
-                    管EntityDataModel 管 = CacheDataStore.管List.First(a => a.ID == key);
-                    if (!string.IsNullOrWhiteSpace(管.材料))
+                    // A pipe Id with no match in the cached 管List adds no row.
+                    管EntityDataModel 管 = CacheDataStore.管List.FirstOrDefault(a => a.ID == key);
+                    if (!string.IsNullOrWhiteSpace(管?.材料))
                     {
                         // Every row carries the count of all replaced pipes across all sections,
                         // not a per-pipe quantity. A row is added for each pipe that has a

@@ -1071,9 +1071,9 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             foreach (var (value, index) in Deserialize布設替取付管(data.布設替取付管List).Select((value, index) => (value, index)))
             {
                 if (string.IsNullOrWhiteSpace(value.Length)) { continue; }
-                // Pipes of type "鉄Co" produce no removal rows. An Id not found in 管List makes
-                // FirstOrDefault return null, and .タイプ then throws.
-                if (CacheDataStore.管List.Where(a => a.ID == value.Id).FirstOrDefault().タイプ == "鉄Co")
+                // Pipes of type "鉄Co" produce no removal rows. An Id not found in 管List is
+                // treated as a pipe of another type.
+                if (CacheDataStore.管List.Where(a => a.ID == value.Id).FirstOrDefault()?.タイプ == "鉄Co")
                 {
                     continue;
                 }
