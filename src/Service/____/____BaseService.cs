@@ -368,6 +368,10 @@ namespace 精算システム_維持補修.Service.計算実行
             var _厚 = item.斜め切断タイプCODE.Equals(1) 
                 ? decimal.Parse("0.10") 
                 : decimal.Parse("0.15");
+            if (!string.IsNullOrWhiteSpace(item.斜め切断厚))
+            {
+                _厚 = item.斜め切断厚.ConvertToDecimal();
+            }
 
             // The diagonal cut removes a right-triangle wedge whose legs both equal the asphalt
             // thickness. Its cross-section is thickness² / 2, multiplied along the cut length.

@@ -387,13 +387,13 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             });
 
             /*アスコン等処分工*/
-            /* 斜め切断厚はヌルの場合が存在するためその場合は0とする */
+            /* 斜め切断厚はヌルの場合が存在するためその場合はタイプ別の既定値とする */
             decimal 斜め切断厚 =
                 item.斜め切断タイプCODE.Equals(1)
                 ? decimal.Parse("0.10")
                 : decimal.Parse("0.15");
 
-            if (string.IsNullOrWhiteSpace(item.斜め切断厚))
+            if (!string.IsNullOrWhiteSpace(item.斜め切断厚))
             {
                 斜め切断厚 = item.斜め切断厚.ConvertToDecimal();
             }

@@ -260,8 +260,8 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             // Slanted-cut type 1 gives a 0.10 m cut depth, and any other non-zero type gives 0.15
             // m. This depth is used as both legs of the triangular As wedge below.
             decimal As斜め切断量 = item.斜め切断タイプCODE.Equals(1) ? 0.10m : 0.15m;
-            if (string.IsNullOrWhiteSpace(item.斜め切断厚))
-            {//nullの場合、として立上りが切断なしの場合、と 切断延長0はどのみちAS処分出ないので・・・
+            if (!string.IsNullOrWhiteSpace(item.斜め切断厚))
+            {
                 As斜め切断量 = item.斜め切断厚.ConvertToDecimal();
             }
             var As斜め切断延長 = 切断延長;
