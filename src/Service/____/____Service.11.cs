@@ -75,7 +75,7 @@ namespace 精算システム_維持補修.Service.計算実行
                     foreach(復旧 項目 in 桝断面.復旧List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<復旧>()) {
                         清算値.Add((桝断面.桝断面ID, 項目.Key, 項目.TypeName), 項目);
                     }
-                    foreach(舗装版切断工 項目 in 桝断面.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工>()) {
+                    foreach(舗装版切断工 項目 in 桝断面.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工>()) {
                         清算値.Add((桝断面.桝断面ID, 項目.Key, 項目.TypeName), 項目);
                     }
                     foreach(舗装版切断工_斜め切断 項目 in 桝断面.舗装版切断工_斜め切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工_斜め切断>()) {
@@ -151,7 +151,7 @@ namespace 精算システム_維持補修.Service.計算実行
                     foreach(復旧 項目 in 取付管断面.復旧List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<復旧>()) {
                         清算値.Add((取付管断面.取付管断面ID, 項目.Key, 項目.TypeName), 項目);
                     }
-                    foreach(舗装版切断工 項目 in 取付管断面.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工>()) {
+                    foreach(舗装版切断工 項目 in 取付管断面.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工>()) {
                         清算値.Add((取付管断面.取付管断面ID, 項目.Key, 項目.TypeName), 項目);
                     }
                     foreach(舗装版切断工_斜め切断 項目 in 取付管断面.舗装版切断工_斜め切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工_斜め切断>()) {
@@ -222,7 +222,7 @@ namespace 精算システム_維持補修.Service.計算実行
                     foreach(復旧 項目 in 本管断面.復旧List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<復旧>()) {
                         清算値.Add((本管断面.本管断面ID, 項目.Key, 項目.TypeName), 項目);
                     }
-                    foreach(舗装版切断工 項目 in 本管断面.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工>()) {
+                    foreach(舗装版切断工 項目 in 本管断面.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工>()) {
                         清算値.Add((本管断面.本管断面ID, 項目.Key, 項目.TypeName), 項目);
                     }
                     foreach(舗装版切断工_斜め切断 項目 in 本管断面.舗装版切断工_斜め切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<舗装版切断工_斜め切断>()) {
