@@ -127,7 +127,7 @@ namespace 精算システム_維持補修.Service.計算実行
                 // first entry per type and code is kept.
                 no = 0;
                 // Rows whose Key is 0 are excluded along with unchanged rows.
-                foreach (var item in 計算実行vm.復旧計算vm.材料List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && (int)(a).Key != 0) ?? Enumerable.Empty<材料>())
+                foreach (var item in (計算実行vm.復旧計算vm.材料List ?? Enumerable.Empty<材料>()).Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && (int)(a).Key != 0))
                 {
                     if (!保存データ.ContainsKey((item.TypeName, item.CIVILコード, no)))
                     {
@@ -139,7 +139,7 @@ namespace 精算システム_維持補修.Service.計算実行
                 計算実行vm.復旧_清算値 = 保存データ;
             }catch(Exception ex)
             {
-
+                LogService.OutputDebugLog("Error:復旧清算値保存 " + ex.Message);
             }
         }
     }
