@@ -251,9 +251,8 @@ namespace 精算システム_維持補修.Service.計算実行
                             }
                         }
                     }
-                    // 桝断面 復旧 items restore 清算値 and a changed formula only. A saved unit-price
-                    // change for these items is not applied here. The 復旧 loops for 取付管断面 and 本管断面
-                    // restore both.
+                    // 桝断面 復旧 items restore 清算値, a changed formula and a changed unit price, as the
+                    // 復旧 loops for 取付管断面 and 本管断面 do.
                     foreach (var 復旧 in item.復旧List)
                     {
                         if (data.ContainsKey((item.桝断面ID, 復旧.Key, 復旧.TypeName)))
@@ -266,6 +265,16 @@ namespace 精算システム_維持補修.Service.計算実行
                                 復旧.計算式_文字 = itemTemp.計算式_文字;
                                 復旧.計算式_数式 = itemTemp.計算式_数式;
                                 復旧.式 = itemTemp.式;
+                            }
+                            if (itemTemp.単価変更フラグ)
+                            {
+                                復旧.単価変更フラグ = itemTemp.単価変更フラグ;
+                                復旧.CIVILコード = itemTemp.CIVILコード;
+                                復旧.単位 = itemTemp.単位;
+                                復旧.単価 = itemTemp.単価;
+                                復旧.単価名称 = itemTemp.単価名称;
+                                復旧.施工区分 = itemTemp.施工区分;
+                                復旧.単価区分 = itemTemp.単価区分;
                             }
                         }
                     }
@@ -795,8 +804,7 @@ namespace 精算システム_維持補修.Service.計算実行
                             }
                         }
                     }
-                    // Unlike 桝断面 復旧, lateral-section restoration also restores a saved unit-price
-                    // change.
+                    // Lateral-section restoration also restores a saved unit-price change.
                     foreach (var 復旧 in 取付管断面.復旧List ?? Enumerable.Empty<工種データ>())
                     {
                         if (data.ContainsKey((取付管断面.取付管断面ID, 復旧.Key, 復旧.TypeName)))
@@ -1334,7 +1342,7 @@ namespace 精算システム_維持補修.Service.計算実行
                             }
                         }
                     }
-                    // Main-pipe-section restoration restores both change sets, unlike 桝断面 復旧.
+                    // Main-pipe-section restoration restores both change sets.
                     foreach (var 復旧 in 本管断面.復旧List ?? Enumerable.Empty<工種データ>())
                     {
                         if (data.ContainsKey((本管断面.本管断面ID, 復旧.Key, 復旧.TypeName)))
