@@ -142,7 +142,8 @@ namespace 精算システム_維持補修.Service.計算実行
             foreach (var item in dict舗装グループ.Where(a =>
                 (a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && a.Value.List本管断面.Any())
                 || (a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && !a.Value.List本管断面.Any())
-                || (!a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && a.Value.List本管断面.Any())).ToDictionary(a => a.Key, a => a.Value))
+                || (!a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && a.Value.List本管断面.Any())
+                || (a.Value.List桝断面.Any() && !a.Value.List取付管断面.Any() && a.Value.List本管断面.Any())).ToDictionary(a => a.Key, a => a.Value))
             {
                 // The key is split back on the tab character, so no key field may contain a tab,
                 // or the fields shift and the wrong values are read. Field 0 is the pavement
@@ -410,7 +411,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
             // 路面状況が"路面部" 取付管断面 特殊部の単価を作成する。若干のレアケース対策をしている
             //舗装名称、復旧面積、変更量テーブルに何を表示するか作成する
-            foreach (var item in dict特殊部舗装グループ.Where(a => !a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && !a.Value.List本管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
+            foreach (var item in dict特殊部舗装グループ.Where(a => !a.Value.List桝断面.Any() && a.Value.List取付管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
             {
                 var splitted = item.Key.Split(sp);
                 var key_舗装 = splitted[0];
@@ -577,7 +578,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
             // 路面状況が"路面部" 本管断面 特殊部の単価を作成する。若干のレアケース対策をしている
             //舗装名称、復旧面積、変更量テーブルに何を表示するか作成する
-            foreach (var item in dict特殊部舗装グループ.Where(a =>!a.Value.List桝断面.Any() && !a.Value.List取付管断面.Any() && a.Value.List本管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
+            foreach (var item in dict特殊部舗装グループ.Where(a =>!a.Value.List桝断面.Any() && a.Value.List本管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
             {
                 var splitted = item.Key.Split(sp);
                 var key_舗装 = splitted[0];
