@@ -140,11 +140,12 @@ namespace 精算システム_維持補修.Service.計算実行
 
             #region 即日復旧1
 
-            // 桝と取付管、または取付管と本管がある場合
+            // 桝と取付管、取付管と本管、または桝と本管がある場合
             foreach (var グループ in 集計用グループ舗装1.Where(a =>
                 (a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && a.Value.List本管断面.Any()) ||
                 (a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && !a.Value.List本管断面.Any()) ||
-                (!a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && a.Value.List本管断面.Any())).ToDictionary(a => a.Key, a => a.Value))
+                (!a.Value.List桝断面.Any() && a.Value.List取付管断面.Any() && a.Value.List本管断面.Any()) ||
+                (a.Value.List桝断面.Any() && !a.Value.List取付管断面.Any() && a.Value.List本管断面.Any())).ToDictionary(a => a.Key, a => a.Value))
             {
                 // Index 1, the pavement name, is not read back; the pavement used for the rows
                 // comes from the first section's 舗装構成.
@@ -292,10 +293,11 @@ namespace 精算システム_維持補修.Service.計算実行
 
             #region 即日復旧2
 
-            // 桝があり取付管が無い場合
+            // 桝があり取付管と本管が無い場合
             foreach (var グループ in 集計用グループ舗装1.Where(a =>
                 a.Value.List桝断面.Any() &&
-                !a.Value.List取付管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
+                !a.Value.List取付管断面.Any() &&
+                !a.Value.List本管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
             {
                 var キー = グループ.Key.Split(デリミタ);
                 var 施工区分 = キー[0];
@@ -303,8 +305,8 @@ namespace 精算システム_維持補修.Service.計算実行
                 var 復旧タイプ区分 = キー[3].ConvertToInt();
                 var 単価区分 = キー[4].ConvertToInt();
 
-                // Only inlet areas are summed, so any mains in such a group do not add to this
-                // total.
+                // Only inlet areas are summed; groups that also hold mains are handled in the
+                // first loop.
                 decimal 復旧面積;
 
                 //桝断面集計
@@ -425,10 +427,11 @@ namespace 精算システム_維持補修.Service.計算実行
                 }
             }
 
-            // 桝が無く取付管がある場合
+            // 桝と本管が無く取付管がある場合
             foreach (var グループ in 集計用グループ舗装1.Where(a =>
                 !a.Value.List桝断面.Any() &&
-                a.Value.List取付管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
+                a.Value.List取付管断面.Any() &&
+                !a.Value.List本管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
             {
                 var キー = グループ.Key.Split(デリミタ);
                 var 施工区分 = キー[0];
@@ -545,9 +548,10 @@ namespace 精算システム_維持補修.Service.計算実行
                 }
             }
 
-            // 桝が無く本管がある場合
+            // 桝と取付管が無く本管がある場合
             foreach (var グループ in 集計用グループ舗装1.Where(a =>
                 !a.Value.List桝断面.Any() &&
+                !a.Value.List取付管断面.Any() &&
                 a.Value.List本管断面.Any()).ToDictionary(a => a.Key, a => a.Value))
             {
 
