@@ -151,9 +151,13 @@ namespace 精算システム_維持補修.Service.計算実行
                 }
 
                 //三角定規を使って複数選択対象を除く
-                foreach (var mat in 桝全体材料_対象外材料list)
+                foreach (var mat in 取付管全体材料_対象外材料list)
                 {
-                    vm.桝全体計算vm.材料List.Remove(mat);
+                    vm.取付管全体計算vm.材料List.Remove(mat);
+                }
+                foreach (var mat in 本管全体材料_対象外材料list)
+                {
+                    vm.本管全体計算vm.材料List.Remove(mat);
                 }
 
                 var 桝全体材料_truelist = new List<材料>();
