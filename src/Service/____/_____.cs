@@ -228,10 +228,15 @@ namespace 精算システム_維持補修.Service.計算実行
                                         .Where(a =>a.名称 == type)
                                         .OrderBy(a => a.ID).ToList();
 
-            // Depths outside the table's range get the first row's volume (the row with the lowest
-            // ID), not the volume at the nearest end. An empty table has no arr[0], so it throws
-            // here, before any check for a missing type.
-            if (depth < arr[0].桝深 || depth > arr[arr.Count - 1].桝深)
+            // Depths below the table's range get the first row's volume (the row with the lowest
+            // ID), and depths above it get the last row's volume. An empty table has no arr[0], so
+            // it throws here, before any check for a missing type.
+            if (depth > arr[arr.Count - 1].桝深)
+            {
+                return is鉄蓋 ? arr[arr.Count - 1].Coこわし鉄蓋.ConvertToDecimal() : arr[arr.Count - 1].CoこわしCo蓋.ConvertToDecimal();
+            }
+
+            if (depth < arr[0].桝深)
             {
                 if (!is鉄蓋)
                 {
@@ -271,7 +276,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
             // This is reached only when no pair of adjacent rows brackets the depth, for example
             // when the IDs do not run in depth order. It falls back to the first row, as the
-            // out-of-range case does.
+            // below-range case does.
             if (!is鉄蓋)
             {
                 return arr[0].CoこわしCo蓋.ConvertToDecimal();
