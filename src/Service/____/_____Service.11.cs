@@ -452,28 +452,28 @@ namespace 精算システム_維持補修.Service.入力画面
                     {
                         foreach (var value in v.客土埋戻工List.Where(a => a.CIVILコード == item.Item1 && a.施工区分.ConvertToString() == item.Item2 && a.単価区分.ConvertToString() == item.Item3))
                         {
-                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.取付管路面状況名称の取得((int)v.路面状況)));
+                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.本管路面状況名称の取得((int)v.路面状況)));
                         }
                     }
                     if (v.客土掘削工List.Any(a => a.CIVILコード == item.Item1 && a.施工区分.ConvertToString() == item.Item2 && a.単価区分.ConvertToString() == item.Item3))
                     {
                         foreach (var value in v.客土掘削工List.Where(a => a.CIVILコード == item.Item1 && a.施工区分.ConvertToString() == item.Item2 && a.単価区分.ConvertToString() == item.Item3))
                         {
-                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.取付管路面状況名称の取得((int)v.路面状況)));
+                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.本管路面状況名称の取得((int)v.路面状況)));
                         }
                     }
                     if (v.管布設List.Any(a => a.CIVILコード == item.Item1 && a.施工区分.ConvertToString() == item.Item2 && a.単価区分.ConvertToString() == item.Item3))
                     {
                         foreach (var value in v.管布設List.Where(a => a.CIVILコード == item.Item1 && a.施工区分.ConvertToString() == item.Item2 && a.単価区分.ConvertToString() == item.Item3))
                         {
-                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.取付管路面状況名称の取得((int)v.路面状況)));
+                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.本管路面状況名称の取得((int)v.路面状況)));
                         }
                     }
                     if (v.管撤去List.Any(a => a.CIVILコード == item.Item1 && a.施工区分.ConvertToString() == item.Item2 && a.単価区分.ConvertToString() == item.Item3))
                     {
                         foreach (var value in v.管撤去List.Where(a => a.CIVILコード == item.Item1 && a.施工区分.ConvertToString() == item.Item2 && a.単価区分.ConvertToString() == item.Item3))
                         {
-                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.取付管路面状況名称の取得((int)v.路面状況)));
+                            dataModelList.Add(Create計算表計算書DataModel(item.Item1, item.Item2, item.Item3, value, "本管補修工", 名称Util.本管路面状況名称の取得((int)v.路面状況)));
                         }
                     }
                 }
