@@ -469,7 +469,7 @@ namespace 精算システム_維持補修.Service.入力画面
 
         /// <summary>
         /// Returns true when the key's type should be shown unchanged, which covers the pipe
-        /// deduction total and the three L形桝 backfill output keys. Any other key returns false, and
+        /// deduction total and the L形桝 excavation and backfill output keys. Any other key returns false, and
         /// the caller then puts "管控除" and a line break in front of the type.
         /// </summary>
         private bool Check管控除Key(精算システム_維持補修.Const.CommonConst.計算Key key)
@@ -477,6 +477,9 @@ namespace 精算システム_維持補修.Service.入力画面
             switch (key)
             {
                 case Const.CommonConst.計算Key.管控除合計:
+                case Const.CommonConst.計算Key.L形桝_舗装部_路床掘削工_計算書出力対象:
+                case Const.CommonConst.計算Key.L形桝_L桝部_路床掘削工_計算書出力対象:
+                case Const.CommonConst.計算Key.L形桝_L形部_路床掘削工_計算書出力対象:
                 case Const.CommonConst.計算Key.L形桝_舗装部_埋戻工_計算書出力対象:
                 case Const.CommonConst.計算Key.L形桝_L桝部_埋戻工_計算書出力対象:
                 case Const.CommonConst.計算Key.L形桝_L形部_埋戻工_計算書出力対象:
