@@ -339,14 +339,14 @@ namespace 精算システム_維持補修.Service.計算実行
                     管EntityDataModel 管 = CacheDataStore.管List.FirstOrDefault(a => a.ID == key);
                     if (!string.IsNullOrWhiteSpace(管?.材料))
                     {
-                        // Every row carries the count of all replaced pipes across all sections,
-                        // not a per-pipe quantity. A row is added for each pipe that has a
-                        // material. For example, three pipes give three rows, each with "3.000".
+                        // Every row carries a per-pipe quantity of one unit. A row is added for
+                        // each pipe that has a material. For example, three pipes give three rows,
+                        // each with "1.000".
                         list材料.Add(new 材料
                         {
                             Key = 計算Key.材料,
                             式 = 単価Util.単価名称の取得(管.材料),
-                            計算値 = 布設替取付管リスト.Count.ToString().StrConvertTo3DP_Str(),
+                            計算値 = "1.000",
                             単位 = 単価Util.単位の取得(管.材料),
                             単価 = 単価Util.単価コードの取得(管.材料),
                             CIVILコード = 管.材料,
