@@ -181,11 +181,11 @@ namespace 精算システム_維持補修.Service.計算実行
                 return List;
             }
 
-            // The new main is looked up here, but only the existing main's absence ends the method
-            // early.
+            // The existing and new mains are looked up here, and the absence of either ends the
+            // method early.
             var 既設本管 = CacheDataStore.管List.Where(a => a.ID == data.本管_既設本管CODE).FirstOrDefault();
             var 新設本管 = CacheDataStore.管List.Where(a => a.ID == data.本管_新設本管CODE).FirstOrDefault();
-            if (既設本管 == null)
+            if (既設本管 == null || 新設本管 == null)
             {
                 return List;
             }
