@@ -477,9 +477,9 @@ namespace 精算システム_維持補修.Service.集計表作成
                     }
                 }
 
-                // Items with a null 備考 count as 10 characters. If the list is empty, Max throws
-                // InvalidOperationException, and the column width set below fails with it.
-                int 備考最大文字数 = vm.集計表作成DataModelList.Max(a => a.備考?.Length ?? 10);
+                // Items with a null 備考 count as 10 characters. An empty list also counts as 10
+                // characters.
+                int 備考最大文字数 = vm.集計表作成DataModelList.Select(a => a.備考?.Length ?? 10).DefaultIfEmpty(10).Max();
                 // The 備考 column sits one column to the right of the 清算値 column, at 6 + 工種数. This
                 // works only because page columns were deleted first, so the total ends up right
                 // before 清算値.
