@@ -667,12 +667,12 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 CIVILコード = item_.CIVILコード,
             });
             // The wedge thickness defaults to 0.15 for diagonal type 2 and 0.10 otherwise. It
-            // reads 斜め切断タイプCODE, not the 舗装_ prefixed code tested above.
-            var 本復旧材料厚 = item.斜め切断タイプCODE.Equals(2) ? decimal.Parse("0.15") : decimal.Parse("0.10");
+            // reads the same 舗装_ prefixed code tested above.
+            var 本復旧材料厚 = item.舗装_斜め切断タイプCODE.Equals(2) ? decimal.Parse("0.15") : decimal.Parse("0.10");
             // An entered diagonal thickness overrides the default, whatever the type.
-            if (!string.IsNullOrWhiteSpace(item.斜め切断厚))
+            if (!string.IsNullOrWhiteSpace(item.舗装_斜め切断厚))
             {
-                本復旧材料厚 = item.斜め切断厚.ConvertToDecimal();
+                本復旧材料厚 = item.舗装_斜め切断厚.ConvertToDecimal();
             }
             var 本復旧切断量 = 数量値;
             // The cut removes a right-triangle section along the cut line, so the volume is t × t
@@ -770,7 +770,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     式 = $"舗装版破砕工＝舗装版破砕面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)}",
                     計算式_文字 = $"舗装版破砕工＝舗装版破砕面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)}",
                     計算式_数式 = "",
-                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.舗装版破砕面積),
+                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積),
                     単位 = item_.単位,
                     単価 = item_.単価コード,
                     単価名称 = 単価Util.単価名称の取得(item_.CIVILコード),
@@ -1012,14 +1012,15 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     施工区分 = 施工区分判定(item.舗装_施工区分CODE),
                     CIVILコード = item_.CIVILコード
                 });
+                decimal Co処分体積 = 計算Util.体積計算(計算諸元.本復旧面積 - 計算諸元.仮復旧面積, Co厚);
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.復旧.影響範囲部_舗装版破砕工
                 {
                     Key = CommonConst.計算Key.影響範囲部_舗装版破砕工_Co処分アスコン等処分工,
                     タイプ = "Co処分",
-                    式 = "仮復旧面積×Co厚" + Environment.NewLine + $"{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)}×{DecimalExtension.ConvertTo3DP_Str_計算用(Co厚)}＝{数量値}",
-                    計算式_文字 = $"仮復旧面積×Co厚",
-                    計算式_数式 = $"{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)}×{DecimalExtension.ConvertTo3DP_Str_計算用(Co厚)}＝{数量値}",
-                    計算値 = 数量値,
+                    式 = "(舗装復旧面積－仮復旧面積)×Co厚" + Environment.NewLine + $"({DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}－{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)})×{DecimalExtension.ConvertTo3DP_Str_計算用(Co厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(Co処分体積)}",
+                    計算式_文字 = $"(舗装復旧面積－仮復旧面積)×Co厚",
+                    計算式_数式 = $"({DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}－{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)})×{DecimalExtension.ConvertTo3DP_Str_計算用(Co厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(Co処分体積)}",
+                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(Co処分体積),
                     単位 = item処分.単位,
                     単価 = item処分.単価コード,
                     単価名称 = 単価Util.単価名称の取得(item処分.CIVILコード),
@@ -1034,14 +1035,15 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
 
                 decimal 特殊ブロック厚 = 舗装Util.表基層から特B厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                decimal 特B体積 = 計算Util.体積計算(計算諸元.本復旧面積 - 計算諸元.仮復旧面積, 特殊ブロック厚);
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.復旧.影響範囲部_舗装版破砕工
                 {
                     Key = CommonConst.計算Key.影響範囲部_舗装版破砕工_特B_Coこわしコンクリートこわし工,
                     タイプ = $"Coこわし" + Environment.NewLine + "コンクリートこわし工",
-                    式 = "仮復旧面積×特殊ブロック厚" + Environment.NewLine + $"{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)}×{DecimalExtension.ConvertTo3DP_Str_計算用(特殊ブロック厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算Util.体積計算(計算諸元.舗装版破砕面積, 特殊ブロック厚))}",
-                    計算式_文字 = $"仮復旧面積×特殊ブロック厚",
-                    計算式_数式 = $"{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)}×{DecimalExtension.ConvertTo3DP_Str_計算用(特殊ブロック厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算Util.体積計算(計算諸元.舗装版破砕面積, 特殊ブロック厚))}",
-                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算Util.体積計算(計算諸元.仮復旧面積, 特殊ブロック厚)),
+                    式 = "(舗装復旧面積－仮復旧面積)×特殊ブロック厚" + Environment.NewLine + $"({DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}－{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)})×{DecimalExtension.ConvertTo3DP_Str_計算用(特殊ブロック厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(特B体積)}",
+                    計算式_文字 = $"(舗装復旧面積－仮復旧面積)×特殊ブロック厚",
+                    計算式_数式 = $"({DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}－{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)})×{DecimalExtension.ConvertTo3DP_Str_計算用(特殊ブロック厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(特B体積)}",
+                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(特B体積),
                     単位 = item_.単位,
                     単価 = item_.単価コード,
                     単価名称 = 単価Util.単価名称の取得(item_.CIVILコード),
@@ -1057,7 +1059,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     式 = $"アスコン等処分工＝Coこわし量",
                     計算式_文字 = $"アスコン等処分工＝Coこわし量",
                     計算式_数式 = "",
-                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算Util.体積計算(計算諸元.仮復旧面積, 特殊ブロック厚)),
+                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(特B体積),
                     単価区分 = 単価区分判定(item.舗装_単価区分CODE),
                     施工区分 = 施工区分判定(item.舗装_施工区分CODE),
                     単位 = item処分.単位,
@@ -1072,9 +1074,10 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
 
                 decimal ILB厚 = 舗装Util.表基層からILB厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
-                string 計算式_文字 = "仮復旧面積×インターロッキング厚";
-                // The numeric text starts with 舗装版破砕面積 while the label and value use 仮復旧面積.
-                string 計算式_数式 = $"{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.舗装版破砕面積)}×{DecimalExtension.ConvertTo3DP_Str_計算用(ILB厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算Util.体積計算(計算諸元.仮復旧面積, ILB厚))}";
+                decimal ILB体積 = 計算Util.体積計算(計算諸元.本復旧面積 - 計算諸元.仮復旧面積, ILB厚);
+                string 計算式_文字 = "(舗装復旧面積－仮復旧面積)×インターロッキング厚";
+                // The numeric text, the label and the value all use the influence area.
+                string 計算式_数式 = $"({DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}－{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)})×{DecimalExtension.ConvertTo3DP_Str_計算用(ILB厚)}＝{DecimalExtension.ConvertTo3DP_Str_計算用(ILB体積)}";
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.復旧.影響範囲部_舗装版破砕工
                 {
                     Key = CommonConst.計算Key.影響範囲部_舗装版破砕工_ILB_Coこわしコンクリートこわし工,
@@ -1082,7 +1085,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     式 = 計算式_文字 + Environment.NewLine + 計算式_数式,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
-                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算Util.体積計算(計算諸元.仮復旧面積, ILB厚)),
+                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(ILB体積),
                     単位 = item_.単位,
                     単価 = item_.単価コード,
                     単価名称 = 単価Util.単価名称の取得(item_.CIVILコード),
@@ -1097,7 +1100,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     式 = $"アスコン等処分工＝Coこわし量",
                     計算式_文字 = $"アスコン等処分工＝Coこわし量",
                     計算式_数式 = "",
-                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算Util.体積計算(計算諸元.仮復旧面積, ILB厚)),
+                    計算値 = DecimalExtension.ConvertTo3DP_Str_計算用(ILB体積),
                     単位 = item処分.単位,
                     単価 = item処分.単価コード,
                     単価名称 = 単価Util.単価名称の取得(item処分.CIVILコード),
