@@ -49,7 +49,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 {
                     タイプ = "",
                     式 = $"舗装部延長＝本復旧掘削延長－L形幅＝{計算諸元.本復旧_掘削延長.ConvertTo3DP_Str_計算用()}－{計算諸元.L形幅.ConvertTo3DP_Str_計算用()}＝{計算諸元.舗装部延長.ConvertTo3DP_Str_計算用()}",
-                    単位 = 単位.面積
+                    単位 = 単位.長さm
                 });
             }
             else
@@ -58,7 +58,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 {
                     タイプ = "",
                     式 = $"舗装部延長＝掘削延長－L形幅＝{計算諸元.掘削延長.ConvertTo3DP_Str_計算用()}－{計算諸元.L形幅.ConvertTo3DP_Str_計算用()}＝{計算諸元.舗装部延長.ConvertTo3DP_Str_計算用()}",
-                    単位 = 単位.面積
+                    単位 = 単位.長さm
                 });
             }
             rt.Add(new 計算諸元

@@ -207,7 +207,7 @@ namespace 精算システム_維持補修.Service.計算実行.桝
                         Key = CommonConst.計算Key.計算諸元_舗装部延長,
                         式 = $"舗装部延長＝掘削延長－L形幅＝{計算諸元.掘削延長.ConvertTo3DP_Str_計算用()}－{計算諸元.L形幅.ConvertTo3DP_Str_計算用()}＝{計算諸元.舗装部延長.ConvertTo3DP_Str_計算用()}",
                         計算諸元用_計算値 = 計算諸元.舗装部延長.ConvertTo3DP_Str_計算用(),
-                        単位 = 単位.面積
+                        単位 = 単位.長さm
                     });
                 }
             }
