@@ -30,18 +30,22 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             // The area depends on the recovery method and the inlet kind. It stays zero only if no
             // branch below assigns it, and every path does assign it.
             decimal 計算用面積 = default(decimal);
+            string 計算用面積名 = "舗装版破砕面積";
             //本復旧の場合は旧舗装体積、仮線は掘削工をかける体積。
             if (item.舗装_復旧方法CODE == 2)
             {
-                // Kinds 1, 2, 8 and 9 are handled as rectangular inlets here. The subgrade and
-                // backfill methods below test only 1 and 2.
-                if (item.桝の種類CODE == 1 || item.桝の種類CODE == 2 || item.桝の種類CODE == 8 || item.桝の種類CODE == 9) //長方形桝の場合
+                // Kinds 1, 2, 8 and 9 with the L-shaped gutter broken take the pavement-part base
+                // area, as the sand method does. The subgrade and backfill methods below test only
+                // 1 and 2.
+                if ((item.桝の種類CODE == 1 || item.桝の種類CODE == 2 || item.桝の種類CODE == 8 || item.桝の種類CODE == 9) && item.L形側溝_L形こわしCODE == 1) //長方形桝の場合
                 {
                     計算用面積 = 計算諸元.舗装部掘削面積_路盤;
+                    計算用面積名 = "舗装部掘削面積(路盤)";
                 }
                 else
                 {
                     計算用面積 = 計算諸元.掘削面積_路盤;
+                    計算用面積名 = "掘削面積(路盤)";
                 }
             }
             else
@@ -99,7 +103,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     {
                         タイプ計算式文字 = "舗装部掘削面積(路盤)×路盤厚";
                         タイプ計算式数式 = string.Format("{0}×{1}＝{2}"
-                        , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
+                        , 計算諸元.舗装部掘削面積_路盤.ConvertTo3DP_Str_計算用()
                         , 路盤厚.ConvertTo3DP_Str_計算用()
                         , 掘削工_数量.ConvertTo3DP_Str_計算用());
                     }
@@ -107,7 +111,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     {
                         タイプ計算式文字 = "舗装部掘削面積(路盤)×(路盤厚－遮断砂厚)";
                         タイプ計算式数式 = string.Format("{0}×({1}－{2})＝{3}"
-                        , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
+                        , 計算諸元.舗装部掘削面積_路盤.ConvertTo3DP_Str_計算用()
                         , 路盤厚.ConvertTo3DP_Str_計算用()
                         , 遮断砂厚.ConvertTo3DP_Str_計算用()
                         , 掘削工_数量.ConvertTo3DP_Str_計算用());
@@ -138,17 +142,17 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 if (遮断砂厚.Equals(0))
                 {
-                    タイプ計算式文字 = "舗装版破砕面積(路盤)×路盤厚";
+                    タイプ計算式文字 = "掘削面積(路盤)×路盤厚";
                     タイプ計算式数式 = string.Format("{0}×{1}＝{2}"
-                    , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
+                    , 計算諸元.掘削面積_路盤.ConvertTo3DP_Str_計算用()
                     , 路盤厚.ConvertTo3DP_Str_計算用()
                     , 掘削工_数量.ConvertTo3DP_Str_計算用());
                 }
                 else
                 {
-                    タイプ計算式文字 = "舗装版破砕面積(路盤)×(路盤厚－遮断砂厚)";
+                    タイプ計算式文字 = "掘削面積(路盤)×(路盤厚－遮断砂厚)";
                     タイプ計算式数式 = string.Format("{0}×({1}－{2})＝{3}"
-                    , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
+                    , 計算諸元.掘削面積_路盤.ConvertTo3DP_Str_計算用()
                     , 路盤厚.ConvertTo3DP_Str_計算用()
                     , 遮断砂厚.ConvertTo3DP_Str_計算用()
                     , 掘削工_数量.ConvertTo3DP_Str_計算用());
@@ -204,9 +208,9 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             else if (遮断砂厚.Equals(0))
             {
                 T    = "砕石処分" + Environment.NewLine + "発生土処分工";
-                l = "舗装版破砕面積×(路盤厚－発生材厚)";
+                l = 計算用面積名 + "×(路盤厚－発生材厚)";
                 r = string.Format("{0}×({1}－{2})＝{3}"
-                    , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
+                    , 計算用面積.ConvertTo3DP_Str_計算用()
                     , 路盤厚.ConvertTo3DP_Str_計算用()
                     , 発生材厚.ConvertTo3DP_Str_計算用()
                     , 砕石処分_数量.ConvertTo3DP_Str_計算用());
@@ -214,9 +218,9 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             else
             {
                 T    = "砕石処分" + Environment.NewLine + "発生土処分工";
-                l = "舗装版破砕面積×(路盤厚－遮断砂厚－発生材厚)";
+                l = 計算用面積名 + "×(路盤厚－遮断砂厚－発生材厚)";
                 r = string.Format("{0}×({1}－{2}－{3})＝{4}"
-                    , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
+                    , 計算用面積.ConvertTo3DP_Str_計算用()
                     , 路盤厚.ConvertTo3DP_Str_計算用()
                     , 遮断砂厚.ConvertTo3DP_Str_計算用()
                     , 発生材厚.ConvertTo3DP_Str_計算用()
@@ -285,21 +289,20 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     else if (遮断砂厚.Equals(0))
                     {
                         T = "砕石処分" + Environment.NewLine + "発生土処分工";
-                        L形部l = "舗装版破砕面積×(路盤厚－発生材厚)";
+                        L形部l = "L形部破砕面積×(砕石厚－発生材厚)";
                         L形部r = string.Format("{0}×({1}－{2})＝{3}"
-                            , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
-                            , 路盤厚.ConvertTo3DP_Str_計算用()
+                            , 計算諸元.L形面積.ConvertTo3DP_Str_計算用()
+                            , 計算諸元.L形側溝_砕石厚.ConvertTo3DP_Str_計算用()
                             , 発生材厚.ConvertTo3DP_Str_計算用()
                             , L形部砕石処分_数量.ConvertTo3DP_Str_計算用());
                     }
                     else
                     {
                         T = "砕石処分" + Environment.NewLine + "発生土処分工";
-                        L形部l = "舗装版破砕面積×(路盤厚－遮断砂厚－発生材厚)";
-                        L形部r = string.Format("{0}×({1}－{2}－{3})＝{4}"
-                            , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
-                            , 路盤厚.ConvertTo3DP_Str_計算用()
-                            , 遮断砂厚.ConvertTo3DP_Str_計算用()
+                        L形部l = "L形部破砕面積×(砕石厚－発生材厚)";
+                        L形部r = string.Format("{0}×({1}－{2})＝{3}"
+                            , 計算諸元.L形面積.ConvertTo3DP_Str_計算用()
+                            , 計算諸元.L形側溝_砕石厚.ConvertTo3DP_Str_計算用()
                             , 発生材厚.ConvertTo3DP_Str_計算用()
                             , L形部砕石処分_数量.ConvertTo3DP_Str_計算用());
                     }
@@ -550,7 +553,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     {
                         l = "舗装部掘削面積(路盤)×遮断砂厚";
                         r = string.Format("{0}×{1}＝{2}"
-                        , 計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()
+                        , 計算諸元.舗装部掘削面積_路盤.ConvertTo3DP_Str_計算用()
                         , 遮断砂厚.ConvertTo3DP_Str_計算用()
                         , 掘削工数量.ConvertTo3DP_Str_計算用());
                     }
