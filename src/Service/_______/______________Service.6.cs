@@ -34,7 +34,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             // All three volumes are worked out up front, but each branch uses only some of them.
             // For example, area 0.500 with depth 0.600 and pavement 0.200 gives 0.500×0.400＝0.200.
             var 埋戻工舗装部Co量 = 計算Util.体積計算(計算諸元.埋戻面積, 掘削深 - 新設舗装厚);
-            var 掘削舗装部Co量 = 計算Util.体積計算(計算諸元.舗装部掘削面積, 掘削深 - 新設舗装厚);
+            var 掘削舗装部Co量 = 計算Util.体積計算(計算諸元.舗装部埋戻面積, 掘削深 - 新設舗装厚);
             var 埋戻工LCo量 = 計算Util.体積計算(計算諸元.L形面積, 掘削深 - 計算諸元.L形側溝_総厚);
 
             // Co量 holds the running backfill total in the kinds 1, 2, 8 and 9 branch, and the
