@@ -146,10 +146,10 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 {
                     List.Add(new 掘削工_路床掘削 { 式 = "舗装部", 変更不可行フラグ = true });
                     // For restoration method 2 the displayed area is the subgrade pavement
-                    // excavation area. The computed volume still uses the plain pavement
-                    // excavation area, so the two can differ.
+                    // excavation area, and the computed volume uses the same area.
                     if (item.舗装_復旧方法CODE == 2)
                     {
+                        舗装部掘削面積 = 計算Util.体積計算(計算諸元.舗装部掘削面積_路床, 計算諸元.掘削深 - 既設舗装厚);
                         計算式_文字 = "舗装部掘削面積(路床)×（掘削深－既設舗装厚）";
                         計算式_数式 = $"{計算諸元.舗装部掘削面積_路床.ConvertTo3DP_Str_計算用()}×({計算諸元.掘削深.ConvertTo3DP_Str_計算用()}－{既設舗装厚.ConvertTo3DP_Str_計算用()})＝{舗装部掘削面積.ConvertTo3DP_Str_計算用()}";
                     }
