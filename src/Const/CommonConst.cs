@@ -316,6 +316,7 @@ namespace 精算システム_維持補修.Const
         public enum 歩道止石ブロック
         {
             ブロック_150x170x200x600 = 1,
+            ブロック_180x205x250x600 = 2,
         }
 
         /// <summary>

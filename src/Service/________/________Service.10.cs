@@ -131,10 +131,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.歩道止石List.First(a => a.ID == 2);
                         //単価情報
-                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(CommonConst.関連補修工事.タイプ_150X170X200X600.GetHashCode(), item.単価区分CODE);
-                        // The master comes from ID 2, but both prices are fetched with the
-                        // 150X170X200X600 type code. The type code passed on is 180X205X250X600.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(CommonConst.関連補修工事.タイプ_150X170X200X600.GetHashCode());
+                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工((int)CommonConst.歩道止石ブロック.ブロック_180x205x250x600, item.単価区分CODE);
+                        // The master comes from ID 2, and both prices are fetched with the
+                        // 180x205x250x600 block code. The type code passed on is 180X205X250X600.
+                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料((int)CommonConst.歩道止石ブロック.ブロック_180x205x250x600);
 
                         //作成
                         list.AddRange(Create関連補修工事List("歩道止石", "180X205X250X600", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
