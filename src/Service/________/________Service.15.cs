@@ -282,8 +282,8 @@ namespace 精算システム_維持補修.Service.添付ファイル作成
                         {
                             // These values are read by the same index as the calculation list, so
                             // both lists must stay in step or the indexer throws.
-                            var 舗装番号 = item.Value.舗装集計入力.舗装集計入力DataModelList[index舗装集計].舗装構成.地区名;
-                            var 地区名 = item.Value.舗装集計入力.舗装集計入力DataModelList[index舗装集計].舗装構成.舗装識別番号;
+                            var 舗装番号 = item.Value.舗装集計入力.舗装集計入力DataModelList[index舗装集計].舗装構成.舗装識別番号;
+                            var 地区名 = item.Value.舗装集計入力.舗装集計入力DataModelList[index舗装集計].舗装構成.地区名;
                             var 舗装名称 = item.Value.舗装集計入力.舗装集計入力DataModelList[index舗装集計].舗装構成.舗装名称;
                             var 仮復旧面積 = value舗装集計.計算諸元List.Where(a => a.タイプ == "仮復旧面積合計"
                             ).Select(a => a.計算値).FirstOrDefault();
@@ -310,8 +310,8 @@ namespace 精算システム_維持補修.Service.添付ファイル作成
                     {
                         foreach ((var value舗装集計, int index舗装集計) in item.Value.本復旧単独入力.舗装集計計算実行vm.計算DataList.Select((value, index) => (value, index)))
                         {
-                            var 舗装番号 = item.Value.本復旧単独入力.舗装集計入力DataModelList[index舗装集計].舗装構成.地区名;
-                            var 地区名 = item.Value.本復旧単独入力.舗装集計入力DataModelList[index舗装集計].舗装構成.舗装識別番号;
+                            var 舗装番号 = item.Value.本復旧単独入力.舗装集計入力DataModelList[index舗装集計].舗装構成.舗装識別番号;
+                            var 地区名 = item.Value.本復旧単独入力.舗装集計入力DataModelList[index舗装集計].舗装構成.地区名;
                             var 舗装名称 = item.Value.本復旧単独入力.舗装集計入力DataModelList[index舗装集計].舗装構成.舗装名称;
                             var 仮復旧面積 = value舗装集計.計算諸元List.Where(a => a.タイプ == "仮復旧面積合計"
                             ).Select(a => a.計算値).FirstOrDefault();
