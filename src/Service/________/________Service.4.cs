@@ -180,9 +180,9 @@ public partial class 舗装集計計算実行Service:計算BaseService {
                                            value.施工延長.StrConvertTo3DP_Str(), value.施工幅.StrConvertTo3DP_Str(),
                                            街きょ_舗装控除面積作成(value), value.街きょ面積.StrConvertTo3DP_Str(),
                                            計算諸元.自己負担率.ConvertTo3DP_Str_計算用(),
-                                           計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用()),
+                                           value.自己負担面積.StrConvertTo3DP_Str()),
                         計算値 = value.街きょ面積.StrConvertTo3DP_Str(),
-                        清算値 = 計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用(),
+                        清算値 = value.自己負担面積.StrConvertTo3DP_Str(),
                         単位 = Const.単位.面積
                     });
 
@@ -197,9 +197,9 @@ public partial class 舗装集計計算実行Service:計算BaseService {
                                            value.施工延長.StrConvertTo3DP_Str(), value.施工幅.StrConvertTo3DP_Str(),
                                            街きょ_舗装控除面積作成(value), value.街きょ面積.StrConvertTo3DP_Str(),
                                            計算諸元.自己負担率.ConvertTo3DP_Str_計算用(),
-                                           計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用()),
+                                           value.自己負担面積.StrConvertTo3DP_Str()),
                         計算値 = value.街きょ面積.StrConvertTo3DP_Str(),
-                        清算値 = 計算諸元.街きょ_自己負担面積合計.ConvertTo3DP_Str_計算用(),
+                        清算値 = value.自己負担面積.StrConvertTo3DP_Str(),
                         単位 = Const.単位.面積
                     });
 
