@@ -201,13 +201,13 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         {
                             計算式斜め = "舗装版切断工(斜め切断)＝切断入力値×自己負担率/100";
                             計算式_数式斜め = string.Format("{0}×{1}/100＝{2}",
-                                斜め切断厚.ConvertTo3DP_Str_計算用(),
+                                a.斜め切断延長.ConvertToDecimal().ConvertTo3DP_Str_計算用(),
                                 計算諸元.自己負担率.ConvertTo3DP_Str_計算用(),
                                 斜め切断延長.ConvertTo3DP_Str_計算用());
                         }
                         else
                         {
-                            計算式斜め = "舗装版切断工(斜め切断)＝" + a.切断延長.ConvertToDecimal().ConvertTo3DP_Str_計算用();
+                            計算式斜め = "舗装版切断工(斜め切断)＝" + a.斜め切断延長.ConvertToDecimal().ConvertTo3DP_Str_計算用();
                             計算式_数式斜め = string.Empty;
                         }
 
