@@ -451,7 +451,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行
                 foreach (var proposalDataModel in 計算実行vm.計算DataModelList)
                 {
                     //山留工一覧
-                    foreach (var item in proposalDataModel.全体計算.山留工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                    foreach (var item in proposalDataModel.全体計算.山留工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                 && (int)a.Key != 0)
                                 ?? Enumerable.Empty<山留工>())
                     {
@@ -461,7 +461,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行
                         resultData.Add((proposalDataModel.陥没調査ID, item.Key, item.TypeName), item);
                     }
                     //材料一覧
-                    foreach (var item in proposalDataModel.全体計算.材料List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                    foreach (var item in proposalDataModel.全体計算.材料List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                 && (int)a.Key != 0)
                                 ?? Enumerable.Empty<材料>())
                     {
@@ -473,91 +473,90 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行
                     }
 
                     // Every work-type list of every cross-section goes through the same filter and
-                    // (ID, Key, TypeName) key. A list that is null here throws, and the catch then
-                    // drops the whole save.
+                    // (ID, Key, TypeName) key. A null list is treated as empty.
                     foreach (var 陥没調査断面計算 in proposalDataModel.断面計算 ?? Enumerable.Empty<陥没調査断面計算ViewModel>())
                     {
                         // L形側溝設置工一覧
-                        foreach (var item in 陥没調査断面計算.L形側溝設置工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.L形側溝設置工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<L形側溝設置工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // アスコン等処分工
-                        foreach (var item in 陥没調査断面計算.アスコン等処分工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.アスコン等処分工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<アスコン等処分工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // コンクリートこわし工一覧
-                        foreach (var item in 陥没調査断面計算.コンクリートこわし工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.コンクリートこわし工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<コンクリートこわし工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 桝接続工一覧
-                        foreach (var item in 陥没調査断面計算.桝接続工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.桝接続工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<桝接続工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 掘削工_砕石_掘削一覧
-                        foreach (var item in 陥没調査断面計算.掘削工_路盤_砕石_掘削List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.掘削工_路盤_砕石_掘削List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<掘削工_路盤掘削_砕石>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 掘削工_路盤_遮断砂_掘削一覧
-                        foreach (var item in 陥没調査断面計算.掘削工_路盤_遮断砂_掘削List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.掘削工_路盤_遮断砂_掘削List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<掘削工_路盤掘削_遮断砂>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 掘削工_路床掘削一覧
-                        foreach (var item in 陥没調査断面計算.掘削工_路床掘削List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.掘削工_路床掘削List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<掘削工_路床掘削>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 復旧一覧
-                        foreach (var item in 陥没調査断面計算.復旧List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.復旧List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<復旧>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 舗装版切断工一覧
-                        foreach (var item in 陥没調査断面計算.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.舗装版切断工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<舗装版切断工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 舗装版切断工_斜め切断工一覧
-                        foreach (var item in 陥没調査断面計算.舗装版切断工_斜め切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.舗装版切断工_斜め切断工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<舗装版切断工_斜め切断>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 舗装版破砕工一覧
-                        foreach (var item in 陥没調査断面計算.舗装版破砕工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.舗装版破砕工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<舗装版破砕工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
 
                         }
                         // 埋戻工一覧
-                        foreach (var item in 陥没調査断面計算.埋戻工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.埋戻工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<埋戻工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 客土埋戻工
-                        foreach (var item in 陥没調査断面計算.客土埋戻工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.客土埋戻工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<客土埋戻工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
                         }
                         // 客土掘削工
-                        foreach (var item in 陥没調査断面計算.客土掘削工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
+                        foreach (var item in 陥没調査断面計算.客土掘削工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ)
                                     && (int)a.Key != 0) ?? Enumerable.Empty<客土掘削工>())
                         {
                             resultData.Add((陥没調査断面計算.陥没調査断面ID, item.Key, item.TypeName), item);
