@@ -247,7 +247,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 if (item街きょ.計算タイプ.Equals("影響範囲部")
                     && item街きょ.ブロック施工タイプ.Equals("再利用"))
                 {
-                    var 計算式_文字 = $"取外工＝街きょ延長＝{item街きょ.施工延長}";
+                    var 計算式_文字 = $"取外工＝街きょ延長＝{施工延長.ConvertTo3DP_Str_計算用()}";
                     var 計算式_数式 = string.Empty;
                     // The removal price comes from the first cached block whose name equals the
                     // input block type.
@@ -261,7 +261,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         式 = 計算式_文字,
                         計算式_文字 = 計算式_文字,
                         計算式_数式 = 計算式_数式,
-                        計算値 = StringExtension.ConvertToDecimal(item街きょ.施工延長).ConvertTo3DP_Str_計算用(),
+                        計算値 = 施工延長.ConvertTo3DP_Str_計算用(),
                         清算値 = string.Empty,
                         単価区分 = 単価区分判定(item.単価区分CODE),
                         施工区分 = 施工区分判定(item.施工区分CODE),
