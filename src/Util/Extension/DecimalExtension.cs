@@ -35,8 +35,8 @@ namespace 精算システム_維持補修.Util.Extension
                         result *= -1;
                     }
                     break;
-                // The magnitude is rounded to 3 decimals with Math.Round's default banker's
-                // rounding, so 1.2345 → 1.234 and 1.2346 → 1.235; negatives are first raised to
+                // The magnitude is raised to the next 0.001 with Math.Ceiling, so
+                // 1.2341 → 1.235 and 1.2346 → 1.235; negatives are first raised to
                 // the next 0.0001.
                 case ApplicationSettings.小数の扱い.小数点第4位以下切上げ:
                     var ceilingValue = decimalNum;
@@ -46,7 +46,7 @@ namespace 精算システム_維持補修.Util.Extension
                         ceilingValue *= -1;
                         ceilingValue = Math.Ceiling(ceilingValue * 10000) / 10000;
                     }
-                    result = Math.Round(ceilingValue * 1000) / 1000;
+                    result = Math.Ceiling(ceilingValue * 1000) / 1000;
                     if (isNegativeCeiling)
                     {
                         result *= -1;
