@@ -177,23 +177,23 @@ namespace 精算システム_維持補修.Util
 
             for (int r = 0; r < arr.GetLength(0); r++)
             {
-                object tag = sheet.Cells[r, 0].Tag;
+                object tag = sheet.Cells[r + 1, 0].Tag;
                 if (tag != null)
                 {
                     計算実行GridRowTag t = (計算実行GridRowTag)tag;
                     if (t.Data != null)
                     {
-                        t.Data.清算値 = sheet.Cells[r, 4].Data.ConvertToString(); //奇数以外の行の場合、更新時に実施すると更新されない。（行の値をコピペしている都合上）
+                        t.Data.清算値 = sheet.Cells[r + 1, 4].Data.ConvertToString(); //奇数以外の行の場合、更新時に実施すると更新されない。（行の値をコピペしている都合上）
                         arr[r, 0] = t;
                     }
                     else
                     {
-                        arr[r, 0] = sheet.Cells[r, 0].Tag;  //Tag情報を引き継ぐ
+                        arr[r, 0] = sheet.Cells[r + 1, 0].Tag;  //Tag情報を引き継ぐ
                     }
                 }
                 else
                 {
-                    arr[r, 0] = sheet.Cells[r, 0].Tag;  //Tag情報を引き継ぐ
+                    arr[r, 0] = sheet.Cells[r + 1, 0].Tag;  //Tag情報を引き継ぐ
                 }
             }
 
