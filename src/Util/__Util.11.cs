@@ -152,6 +152,10 @@ namespace 精算システム_維持補修.Util
             {
                 return "As";
             }
+            if (舗装 == null)
+            {
+                return "As";
+            }
 
             // Order matters: "Co" is tested before "As", so a type string holding both yields
             // "Co". ILB is reported as "Co", and any other type falls back to "As".
