@@ -45,10 +45,10 @@ namespace 精算システム_維持補修.Util
             try
             {
                 var 管 = CacheDataStore.管List.First(a => a.ID == 本管_新設本管CODE);
-                // Wall thickness is outer diameter minus inner diameter. For example, 216 − 200
-                // gives 16. Convert.ToInt32 rounds to the nearest integer, with banker's rounding
-                // on .5.
-                var 管厚 = (管.外径.ConvertTo3DP_計算用() - 管.内径.ConvertTo3DP_計算用());
+                // Wall thickness is half of outer diameter minus inner diameter. For example,
+                // (216 − 200) / 2 gives 8. Convert.ToInt32 rounds to the nearest integer, with
+                // banker's rounding on .5.
+                var 管厚 = (管.外径.ConvertTo3DP_計算用() - 管.内径.ConvertTo3DP_計算用()) / 2;
 
                 return Convert.ToInt32(管厚).ToString();
             }
