@@ -58,7 +58,7 @@ namespace 精算システム_維持補修.Util
                 if (厚タイプ.Equals(0)) { civil_code = "CIVIL-10-103"; }
                 else if (厚タイプ.Equals(1)) { civil_code = "CIVIL-10-105"; }
                 else if (厚タイプ.Equals(2)) { civil_code = "CIVIL-10-107"; }
-                else { civil_code = "CIVIL-10-108"; }
+                else { civil_code = "CIVIL-10-109"; }
             }
             else if (積込タイプ.Equals((int)CommonConst.積込み.人力破砕_機械積込))
             {
