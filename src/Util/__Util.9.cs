@@ -14,6 +14,7 @@ namespace 精算システム_維持補修.Util
             // The code is matched by exact, case-sensitive equality against the cached pavement
             // list.
             var rtn = CacheDataStore.舗装List.Where(a => a.コード.Equals(舗装CODE)).FirstOrDefault();
+            if (rtn == null) return string.Empty;
             // The two name parts are joined with no separator.
             return rtn.名称1 + rtn.名称2;
         }
