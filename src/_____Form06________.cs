@@ -310,9 +310,11 @@ namespace 精算システム_維持補修 {
                         tb桝_取_本.SelectedTab = tb桝_取_本.TabPages["tab_page_桝"];
                     } else {
                         // When the 桝 list is empty, its tab was already removed above. The first
-                        // remaining tab is then used instead. This throws if all three lists are
-                        // empty and no tab page is left.
-                        tb桝_取_本.TabPages[0].Select();
+                        // remaining tab is then used instead. If all three lists are empty and no
+                        // tab page is left, nothing is selected.
+                        if (tb桝_取_本.TabPages.Count > 0) {
+                            tb桝_取_本.TabPages[0].Select();
+                        }
                     }
                     break;
                 case 入力ListViewTag.桝取本_中項目Enum.取付管:
