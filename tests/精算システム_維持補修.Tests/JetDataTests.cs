@@ -109,5 +109,27 @@ namespace 精算システム_維持補修.Tests
                 CacheDataStore.ReLoad舗装構成DataList();
             }
         }
+
+        [Fact]
+        public void 設定の保存先が区切りで終わらなくても工事はその下に置く()
+        {
+            起動済み();
+            var data = TempDir();
+            Directory.CreateDirectory(Path.Combine(data, "P"));
+            File.Copy(Path.Combine(AppConfig.AppCurrentDirPath, "Def", "Database", AppConfig.工事データDBName), Path.Combine(data, "P", AppConfig.工事データDBName));
+            AppConfig.DataDirPath = data;
+            AppConfig.工事名 = "P";
+            try
+            {
+                AppConfig.設定ファイル反映();
+                Assert.True(Directory.Exists(AppConfig.データフォルダ()));
+                using (var conn = new 工事データDBConnection().GetConnection()) conn.Open();
+            }
+            finally
+            {
+                AppConfig.DataDirPath = AppConfig.DefaultDataDirPath;
+                AppConfig.設定ファイル反映();
+            }
+        }
     }
 }
