@@ -553,5 +553,16 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(new[] { "3.100", "2.000", "5.100" }, vm.合計集計DataModelList.Single().数量);
             Assert.Empty(vm.桝入力集計DataModelList);
         }
+
+        /// <summary>An item whose last section was deleted from the tree still opens, with no tab left to select.</summary>
+        [Fact]
+        public void 断面をすべて削除した項目も入力画面を開く()
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+            DataStore.入力情報_削除_小項目(tag.Key, 0, 入力ListViewTag.桝取本_中項目Enum.取付管);
+
+            using (var form = new Form06桝取本補修工入力(new 入力ListViewTag(tag.Key, CommonConst.計算タイプ.桝_取付管_本管補修工, 入力ListViewTag.LevelEnum.大項目, "桝取本")))
+                Assert.Empty(Field<System.Windows.Forms.TabControl>(form, "tb桝_取_本").TabPages);
+        }
     }
 }
