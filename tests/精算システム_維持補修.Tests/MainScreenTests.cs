@@ -335,5 +335,19 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(new[] { SystemMessage.ErrMsgValidStartDate }, 操作(() => Call(main, "添付ファイル作成ToolStripMenuItem_Click")));
             Assert.False(Directory.Exists(Path.Combine(data, "工事C", "添付ファイル")));
         }
+
+        /// <summary>Form08 for a new item: OK with no type chosen is refused with the message of the default 桝取本 mode.</summary>
+        [Fact]
+        public void 計算タイプを選ばずにOKすると分割数が0と出て追加しない()
+        {
+            var main = new Form02入力画面();
+            var messages = 操作(() => Call(main, "計算タイプの追加ToolStripMenuItem_Click"), f =>
+            {
+                try { if (f is Form08計算タイプ) Call(f, "btOK_Click"); }
+                finally { f.Close(); }
+            });
+            Assert.Equal(new[] { "分割数が0です。" }, messages);
+            Assert.Empty(項目(main));
+        }
     }
 }

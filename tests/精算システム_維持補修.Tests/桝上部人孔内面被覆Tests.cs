@@ -412,5 +412,26 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(string.Empty, data[-1]);
             Assert.Contains(data, a => a.Key >= 0 && a.Value != string.Empty);
         }
+
+        /// <summary>
+        /// Form26 with a 丸50・鉄蓋 row (鉄枠 from C054) before a 丸70・鉄蓋 row (C052): closing saves each
+        /// row's 鉄枠種類 as chosen, whichever list was bound last.
+        /// </summary>
+        [Fact]
+        public void 桝上部の鉄枠種類は行ごとの桝の種類の一覧で保存する()
+        {
+            var tag = 桝上部(dm => { dm.桝の種類CODE = 4; dm.鉄枠種類CODE = 3; dm.モルタル型枠高 = ""; });
+            DataStore.入力情報_追加_桝上部(new 入力ListViewTag(tag.Key, tag.Type, 入力ListViewTag.LevelEnum.中項目, ""));
+            var 二行目 = 保存データ(tag).桝上部入力.桝上部入力DataModel[1];
+            二行目.桝の種類CODE = 6;
+            二行目.鉄枠種類CODE = 1;
+            二行目.モルタル型枠高 = "";
+            using (var form = new Form26桝上部入力(tag))
+            {
+                form.Show();
+                Call(form, "bt終了_Click");
+            }
+            Assert.Equal(new[] { 3, 1 }, 保存データ(tag).桝上部入力.桝上部入力DataModel.Select(a => a.鉄枠種類CODE));
+        }
     }
 }

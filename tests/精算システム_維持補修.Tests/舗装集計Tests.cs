@@ -284,5 +284,18 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(行数, 集計.舗装集計入力.舗装集計入力DataModelList.Count);
             Assert.Equal(2, 集計.舗装集計入力.舗装集計入力DataModelList.Sum(a => a.舗装集計_仮復旧面積DataModelList.Count));
         }
+
+        /// <summary>Picking a 街きょ block (M_09: 前厚 0.15, 後厚 0.2) fills the columns headed 前厚 and 後厚 with those thicknesses.</summary>
+        [Fact]
+        public void 街きょのブロックを選ぶと前厚と後厚の列にその厚さが入る()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var ws = Grid(form, "rg街きょ面積_0");
+                ws[2, 5] = "150X170X200X600";
+                Assert.Equal(("前厚", 0.15m, "後厚", 0.2m), (ws[0, 6].ConvertToString(), ws[2, 6].ConvertToString().ConvertToDecimal(), ws[0, 7].ConvertToString(), ws[2, 7].ConvertToString().ConvertToDecimal()));
+            }
+        }
     }
 }
