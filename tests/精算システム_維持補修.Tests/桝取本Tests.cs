@@ -564,5 +564,79 @@ namespace 精算システム_維持補修.Tests
             using (var form = new Form06桝取本補修工入力(new 入力ListViewTag(tag.Key, CommonConst.計算タイプ.桝_取付管_本管補修工, 入力ListViewTag.LevelEnum.大項目, "桝取本")))
                 Assert.Empty(Field<System.Windows.Forms.TabControl>(form, "tb桝_取_本").TabPages);
         }
+
+        private static Model.ViewModel.舗装構成.舗装構成ViewModel 舗装As()
+        {
+            var 舗装 = new Model.ViewModel.舗装構成.舗装構成ViewModel { 舗装識別番号 = "1", 舗装名称 = "As" };
+            foreach (var dm in new[] { 舗装.舗装構成_仮復旧_路盤先行なし, 舗装.舗装構成_仮復旧_路盤先行あり, 舗装.舗装構成_本復旧 })
+            {
+                dm.表層1_名称CODE = "1";
+                dm.表層1_厚 = "0.050";
+            }
+            return 舗装;
+        }
+
+        /// <summary>
+        /// The 復旧 sheet lists each paved section's area once, whichever of 桝, 取付管 and 本管 share its
+        /// pavement group: 仮復旧 (復旧タイプ 0) with a 桝 and an L形側溝 本管 in one group and a 取付管 and a
+        /// 本管 on 舗装路面 in the other; 即日復旧 (復旧タイプ 2) with a 取付管 and a 本管, and a 桝 and a 本管
+        /// of another 単価区分.
+        /// </summary>
+        [Theory]
+        [InlineData(0, 3, 0, 0)]
+        [InlineData(2, 3, 3, 1)]
+        public void 復旧は同じ舗装の桝取付管本管の面積を一度ずつ出す(int 復旧タイプCODE, int 本管1路面状況, int 取付管路面状況, int 単価区分CODE)
+        {
+            var input = 入力(断面<取付管断面ViewModel>(取付管路面状況));
+            input.桝断面List.Add(new 桝断面ViewModel { 路面状況CODE = 0, 掘削延長 = "1.000", 掘削深 = "1.000", 単価区分CODE = 単価区分CODE });
+            input.本管断面List.Add(断面<本管断面ViewModel>(本管1路面状況));
+            input.本管断面List.Add(断面<本管断面ViewModel>(取付管路面状況));
+            input.本管断面List[0].単価区分CODE = 単価区分CODE;
+            input.本管_新設本管CODE = CacheDataStore.管List.First().ID;
+            input.本管_既設本管CODE = CacheDataStore.管List.First().ID;
+            input.桝断面List[0].舗装構成 = 舗装As();
+            input.桝断面List[0].復旧タイプCODE = 復旧タイプCODE;
+            foreach (var 断面 in input.本管断面List.Cast<IBase取付管本管断面ViewModel>().Concat(input.取付管断面List))
+            {
+                断面.舗装構成 = 舗装As();
+                断面.復旧タイプCODE = 復旧タイプCODE;
+            }
+
+            var vm = new 計算実行Service().CreateViewModel(追加(input)).復旧計算vm;
+
+            var 式List = (復旧タイプCODE == 2 ? vm.即日復旧List.Select(a => a.式) : vm.仮復旧List.Select(a => a.式)).ToList();
+            foreach (var 断面 in new[] { "桝 断面(1)", "取付管 断面(1)", "本管 断面(1)", "本管 断面(2)" })
+                Assert.Single(式List, a => a != null && a.StartsWith(断面));
+        }
+
+        /// <summary>
+        /// A unit price chosen for a 桝断面's 復旧 row is saved (清算値保存データ作成) and put back when the
+        /// calculation is run again, as for the other rows.
+        /// </summary>
+        [Fact]
+        public void 桝断面の復旧で変えた単価は保存して再計算しても残る()
+        {
+            var input = 入力();
+            input.桝断面List.Add(new 桝断面ViewModel
+            {
+                路面状況CODE = 1, 掘削延長 = "1.000", 掘削深 = "1.000",
+                境界ブロック_ブロックCODE = 1, 境界ブロック_ブロック厚 = "0.150", 境界ブロック_基礎Co厚 = "0.100", 境界ブロック_砕石厚 = "0.050", 境界ブロック_ブロック施工タイプCODE = 1,
+            });
+            var tag = 追加(input);
+            var service = new 計算実行Service();
+            var vm = service.CreateViewModel(tag);
+            var 行 = vm.桝断面計算vmList.Single().復旧List.First(a => a.Key != 0 && !string.IsNullOrEmpty(a.CIVILコード));
+            var 単価 = CacheDataStore.単価List.First(a => a.CIVILコード != 行.CIVILコード);
+            行.単価変更フラグ = true;
+            行.CIVILコード = 単価.CIVILコード;
+            行.単価 = 単価.単価コード;
+
+            service.清算値保存データ作成(vm);
+            DataStore.計算実行_保存(tag.Key, vm);
+            var 再計算 = service.CreateViewModel(tag).桝断面計算vmList.Single().復旧List.Single(a => a.Key == 行.Key);
+
+            Assert.Equal(単価.CIVILコード, 再計算.CIVILコード);
+            Assert.Equal(単価.単価コード, 再計算.単価);
+        }
     }
 }
