@@ -638,5 +638,75 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(単価.CIVILコード, 再計算.CIVILコード);
             Assert.Equal(単価.単価コード, 再計算.単価);
         }
+
+        /// <summary>
+        /// 本管 舗装 section, oblique cut type 1: a blank thickness takes the type's 0.10 and an entered
+        /// one is used as it is; As disposal = thickness² × cut length (2.000×2＋0.800×2＝5.600) / 2.
+        /// </summary>
+        [Theory]
+        [InlineData("", "0.028")]
+        [InlineData("0.200", "0.112")]
+        public void 本管の斜め切断の処分量は入力した厚か既定の厚で出す(string 斜め切断厚, string 処分量)
+        {
+            var 舗装 = 断面<本管断面ViewModel>(0);
+            舗装.舗装構成 = new Model.ViewModel.舗装構成.舗装構成ViewModel { 舗装識別番号 = "1", 舗装名称 = "As" };
+            舗装.舗装構成.舗装構成_本復旧.表層1_名称CODE = "1";
+            舗装.舗装構成.舗装構成_本復旧.表層1_厚 = "0.050";
+            舗装.斜め切断タイプCODE = 1;
+            舗装.斜め切断厚 = 斜め切断厚;
+            var data = 入力();
+            data.本管断面List.Add(舗装);
+
+            var vm = new 本管断面計算Service().CreateViewModel(data)[0];
+
+            Assert.Equal(処分量, 値(vm.舗装版切断工_斜め切断工List, CommonConst.計算Key.舗装版切断工_As処分アスコン等処分工));
+        }
+
+        /// <summary>
+        /// 本管全体 with 本管基礎掘削 あり and no new main chosen still runs, without foundation rows; a
+        /// section 3.000 to 4.000 deep puts its whole 2.000 in the deepest shoring band.
+        /// </summary>
+        [Fact]
+        public void 本管全体は新設本管なしでも計算し深い区間は全延長を山留に入れる()
+        {
+            var 断面 = 断面<本管断面ViewModel>(9);
+            断面.掘削深_上流 = "3.000";
+            断面.掘削深_下流 = "4.000";
+            var data = 入力();
+            data.本管断面List.Add(断面);
+            data.本管_基礎掘削CODE = CommonConst.本管_基礎掘削.あり.GetHashCode();
+            data.本管_既設本管CODE = CacheDataStore.管List.First().ID;
+            data.本管_新設本管CODE = -1;
+            data.本管_山留タイプCODE = 1;
+
+            var vm = new 本管全体計算Service().CreateViewModel(data);
+
+            Assert.Empty(vm.本管基礎掘削List);
+            Assert.Equal("2.000", vm.山留工List[3].計算値);
+        }
+
+        /// <summary>
+        /// 布設替取付管: each replaced pipe adds one unit of its material to 桝全体, and a row whose pipe was
+        /// left blank (Id −1) with a length entered stops neither the 桝 nor the 本管 calculation.
+        /// </summary>
+        [Fact]
+        public void 布設替取付管は一本ごとに材料一個で空欄の管は計算を止めない()
+        {
+            var 布設替 = "[{\"Id\":5,\"Length\":\"1.000\"},{\"Id\":6,\"Length\":\"1.000\"},{\"Id\":-1,\"Length\":\"1.000\"}]";
+            var input = 入力();
+            input.新設取付管CODE = 5;
+            input.本管_既設本管CODE = -1;
+            input.本管_新設本管CODE = -1;
+            input.桝断面List.Add(new 桝断面ViewModel { 路面状況CODE = 0, 掘削延長 = "1.000", 掘削深 = "1.000", 布設替取付管List = 布設替 });
+            var 本管 = 断面<本管断面ViewModel>(9);
+            本管.布設替取付管List = 布設替;
+            input.本管断面List.Add(本管);
+
+            var vm = new 計算実行Service().CreateViewModel(追加(input));
+
+            var 材料 = CacheDataStore.管List.Single(a => a.ID == 5).材料;
+            Assert.Equal(new[] { "1.000", "1.000" }, vm.桝全体計算vm.材料List.Where(a => a.CIVILコード == 材料).Select(a => a.計算値));
+            Assert.Equal(3, vm.本管断面計算vmList[0].管撤去List.Count(a => a.Key == CommonConst.計算Key.管撤去_Coこわし工));
+        }
     }
 }
