@@ -249,5 +249,25 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal("7", AppConfig.元号数字);
             Assert.Equal(作れる, new 入力画面Service().添付ファイル作成チェック(年, 月, 日));
         }
+
+        /// <summary>
+        /// 集計表 of a 工事 with no page to total (no calculation run): the file is still written, with
+        /// no item rows.
+        /// </summary>
+        [Fact]
+        public void 集計表は集計する頁がなくても出力する()
+        {
+            DataStore.データ初期化();
+            File.Delete(Path("維補_集計表.xlsx"));
+            using (var form = new Form集計表作成())
+            {
+                typeof(Form集計表作成).GetMethod("bt出力_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            using (var p = Open("維補_集計表.xlsx"))
+            {
+                Assert.Equal("", p.Workbook.Worksheets.First().Cells["A3"].Text);
+            }
+        }
     }
 }

@@ -433,5 +433,46 @@ namespace 精算システム_維持補修.Tests
             }
             Assert.Equal(new[] { 3, 1 }, 保存データ(tag).桝上部入力.桝上部入力DataModel.Select(a => a.鉄枠種類CODE));
         }
+
+        /// <summary>
+        /// 本復旧 sheet of a Co surface (表層 Co 200 mm in every structure): the 仮復旧部 Coこわし is the
+        /// 仮復旧面積 0.800, and the 影響範囲部 Co処分 is (舗装復旧面積 1.000－仮復旧面積 0.800)×Co厚 0.200 = 0.040.
+        /// </summary>
+        [Fact]
+        public void 桝上部の本復旧はCo舗装のこわしを仮復旧面積で処分を影響範囲の体積で出す()
+        {
+            var tag = 桝上部(dm =>
+            {
+                dm.舗装_復旧方法CODE = 1;
+                foreach (var 層 in new[] { dm.舗装構成.舗装構成_本復旧, dm.舗装構成.舗装構成_仮復旧_路盤先行なし, dm.舗装構成.舗装構成_仮復旧_路盤先行あり, dm.舗装構成.舗装構成_委託復旧, dm.舗装構成.舗装構成_現況舗装 })
+                {
+                    層.表層1_名称CODE = "3";
+                    層.表層1_厚 = "200";
+                }
+            });
+
+            using (var form = new Form32桝上部計算実行(tag, true)) { form.Show(); form.Close(); }
+
+            var 本復旧 = 保存データ(tag).桝上部入力.計算実行vm.計算DataList.Single().本復旧計算;
+            Assert.Equal("0.800", 行(本復旧.仮復旧部_舗装版破砕工List, CommonConst.計算Key.桝上部本復旧_舗装版破砕工_Coこわしコンクリートこわし工).計算値);
+            Assert.Equal("0.040", 行(本復旧.影響範囲部_舗装版破砕工List, CommonConst.計算Key.影響範囲部_舗装版破砕工_Co処分アスコン等処分工).計算値);
+        }
+
+        /// <summary>
+        /// 完全復旧 (舗装_復旧方法 2) of an L桝 whose L形 is broken (L形幅 0.200): the 即日 路床掘削 of the
+        /// 舗装部 is 舗装部掘削面積(路床) (1.000×1.000－L桝蓋 0.200－L形 0.120 = 0.680) × (掘削深－既設舗装厚),
+        /// and the 計 adds the L形部 0.120×0.800 = 0.096.
+        /// </summary>
+        [Fact]
+        public void 桝上部の完全復旧は舗装部の路床掘削を舗装部掘削面積路床から出す()
+        {
+            var tag = 桝上部(dm => { dm.舗装_復旧方法CODE = 2; dm.L形側溝_L形こわしCODE = 1; dm.L形側溝_幅 = "0.200"; });
+
+            using (var form = new Form32桝上部計算実行(tag, true)) { form.Show(); form.Close(); }
+
+            var 路床 = 保存データ(tag).桝上部入力.計算実行vm.計算DataList.Single().掘削埋戻_即日仮復旧計算.掘削工_路床掘削List;
+            Assert.Equal("0.680×(1.000－0.200)＝0.544", 路床[1].計算式_数式);
+            Assert.Equal("0.640", 行(路床, CommonConst.計算Key.路床掘削工_路床掘削掘削工).計算値);
+        }
     }
 }
