@@ -474,5 +474,28 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal("0.680×(1.000－0.200)＝0.544", 路床[1].計算式_数式);
             Assert.Equal("0.640", 行(路床, CommonConst.計算Key.路床掘削工_路床掘削掘削工).計算値);
         }
+
+        /// <summary>
+        /// Night work on a Co surface thicker than 15 cm, broken and loaded by hand (工事情報's default for
+        /// ます上部), takes the night code of the day/night pair 108/109, not the daytime 108.
+        /// </summary>
+        [Fact]
+        public void 桝上部の夜間の厚いCoこわしは夜間の単価で計算する()
+        {
+            var tag = 桝上部(dm =>
+            {
+                dm.施工区分CODE = (int)CommonConst.施工区分.夜間;
+                foreach (var 構成 in new[] { dm.舗装構成.舗装構成_本復旧, dm.舗装構成.舗装構成_仮復旧_路盤先行なし, dm.舗装構成.舗装構成_仮復旧_路盤先行あり, dm.舗装構成.舗装構成_委託復旧, dm.舗装構成.舗装構成_現況舗装 })
+                {
+                    構成.表層1_名称CODE = "3";
+                    構成.表層1_厚 = "200";
+                }
+            });
+
+            using (var form = new Form32桝上部計算実行(tag, true)) { form.Show(); form.Close(); }
+
+            var 即日 = 保存データ(tag).桝上部入力.計算実行vm.計算DataList.Single().掘削埋戻_即日仮復旧計算;
+            Assert.Equal("CIVIL-10-109", 行(即日.舗装版破砕工List, CommonConst.計算Key.舗装版破砕工_Coこわしコンクリートこわし工).CIVILコード);
+        }
     }
 }

@@ -297,5 +297,56 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal(("前厚", 0.15m, "後厚", 0.2m), (ws[0, 6].ConvertToString(), ws[2, 6].ConvertToString().ConvertToDecimal(), ws[0, 7].ConvertToString(), ws[2, 7].ConvertToString().ConvertToDecimal()));
             }
         }
+
+        /// <summary>
+        /// A 関連補修工事 row of 歩道止石 180X205X250X600 is priced by that block (M_22 ID 2, C025 CODE 2):
+        /// 設置工 CIVIL-10-148 and 材料 CIVIL-03-176, not the 150X170X200X600 or 205用 prices.
+        /// </summary>
+        [Fact]
+        public void 関連補修工事の歩道止石180X205X250X600はそのブロックの単価で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 関 = Grid(form, "rg関連補修工事_0");
+                関[2, 1] = "歩道止石 180X205X250X600"; 関[2, 2] = "3";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
+                Assert.Equal("CIVIL-10-148", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_180X205X250X600_設置工).CIVILコード);
+                Assert.Equal("CIVIL-03-176", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_180X205X250X600_材料).CIVILコード);
+            }
+        }
+
+        /// <summary>
+        /// A reused gutter block in the 影響範囲部 with another company's share (rate 80 as 入力する makes
+        /// it): the block removal takes the own-share length 5.000×80/100 = 4.000, as the
+        /// installation row does.
+        /// </summary>
+        [Fact]
+        public void 街きょ影響範囲部の再利用ブロック取外は自己負担延長で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                入力する(form);
+                var 街 = Grid(form, "rg街きょ面積_0");
+                街[2, 1] = "車道"; 街[2, 2] = "影響範囲部"; 街[2, 3] = "5"; 街[2, 4] = "0.5";
+                街[2, 5] = "150X170X200X600"; 街[2, 10] = "再利用";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 街きょ = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().街きょ面積List;
+                Assert.Equal("4.000", 街きょ.Single(a => a.Key == CommonConst.計算Key.本復旧_街きょ_影響範囲部_ブロック取外工).計算値);
+                Assert.Equal("4.000", 街きょ.Single(a => a.Key == CommonConst.計算Key.本復旧_街きょ_街きょ復旧).計算値);
+            }
+        }
     }
 }
