@@ -553,5 +553,160 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(new[] { "3.100", "2.000", "5.100" }, vm.合計集計DataModelList.Single().数量);
             Assert.Empty(vm.桝入力集計DataModelList);
         }
+
+        /// <summary>An item whose last section was deleted from the tree still opens, with no tab left to select.</summary>
+        [Fact]
+        public void 断面をすべて削除した項目も入力画面を開く()
+        {
+            var tag = 追加(入力(断面<取付管断面ViewModel>(3)));
+            DataStore.入力情報_削除_小項目(tag.Key, 0, 入力ListViewTag.桝取本_中項目Enum.取付管);
+
+            using (var form = new Form06桝取本補修工入力(new 入力ListViewTag(tag.Key, CommonConst.計算タイプ.桝_取付管_本管補修工, 入力ListViewTag.LevelEnum.大項目, "桝取本")))
+                Assert.Empty(Field<System.Windows.Forms.TabControl>(form, "tb桝_取_本").TabPages);
+        }
+
+        private static Model.ViewModel.舗装構成.舗装構成ViewModel 舗装As()
+        {
+            var 舗装 = new Model.ViewModel.舗装構成.舗装構成ViewModel { 舗装識別番号 = "1", 舗装名称 = "As" };
+            foreach (var dm in new[] { 舗装.舗装構成_仮復旧_路盤先行なし, 舗装.舗装構成_仮復旧_路盤先行あり, 舗装.舗装構成_本復旧 })
+            {
+                dm.表層1_名称CODE = "1";
+                dm.表層1_厚 = "0.050";
+            }
+            return 舗装;
+        }
+
+        /// <summary>
+        /// The 復旧 sheet lists each paved section's area once, whichever of 桝, 取付管 and 本管 share its
+        /// pavement group: 仮復旧 (復旧タイプ 0) with a 桝 and an L形側溝 本管 in one group and a 取付管 and a
+        /// 本管 on 舗装路面 in the other; 即日復旧 (復旧タイプ 2) with a 取付管 and a 本管, and a 桝 and a 本管
+        /// of another 単価区分.
+        /// </summary>
+        [Theory]
+        [InlineData(0, 3, 0, 0)]
+        [InlineData(2, 3, 3, 1)]
+        public void 復旧は同じ舗装の桝取付管本管の面積を一度ずつ出す(int 復旧タイプCODE, int 本管1路面状況, int 取付管路面状況, int 単価区分CODE)
+        {
+            var input = 入力(断面<取付管断面ViewModel>(取付管路面状況));
+            input.桝断面List.Add(new 桝断面ViewModel { 路面状況CODE = 0, 掘削延長 = "1.000", 掘削深 = "1.000", 単価区分CODE = 単価区分CODE });
+            input.本管断面List.Add(断面<本管断面ViewModel>(本管1路面状況));
+            input.本管断面List.Add(断面<本管断面ViewModel>(取付管路面状況));
+            input.本管断面List[0].単価区分CODE = 単価区分CODE;
+            input.本管_新設本管CODE = CacheDataStore.管List.First().ID;
+            input.本管_既設本管CODE = CacheDataStore.管List.First().ID;
+            input.桝断面List[0].舗装構成 = 舗装As();
+            input.桝断面List[0].復旧タイプCODE = 復旧タイプCODE;
+            foreach (var 断面 in input.本管断面List.Cast<IBase取付管本管断面ViewModel>().Concat(input.取付管断面List))
+            {
+                断面.舗装構成 = 舗装As();
+                断面.復旧タイプCODE = 復旧タイプCODE;
+            }
+
+            var vm = new 計算実行Service().CreateViewModel(追加(input)).復旧計算vm;
+
+            var 式List = (復旧タイプCODE == 2 ? vm.即日復旧List.Select(a => a.式) : vm.仮復旧List.Select(a => a.式)).ToList();
+            foreach (var 断面 in new[] { "桝 断面(1)", "取付管 断面(1)", "本管 断面(1)", "本管 断面(2)" })
+                Assert.Single(式List, a => a != null && a.StartsWith(断面));
+        }
+
+        /// <summary>
+        /// A unit price chosen for a 桝断面's 復旧 row is saved (清算値保存データ作成) and put back when the
+        /// calculation is run again, as for the other rows.
+        /// </summary>
+        [Fact]
+        public void 桝断面の復旧で変えた単価は保存して再計算しても残る()
+        {
+            var input = 入力();
+            input.桝断面List.Add(new 桝断面ViewModel
+            {
+                路面状況CODE = 1, 掘削延長 = "1.000", 掘削深 = "1.000",
+                境界ブロック_ブロックCODE = 1, 境界ブロック_ブロック厚 = "0.150", 境界ブロック_基礎Co厚 = "0.100", 境界ブロック_砕石厚 = "0.050", 境界ブロック_ブロック施工タイプCODE = 1,
+            });
+            var tag = 追加(input);
+            var service = new 計算実行Service();
+            var vm = service.CreateViewModel(tag);
+            var 行 = vm.桝断面計算vmList.Single().復旧List.First(a => a.Key != 0 && !string.IsNullOrEmpty(a.CIVILコード));
+            var 単価 = CacheDataStore.単価List.First(a => a.CIVILコード != 行.CIVILコード);
+            行.単価変更フラグ = true;
+            行.CIVILコード = 単価.CIVILコード;
+            行.単価 = 単価.単価コード;
+
+            service.清算値保存データ作成(vm);
+            DataStore.計算実行_保存(tag.Key, vm);
+            var 再計算 = service.CreateViewModel(tag).桝断面計算vmList.Single().復旧List.Single(a => a.Key == 行.Key);
+
+            Assert.Equal(単価.CIVILコード, 再計算.CIVILコード);
+            Assert.Equal(単価.単価コード, 再計算.単価);
+        }
+
+        /// <summary>
+        /// 本管 舗装 section, oblique cut type 1: a blank thickness takes the type's 0.10 and an entered
+        /// one is used as it is; As disposal = thickness² × cut length (2.000×2＋0.800×2＝5.600) / 2.
+        /// </summary>
+        [Theory]
+        [InlineData("", "0.028")]
+        [InlineData("0.200", "0.112")]
+        public void 本管の斜め切断の処分量は入力した厚か既定の厚で出す(string 斜め切断厚, string 処分量)
+        {
+            var 舗装 = 断面<本管断面ViewModel>(0);
+            舗装.舗装構成 = new Model.ViewModel.舗装構成.舗装構成ViewModel { 舗装識別番号 = "1", 舗装名称 = "As" };
+            舗装.舗装構成.舗装構成_本復旧.表層1_名称CODE = "1";
+            舗装.舗装構成.舗装構成_本復旧.表層1_厚 = "0.050";
+            舗装.斜め切断タイプCODE = 1;
+            舗装.斜め切断厚 = 斜め切断厚;
+            var data = 入力();
+            data.本管断面List.Add(舗装);
+
+            var vm = new 本管断面計算Service().CreateViewModel(data)[0];
+
+            Assert.Equal(処分量, 値(vm.舗装版切断工_斜め切断工List, CommonConst.計算Key.舗装版切断工_As処分アスコン等処分工));
+        }
+
+        /// <summary>
+        /// 本管全体 with 本管基礎掘削 あり and no new main chosen still runs, without foundation rows; a
+        /// section 3.000 to 4.000 deep puts its whole 2.000 in the deepest shoring band.
+        /// </summary>
+        [Fact]
+        public void 本管全体は新設本管なしでも計算し深い区間は全延長を山留に入れる()
+        {
+            var 断面 = 断面<本管断面ViewModel>(9);
+            断面.掘削深_上流 = "3.000";
+            断面.掘削深_下流 = "4.000";
+            var data = 入力();
+            data.本管断面List.Add(断面);
+            data.本管_基礎掘削CODE = CommonConst.本管_基礎掘削.あり.GetHashCode();
+            data.本管_既設本管CODE = CacheDataStore.管List.First().ID;
+            data.本管_新設本管CODE = -1;
+            data.本管_山留タイプCODE = 1;
+
+            var vm = new 本管全体計算Service().CreateViewModel(data);
+
+            Assert.Empty(vm.本管基礎掘削List);
+            Assert.Equal("2.000", vm.山留工List[3].計算値);
+        }
+
+        /// <summary>
+        /// 布設替取付管: each replaced pipe adds one unit of its material to 桝全体, and a row whose pipe was
+        /// left blank (Id −1) with a length entered stops neither the 桝 nor the 本管 calculation.
+        /// </summary>
+        [Fact]
+        public void 布設替取付管は一本ごとに材料一個で空欄の管は計算を止めない()
+        {
+            var 布設替 = "[{\"Id\":5,\"Length\":\"1.000\"},{\"Id\":6,\"Length\":\"1.000\"},{\"Id\":-1,\"Length\":\"1.000\"}]";
+            var input = 入力();
+            input.新設取付管CODE = 5;
+            input.本管_既設本管CODE = -1;
+            input.本管_新設本管CODE = -1;
+            input.桝断面List.Add(new 桝断面ViewModel { 路面状況CODE = 0, 掘削延長 = "1.000", 掘削深 = "1.000", 布設替取付管List = 布設替 });
+            var 本管 = 断面<本管断面ViewModel>(9);
+            本管.布設替取付管List = 布設替;
+            input.本管断面List.Add(本管);
+
+            var vm = new 計算実行Service().CreateViewModel(追加(input));
+
+            var 材料 = CacheDataStore.管List.Single(a => a.ID == 5).材料;
+            Assert.Equal(new[] { "1.000", "1.000" }, vm.桝全体計算vm.材料List.Where(a => a.CIVILコード == 材料).Select(a => a.計算値));
+            Assert.Equal(3, vm.本管断面計算vmList[0].管撤去List.Count(a => a.Key == CommonConst.計算Key.管撤去_Coこわし工));
+        }
     }
 }
