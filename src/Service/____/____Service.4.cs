@@ -30,16 +30,16 @@ namespace 精算システム_維持補修.Service.計算実行
             if (false == string.IsNullOrWhiteSpace(dm.表層1_名称CODE))
             {
                 //表層1
-                var tepns1cm変換 = this.復旧用_舗装1cm換算変換(dm.表層1_厚);
+                var 表層1cm変換 = this.復旧用_舗装1cm換算変換(dm.表層1_厚);
                 // The thickness is first converted to the 1 cm basis, and the value is then
                 // computed from the restored area. The formula text is built after the value
                 // because it embeds that result, so these three calls must stay in this order.
-                var 計算結果1 = this.復旧用_計算値(dm.表層1_名称CODE, 復旧面積合計, tepns1cm変換);
-                var 計算式1 = this.復旧用計算式の作成(dm.表層1_名称CODE, 復旧面積合計, tepns1cm変換, 計算結果1);
-                単価EntityDataModel temae1 = 単価Util.単価情報の取得_舗装コード(dm.表層1_名称CODE, 単価区分コード, 施工区分コード);
+                var 計算結果1 = this.復旧用_計算値(dm.表層1_名称CODE, 復旧面積合計, 表層1cm変換);
+                var 計算式1 = this.復旧用計算式の作成(dm.表層1_名称CODE, 復旧面積合計, 表層1cm変換, 計算結果1);
+                単価EntityDataModel 表層1単価 = 単価Util.単価情報の取得_舗装コード(dm.表層1_名称CODE, 単価区分コード, 施工区分コード);
                 // A layer whose code has no unit price set is dropped entirely. It leaves no row
                 // and no zero line, even though its value and formula were already computed.
-                if (temae1.CIVILコード != 単価Util.単価設定なし)
+                if (表層1単価.CIVILコード != 単価Util.単価設定なし)
                 {
                     result.Add(new 即日復旧()
                     {
@@ -50,10 +50,10 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 計算結果1,
                         単価区分 = 単価区分判定(単価区分コード),
                         施工区分 = 施工区分判定(施工区分コード),
-                        単位 = temae1.単位,
-                        単価 = temae1.単価コード,
-                        単価名称 = 単価Util.単価名称の取得(temae1.CIVILコード),
-                        CIVILコード = temae1.CIVILコード
+                        単位 = 表層1単価.単位,
+                        単価 = 表層1単価.単価コード,
+                        単価名称 = 単価Util.単価名称の取得(表層1単価.CIVILコード),
+                        CIVILコード = 表層1単価.CIVILコード
                     });
                 }
             }
@@ -63,11 +63,11 @@ namespace 精算システム_維持補修.Service.計算実行
             if (false == string.IsNullOrWhiteSpace(dm.表層2_名称CODE))
             {
                 //表層2
-                var tepns2cm変換 = this.復旧用_舗装1cm換算変換(dm.表層2_厚);
-                var 計算結果2 = this.復旧用_計算値(dm.表層2_名称CODE, 復旧面積合計, tepns2cm変換);
-                var 計算式2 = this.復旧用計算式の作成(dm.表層2_名称CODE, 復旧面積合計, tepns2cm変換, 計算結果2);
-                単価EntityDataModel temae2 = 単価Util.単価情報の取得_舗装コード(dm.表層2_名称CODE, 単価区分コード, 施工区分コード);
-                if (temae2.CIVILコード != 単価Util.単価設定なし)
+                var 表層2cm変換 = this.復旧用_舗装1cm換算変換(dm.表層2_厚);
+                var 計算結果2 = this.復旧用_計算値(dm.表層2_名称CODE, 復旧面積合計, 表層2cm変換);
+                var 計算式2 = this.復旧用計算式の作成(dm.表層2_名称CODE, 復旧面積合計, 表層2cm変換, 計算結果2);
+                単価EntityDataModel 表層2単価 = 単価Util.単価情報の取得_舗装コード(dm.表層2_名称CODE, 単価区分コード, 施工区分コード);
+                if (表層2単価.CIVILコード != 単価Util.単価設定なし)
                 {
                     result.Add(new 即日復旧()
                     {
@@ -78,10 +78,10 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 計算結果2,
                         単価区分 = 単価区分判定(単価区分コード),
                         施工区分 = 施工区分判定(施工区分コード),
-                        単位 = temae2.単位,
-                        単価 = temae2.単価コード,
-                        単価名称 = 単価Util.単価名称の取得(temae2.CIVILコード),
-                        CIVILコード = temae2.CIVILコード
+                        単位 = 表層2単価.単位,
+                        単価 = 表層2単価.単価コード,
+                        単価名称 = 単価Util.単価名称の取得(表層2単価.CIVILコード),
+                        CIVILコード = 表層2単価.CIVILコード
                     });
                 }
             }
@@ -91,11 +91,11 @@ namespace 精算システム_維持補修.Service.計算実行
             if (false == string.IsNullOrWhiteSpace(dm.基層1_名称CODE))
             {
                 //基層1
-                var kfs1cm変換 = this.復旧用_舗装1cm換算変換(dm.基層1_厚);
-                var 計算結果3 = this.復旧用_計算値(dm.基層1_名称CODE, 復旧面積合計, kfs1cm変換);
-                var 計算式3 = this.復旧用計算式の作成(dm.基層1_名称CODE, 復旧面積合計, kfs1cm変換, 計算結果3);
-                単価EntityDataModel kfso1 = 単価Util.単価情報の取得_舗装コード(dm.基層1_名称CODE, 単価区分コード, 施工区分コード);
-                if (kfso1.CIVILコード != 単価Util.単価設定なし)
+                var 基層1cm変換 = this.復旧用_舗装1cm換算変換(dm.基層1_厚);
+                var 計算結果3 = this.復旧用_計算値(dm.基層1_名称CODE, 復旧面積合計, 基層1cm変換);
+                var 計算式3 = this.復旧用計算式の作成(dm.基層1_名称CODE, 復旧面積合計, 基層1cm変換, 計算結果3);
+                単価EntityDataModel 基層1単価 = 単価Util.単価情報の取得_舗装コード(dm.基層1_名称CODE, 単価区分コード, 施工区分コード);
+                if (基層1単価.CIVILコード != 単価Util.単価設定なし)
                 {
                     result.Add(new 即日復旧()
                     {
@@ -106,10 +106,10 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 計算結果3,
                         単価区分 = 単価区分判定(単価区分コード),
                         施工区分 = 施工区分判定(施工区分コード),
-                        単位 = kfso1.単位,
-                        単価 = kfso1.単価コード,
-                        単価名称 = 単価Util.単価名称の取得(kfso1.CIVILコード),
-                        CIVILコード = kfso1.CIVILコード
+                        単位 = 基層1単価.単位,
+                        単価 = 基層1単価.単価コード,
+                        単価名称 = 単価Util.単価名称の取得(基層1単価.CIVILコード),
+                        CIVILコード = 基層1単価.CIVILコード
                     });
                 }
             }
@@ -117,11 +117,11 @@ namespace 精算システム_維持補修.Service.計算実行
             if (false == string.IsNullOrWhiteSpace(dm.基層2_名称CODE))
             {
                 //基層2
-                var kfs2cm変換 = this.復旧用_舗装1cm換算変換(dm.基層2_厚);
-                var 計算結果4 = this.復旧用_計算値(dm.基層2_名称CODE, 復旧面積合計, kfs2cm変換);
-                var 計算式4 = this.復旧用計算式の作成(dm.基層2_名称CODE, 復旧面積合計, kfs2cm変換, 計算結果4);
-                単価EntityDataModel kfso2 = 単価Util.単価情報の取得_舗装コード(dm.基層2_名称CODE, 単価区分コード, 施工区分コード);
-                if (kfso2.CIVILコード != 単価Util.単価設定なし)
+                var 基層2cm変換 = this.復旧用_舗装1cm換算変換(dm.基層2_厚);
+                var 計算結果4 = this.復旧用_計算値(dm.基層2_名称CODE, 復旧面積合計, 基層2cm変換);
+                var 計算式4 = this.復旧用計算式の作成(dm.基層2_名称CODE, 復旧面積合計, 基層2cm変換, 計算結果4);
+                単価EntityDataModel 基層2単価 = 単価Util.単価情報の取得_舗装コード(dm.基層2_名称CODE, 単価区分コード, 施工区分コード);
+                if (基層2単価.CIVILコード != 単価Util.単価設定なし)
                 {
                     result.Add(new 即日復旧()
                     {
@@ -132,10 +132,10 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 計算結果4,
                         単価区分 = 単価区分判定(単価区分コード),
                         施工区分 = 施工区分判定(施工区分コード),
-                        単位 = kfso2.単位,
-                        単価 = kfso2.単価コード,
-                        単価名称 = 単価Util.単価名称の取得(kfso2.CIVILコード),
-                        CIVILコード = kfso2.CIVILコード
+                        単位 = 基層2単価.単位,
+                        単価 = 基層2単価.単価コード,
+                        単価名称 = 単価Util.単価名称の取得(基層2単価.CIVILコード),
+                        CIVILコード = 基層2単価.CIVILコード
                     });
                 }
             }
@@ -143,11 +143,11 @@ namespace 精算システム_維持補修.Service.計算実行
             if (false == string.IsNullOrWhiteSpace(dm.基層3_名称CODE))
             {
                 //基層3
-                var kfs3cm変換 = this.復旧用_舗装1cm換算変換(dm.基層3_厚);
-                var 計算結果5 = this.復旧用_計算値(dm.基層3_名称CODE, 復旧面積合計, kfs3cm変換);
-                var 計算式5 = this.復旧用計算式の作成(dm.基層3_名称CODE, 復旧面積合計, kfs3cm変換, 計算結果5);
-                単価EntityDataModel kfso3 = 単価Util.単価情報の取得_舗装コード(dm.基層3_名称CODE, 単価区分コード, 施工区分コード);
-                if (kfso3.CIVILコード != 単価Util.単価設定なし)
+                var 基層3cm変換 = this.復旧用_舗装1cm換算変換(dm.基層3_厚);
+                var 計算結果5 = this.復旧用_計算値(dm.基層3_名称CODE, 復旧面積合計, 基層3cm変換);
+                var 計算式5 = this.復旧用計算式の作成(dm.基層3_名称CODE, 復旧面積合計, 基層3cm変換, 計算結果5);
+                単価EntityDataModel 基層3単価 = 単価Util.単価情報の取得_舗装コード(dm.基層3_名称CODE, 単価区分コード, 施工区分コード);
+                if (基層3単価.CIVILコード != 単価Util.単価設定なし)
                 {
                     result.Add(new 即日復旧()
                     {
@@ -158,10 +158,10 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 計算結果5,
                         単価区分 = 単価区分判定(単価区分コード),
                         施工区分 = 施工区分判定(施工区分コード),
-                        単位 = kfso3.単位,
-                        単価 = kfso3.単価コード,
-                        単価名称 = 単価Util.単価名称の取得(kfso3.CIVILコード),
-                        CIVILコード = kfso3.CIVILコード
+                        単位 = 基層3単価.単位,
+                        単価 = 基層3単価.単価コード,
+                        単価名称 = 単価Util.単価名称の取得(基層3単価.CIVILコード),
+                        CIVILコード = 基層3単価.CIVILコード
                     });
                 }
             }
@@ -169,11 +169,11 @@ namespace 精算システム_維持補修.Service.計算実行
             if (false == string.IsNullOrWhiteSpace(dm.基層4_名称CODE))
             {
                 //基層4
-                var kfs4cm変換 = this.復旧用_舗装1cm換算変換(dm.基層4_厚);
-                var 計算結果6 = this.復旧用_計算値(dm.基層4_名称CODE, 復旧面積合計, kfs4cm変換);
-                var 計算式6 = this.復旧用計算式の作成(dm.基層4_名称CODE, 復旧面積合計, kfs4cm変換, 計算結果6);
-                単価EntityDataModel kfso4 = 単価Util.単価情報の取得_舗装コード(dm.基層4_名称CODE, 単価区分コード, 施工区分コード);
-                if (kfso4.CIVILコード != 単価Util.単価設定なし)
+                var 基層4cm変換 = this.復旧用_舗装1cm換算変換(dm.基層4_厚);
+                var 計算結果6 = this.復旧用_計算値(dm.基層4_名称CODE, 復旧面積合計, 基層4cm変換);
+                var 計算式6 = this.復旧用計算式の作成(dm.基層4_名称CODE, 復旧面積合計, 基層4cm変換, 計算結果6);
+                単価EntityDataModel 基層4単価 = 単価Util.単価情報の取得_舗装コード(dm.基層4_名称CODE, 単価区分コード, 施工区分コード);
+                if (基層4単価.CIVILコード != 単価Util.単価設定なし)
                 {
                     result.Add(new 即日復旧()
                     {
@@ -184,10 +184,10 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 計算結果6,
                         単価区分 = 単価区分判定(単価区分コード),
                         施工区分 = 施工区分判定(施工区分コード),
-                        単位 = kfso4.単位,
-                        単価 = kfso4.単価コード,
-                        単価名称 = 単価Util.単価名称の取得(kfso4.CIVILコード),
-                        CIVILコード = kfso4.CIVILコード
+                        単位 = 基層4単価.単位,
+                        単価 = 基層4単価.単価コード,
+                        単価名称 = 単価Util.単価名称の取得(基層4単価.CIVILコード),
+                        CIVILコード = 基層4単価.CIVILコード
                     });
                 }
             }
@@ -201,11 +201,11 @@ namespace 精算システム_維持補修.Service.計算実行
                 if (false == string.IsNullOrWhiteSpace(dm.路盤1_名称CODE))
                 {
                     //路盤1
-                    var rb1cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤1_厚);
-                    var 計算結果7 = this.復旧用_計算値(dm.路盤1_名称CODE, 復旧面積合計, rb1cm変換);
-                    var 計算式7 = this.復旧用計算式の作成(dm.路盤1_名称CODE, 復旧面積合計, rb1cm変換, 計算結果7);
-                    単価EntityDataModel rbn1 = 単価Util.単価情報の取得_舗装コード(dm.路盤1_名称CODE, 単価区分コード, 施工区分コード);
-                    if (rbn1.CIVILコード != 単価Util.単価設定なし)
+                    var 路盤1cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤1_厚);
+                    var 計算結果7 = this.復旧用_計算値(dm.路盤1_名称CODE, 復旧面積合計, 路盤1cm変換);
+                    var 計算式7 = this.復旧用計算式の作成(dm.路盤1_名称CODE, 復旧面積合計, 路盤1cm変換, 計算結果7);
+                    単価EntityDataModel 路盤1単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤1_名称CODE, 単価区分コード, 施工区分コード);
+                    if (路盤1単価.CIVILコード != 単価Util.単価設定なし)
                     {
                         result.Add(new 即日復旧()
                         {
@@ -216,10 +216,10 @@ namespace 精算システム_維持補修.Service.計算実行
                             計算値 = 計算結果7,
                             単価区分 = 単価区分判定(単価区分コード),
                             施工区分 = 施工区分判定(施工区分コード),
-                            単位 = rbn1.単位,
-                            単価 = rbn1.単価コード,
-                            単価名称 = 単価Util.単価名称の取得(rbn1.CIVILコード),
-                            CIVILコード = rbn1.CIVILコード
+                            単位 = 路盤1単価.単位,
+                            単価 = 路盤1単価.単価コード,
+                            単価名称 = 単価Util.単価名称の取得(路盤1単価.CIVILコード),
+                            CIVILコード = 路盤1単価.CIVILコード
                         });
                     }
                 }
@@ -227,11 +227,11 @@ namespace 精算システム_維持補修.Service.計算実行
                 if (false == string.IsNullOrWhiteSpace(dm.路盤2_名称CODE))
                 {
                     //路盤2
-                    var rb2cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤2_厚);
-                    var 計算結果8 = this.復旧用_計算値(dm.路盤2_名称CODE, 復旧面積合計, rb2cm変換);
-                    var 計算式8 = this.復旧用計算式の作成(dm.路盤2_名称CODE, 復旧面積合計, rb2cm変換, 計算結果8);
-                    単価EntityDataModel rbn2 = 単価Util.単価情報の取得_舗装コード(dm.路盤2_名称CODE, 単価区分コード, 施工区分コード);
-                    if (rbn2.CIVILコード != 単価Util.単価設定なし)
+                    var 路盤2cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤2_厚);
+                    var 計算結果8 = this.復旧用_計算値(dm.路盤2_名称CODE, 復旧面積合計, 路盤2cm変換);
+                    var 計算式8 = this.復旧用計算式の作成(dm.路盤2_名称CODE, 復旧面積合計, 路盤2cm変換, 計算結果8);
+                    単価EntityDataModel 路盤2単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤2_名称CODE, 単価区分コード, 施工区分コード);
+                    if (路盤2単価.CIVILコード != 単価Util.単価設定なし)
                     {
                         result.Add(new 即日復旧()
                         {
@@ -242,10 +242,10 @@ namespace 精算システム_維持補修.Service.計算実行
                             計算値 = 計算結果8,
                             単価区分 = 単価区分判定(単価区分コード),
                             施工区分 = 施工区分判定(施工区分コード),
-                            単位 = rbn2.単位,
-                            単価 = rbn2.単価コード,
-                            単価名称 = 単価Util.単価名称の取得(rbn2.CIVILコード),
-                            CIVILコード = rbn2.CIVILコード
+                            単位 = 路盤2単価.単位,
+                            単価 = 路盤2単価.単価コード,
+                            単価名称 = 単価Util.単価名称の取得(路盤2単価.CIVILコード),
+                            CIVILコード = 路盤2単価.CIVILコード
                         });
                     }
                 }
@@ -253,11 +253,11 @@ namespace 精算システム_維持補修.Service.計算実行
                 if (false == string.IsNullOrWhiteSpace(dm.路盤3_名称CODE))
                 {
                     //路盤3
-                    var rb3cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤3_厚);
-                    var 計算結果9 = this.復旧用_計算値(dm.路盤3_名称CODE, 復旧面積合計, rb3cm変換);
-                    var 計算式9 = this.復旧用計算式の作成(dm.路盤3_名称CODE, 復旧面積合計, rb3cm変換, 計算結果9);
-                    単価EntityDataModel rbn3 = 単価Util.単価情報の取得_舗装コード(dm.路盤3_名称CODE, 単価区分コード, 施工区分コード);
-                    if (rbn3.CIVILコード != 単価Util.単価設定なし)
+                    var 路盤3cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤3_厚);
+                    var 計算結果9 = this.復旧用_計算値(dm.路盤3_名称CODE, 復旧面積合計, 路盤3cm変換);
+                    var 計算式9 = this.復旧用計算式の作成(dm.路盤3_名称CODE, 復旧面積合計, 路盤3cm変換, 計算結果9);
+                    単価EntityDataModel 路盤3単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤3_名称CODE, 単価区分コード, 施工区分コード);
+                    if (路盤3単価.CIVILコード != 単価Util.単価設定なし)
                     {
                         result.Add(new 即日復旧()
                         {
@@ -268,10 +268,10 @@ namespace 精算システム_維持補修.Service.計算実行
                             計算値 = 計算結果9,
                             単価区分 = 単価区分判定(単価区分コード),
                             施工区分 = 施工区分判定(施工区分コード),
-                            単位 = rbn3.単位,
-                            単価 = rbn3.単価コード,
-                            単価名称 = 単価Util.単価名称の取得(rbn3.CIVILコード),
-                            CIVILコード = rbn3.CIVILコード
+                            単位 = 路盤3単価.単位,
+                            単価 = 路盤3単価.単価コード,
+                            単価名称 = 単価Util.単価名称の取得(路盤3単価.CIVILコード),
+                            CIVILコード = 路盤3単価.CIVILコード
                         });
                     }
                 }
@@ -279,11 +279,11 @@ namespace 精算システム_維持補修.Service.計算実行
                 if (false == string.IsNullOrWhiteSpace(dm.路盤4_名称CODE))
                 {
                     //路盤4
-                    var rb4cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤4_厚);
-                    var 計算結果10 = this.復旧用_計算値(dm.路盤4_名称CODE, 復旧面積合計, rb4cm変換);
-                    var 計算式10 = this.復旧用計算式の作成(dm.路盤4_名称CODE, 復旧面積合計, rb4cm変換, 計算結果10);
-                    単価EntityDataModel rbn4 = 単価Util.単価情報の取得_舗装コード(dm.路盤4_名称CODE, 単価区分コード, 施工区分コード);
-                    if (rbn4.CIVILコード != 単価Util.単価設定なし)
+                    var 路盤4cm変換 = this.復旧用_舗装1cm換算変換(dm.路盤4_厚);
+                    var 計算結果10 = this.復旧用_計算値(dm.路盤4_名称CODE, 復旧面積合計, 路盤4cm変換);
+                    var 計算式10 = this.復旧用計算式の作成(dm.路盤4_名称CODE, 復旧面積合計, 路盤4cm変換, 計算結果10);
+                    単価EntityDataModel 路盤4単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤4_名称CODE, 単価区分コード, 施工区分コード);
+                    if (路盤4単価.CIVILコード != 単価Util.単価設定なし)
                     {
                         result.Add(new 即日復旧()
                         {
@@ -294,10 +294,10 @@ namespace 精算システム_維持補修.Service.計算実行
                             計算値 = 計算結果10,
                             単価区分 = 単価区分判定(単価区分コード),
                             施工区分 = 施工区分判定(施工区分コード),
-                            単位 = rbn4.単位,
-                            単価 = rbn4.単価コード,
-                            単価名称 = 単価Util.単価名称の取得(rbn4.CIVILコード),
-                            CIVILコード = rbn4.CIVILコード
+                            単位 = 路盤4単価.単位,
+                            単価 = 路盤4単価.単価コード,
+                            単価名称 = 単価Util.単価名称の取得(路盤4単価.CIVILコード),
+                            CIVILコード = 路盤4単価.CIVILコード
                         });
                     }
                 }
@@ -312,7 +312,7 @@ namespace 精算システム_維持補修.Service.計算実行
                 // 単価設定なし, so a binder row is added even when no unit price is found. Presence is
                 // tested with IsNullOrEmpty, so a whitespace-only binder code still produces a
                 // row. The row type comes from the binder material, not from a fixed layer label.
-                var tepng = 舗装Util.瀝青材料タイプの取得(dm.表層1_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.表層1_瀝青材CODE);
                 // The binder quantity is the restored area itself, with no thickness factor. The
                 // formula text and 計算値 both use the same three-decimal area string, so they always
                 // match.
@@ -320,146 +320,146 @@ namespace 精算システム_維持補修.Service.計算実行
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel temae = 単価Util.単価情報の取得_舗装コード(dm.表層1_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.表層1_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = tepng,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (temae.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (temae.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = temae.単位,
-                    単価 = temae.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(temae.CIVILコード),
-                    CIVILコード = temae.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
             if (false == string.IsNullOrEmpty(dm.表層2_瀝青材CODE))
             {
-                var tepng = 舗装Util.瀝青材料タイプの取得(dm.表層2_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.表層2_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel temae = 単価Util.単価情報の取得_舗装コード(dm.表層2_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.表層2_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = tepng,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (temae.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (temae.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = temae.単位,
-                    単価 = temae.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(temae.CIVILコード),
-                    CIVILコード = temae.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
             //基層
             if (false == string.IsNullOrEmpty(dm.基層1_瀝青材CODE))
             {
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.基層1_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.基層1_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.基層1_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.基層1_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
             if (false == string.IsNullOrEmpty(dm.基層2_瀝青材CODE))
             {
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.基層2_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.基層2_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.基層2_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.基層2_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
             if (false == string.IsNullOrEmpty(dm.基層3_瀝青材CODE))
             {
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.基層3_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.基層3_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.基層3_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.基層3_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
             if (false == string.IsNullOrEmpty(dm.基層4_瀝青材CODE))
             {
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.基層4_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.基層4_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.基層4_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.基層4_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
@@ -470,105 +470,105 @@ namespace 精算システム_維持補修.Service.計算実行
                 // These subbase binder rows are not inside the is街渠 check. A gutter structure that
                 // has a subbase binder code set still gets its binder rows, even though its
                 // subbase layer rows are skipped.
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.路盤1_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.路盤1_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.路盤1_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤1_瀝青材CODE, 単価区分コード, 施工区分コード);
 
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
             //2
             if (false == string.IsNullOrEmpty(dm.路盤2_瀝青材CODE))
             {
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.路盤2_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.路盤2_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.路盤2_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤2_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
             //3
             if (false == string.IsNullOrEmpty(dm.路盤3_瀝青材CODE))
             {
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.路盤3_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.路盤3_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.路盤3_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤3_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
             //4
             if (false == string.IsNullOrEmpty(dm.路盤4_瀝青材CODE))
             {
-                var kfsj = 舗装Util.瀝青材料タイプの取得(dm.路盤4_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(dm.路盤4_瀝青材CODE);
                 var 計算式_文字 = $"瀝青材散布工＝復旧面積＝{復旧面積合計.ConvertTo3DP_Str_計算用()}";
                 var 計算式_数式 = string.Empty;
                 var m2 = 復旧面積合計.ConvertTo3DP_Str_計算用();
 
-                単価EntityDataModel kfso = 単価Util.単価情報の取得_舗装コード(dm.路盤4_瀝青材CODE, 単価区分コード, 施工区分コード);
+                単価EntityDataModel 瀝青材単価 = 単価Util.単価情報の取得_舗装コード(dm.路盤4_瀝青材CODE, 単価区分コード, 施工区分コード);
 
                 result.Add(new 即日復旧()
                 {
-                    タイプ = kfsj,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
                     計算値 = m2,
-                    単価区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
-                    施工区分 = (kfso.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
-                    単位 = kfso.単位,
-                    単価 = kfso.単価コード,
-                    単価名称 = 単価Util.単価名称の取得(kfso.CIVILコード),
-                    CIVILコード = kfso.CIVILコード
+                    単価区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 単価区分判定(単価区分コード)),
+                    施工区分 = (瀝青材単価.CIVILコード.StartsWith("CIVIL-03") ? string.Empty : 施工区分判定(施工区分コード)),
+                    単位 = 瀝青材単価.単位,
+                    単価 = 瀝青材単価.単価コード,
+                    単価名称 = 単価Util.単価名称の取得(瀝青材単価.CIVILコード),
+                    CIVILコード = 瀝青材単価.CIVILコード
                 });
             }
 
