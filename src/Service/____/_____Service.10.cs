@@ -90,67 +90,67 @@ namespace 精算システム_維持補修.Service.入力画面
                 // reads the title and restoration type from 舗装集計入力DataModelList.
                 foreach ((舗装集計計算DataModel value舗装, int index舗装) in 舗装集計入力.舗装集計計算実行vm.計算DataList.Select((value舗装, index舗装) => (value舗装, index舗装)))
                 {
-                    var trusectionName = 舗装集計入力.舗装集計入力DataModelList[index舗装].タイトル;
+                    var 断面の場所 = 舗装集計入力.舗装集計入力DataModelList[index舗装].タイトル;
 
-                    var cnName = 名称Util.復旧タイプ名称(舗装集計入力.舗装集計入力DataModelList[index舗装].復旧タイプCODE);
+                    var 断面の路面状況 = 名称Util.復旧タイプ名称(舗装集計入力.舗装集計入力DataModelList[index舗装].復旧タイプCODE);
 
                     //断面List
-                    foreach (舗装版切断工 doto in value舗装.舗装版切断工List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (舗装版切断工 工種 in value舗装.舗装版切断工List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, doto, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
 
-                    foreach (舗装復旧 dtos in value舗装.舗装復旧List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (舗装復旧 工種 in value舗装.舗装復旧List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, dtos, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
 
-                    foreach (仮復旧部_舗装版破砕工 type in value舗装.仮復旧部_舗装版破砕工List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (仮復旧部_舗装版破砕工 工種 in value舗装.仮復旧部_舗装版破砕工List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, type, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
 
-                    foreach (仮復旧部_掘削工_路盤掘削_砕石 hssis in value舗装.仮復旧部_掘削工_路盤_砕石_掘削List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (仮復旧部_掘削工_路盤掘削_砕石 工種 in value舗装.仮復旧部_掘削工_路盤_砕石_掘削List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, hssis, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
 
-                    foreach (影響範囲部_舗装版破砕工 type in value舗装.影響範囲部_舗装版破砕工List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (影響範囲部_舗装版破砕工 工種 in value舗装.影響範囲部_舗装版破砕工List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, type, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
 
-                    foreach (影響範囲部_掘削工_路盤掘削_砕石 hssis in value舗装.影響範囲部_掘削工_路盤_砕石List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (影響範囲部_掘削工_路盤掘削_砕石 工種 in value舗装.影響範囲部_掘削工_路盤_砕石List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, hssis, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
 
-                    foreach (影響範囲部_掘削工_路盤掘削_遮断砂 hssis in value舗装.影響範囲部_掘削工_路盤_遮断砂List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (影響範囲部_掘削工_路盤掘削_遮断砂 工種 in value舗装.影響範囲部_掘削工_路盤_遮断砂List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, hssis, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
                     
 
-                    foreach (街きょ dtos in value舗装.街きょ面積List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                    foreach (街きょ 工種 in value舗装.街きょ面積List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, dtos, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
 
                     // Only this list is null-checked; a section whose list is null simply
                     // contributes no related repair rows.
                     if (value舗装.関連補修工事List != null)
                     {
-                        foreach (関連補修工事 doto in value舗装.関連補修工事List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
+                        foreach (関連補修工事 工種 in value舗装.関連補修工事List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分))
                         {
-                            calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, doto, trusectionName, cnName));
+                            calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                         }
                     }
 
                     // Additional work items are written only when they have a settlement value or
                     // a calculated value, so empty input lines leave no blank rows in the sheet.
-                    foreach (追加工種 dtos in value舗装.追加工種List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分 && (!string.IsNullOrEmpty(a.清算値) || !string.IsNullOrEmpty(a.計算値))))
+                    foreach (追加工種 工種 in value舗装.追加工種List.Where(a => a.CIVILコード == i_Civilコード && a.施工区分.ConvertToString() == i_施工区分 && a.単価区分.ConvertToString() == i_単価区分 && (!string.IsNullOrEmpty(a.清算値) || !string.IsNullOrEmpty(a.計算値))))
                     {
-                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, dtos, trusectionName, cnName));
+                        calculationList.Add(Create計算表計算書DataModel(i_Civilコード, i_施工区分, i_単価区分, 工種, 断面の場所, 断面の路面状況));
                     }
                 }
             }
