@@ -48,48 +48,48 @@ namespace 精算システム_維持補修.Service.計算実行
             decimal 調整_減算 = 舗装Util.表基層のAs厚の取得(dm) * 100;
 
             //  路盤工(基礎砕石部)
-            var s3_adRow_tv = 単価Util.単価情報の取得_舗装コード(舗装名称コード1, 単価区分コード, 施工区分コード);
-            var KnK_DR = 計算Util.体積計算(復旧面積, 砕石厚_加算);
-            var sKnK_dr = $"路盤工＝復旧面積×基礎砕石厚＝{復旧面積.ConvertTo3DP_Str_計算用()}×{砕石厚_加算.ConvertTo3DP_Str_計算用()}＝{KnK_DR.ConvertTo3DP_Str_計算用()}";
+            var 第1単価 = 単価Util.単価情報の取得_舗装コード(舗装名称コード1, 単価区分コード, 施工区分コード);
+            var 第1計算値 = 計算Util.体積計算(復旧面積, 砕石厚_加算);
+            var 第1計算式 = $"路盤工＝復旧面積×基礎砕石厚＝{復旧面積.ConvertTo3DP_Str_計算用()}×{砕石厚_加算.ConvertTo3DP_Str_計算用()}＝{第1計算値.ConvertTo3DP_Str_計算用()}";
             // This stays empty, so the second line of 式 for the crushed-stone row is blank.
-            string sKnK_w3_SS = string.Empty;
+            string 第1計算式_数式 = string.Empty;
             list.Add(new 仮復旧()
             {
                 タイプ = "路盤(基礎砕石部)",
-                計算式_文字 = sKnK_dr,
+                計算式_文字 = 第1計算式,
                 計算式_数式 = string.Empty,
-                式 = $"{sKnK_dr}{Environment.NewLine}{sKnK_w3_SS}",
-                計算値 = KnK_DR.ConvertTo3DP_Str_計算用(),
+                式 = $"{第1計算式}{Environment.NewLine}{第1計算式_数式}",
+                計算値 = 第1計算値.ConvertTo3DP_Str_計算用(),
                 単価区分 = 単価区分判定(単価区分コード),
                 施工区分 = 施工区分判定(施工区分コード),
-                単位 = s3_adRow_tv.単位,
-                単価 = s3_adRow_tv.単価コード,
-                単価名称 = 単価Util.単価名称の取得(s3_adRow_tv.CIVILコード),
-                CIVILコード = s3_adRow_tv.CIVILコード
+                単位 = 第1単価.単位,
+                単価 = 第1単価.単価コード,
+                単価名称 = 単価Util.単価名称の取得(第1単価.CIVILコード),
+                CIVILコード = 第1単価.CIVILコード
             });
 
             // 路盤工（本体）
             var 開削オープン_DR_1 = 計算Util.体積計算(復旧面積, 開削オープン_前厚 + 調整Co厚_加算 - 調整_減算);
-            var s2_adRow_tv = 単価Util.単価情報の取得_舗装コード(舗装名称コード2, 単価区分コード, 施工区分コード);
+            var 第2単価 = 単価Util.単価情報の取得_舗装コード(舗装名称コード2, 単価区分コード, 施工区分コード);
             // The body row leaves out the base crushed-stone thickness because that thickness gets
             // its own row above. Thickness = front + adjust Co − surface As, so 15 + 5 − 5 = 15
             // gives a volume of 復旧面積 × 15.
-            var sKRD_dr_1 = $"路盤工＝復旧面積×(ｴﾌﾟﾛﾝ前面＋調整Co厚－仮復旧AS厚)";
-            var sKRD_w3_SS = $"{復旧面積.ConvertTo3DP_Str_計算用()}×({開削オープン_前厚.ConvertTo3DP_Str_計算用()}＋{調整Co厚_加算.ConvertTo3DP_Str_計算用()}－{調整_減算.ConvertTo3DP_Str_計算用()})＝{開削オープン_DR_1.ConvertTo3DP_Str_計算用()}";
+            var 第2計算式 = $"路盤工＝復旧面積×(ｴﾌﾟﾛﾝ前面＋調整Co厚－仮復旧AS厚)";
+            var 第2計算式_数式 = $"{復旧面積.ConvertTo3DP_Str_計算用()}×({開削オープン_前厚.ConvertTo3DP_Str_計算用()}＋{調整Co厚_加算.ConvertTo3DP_Str_計算用()}－{調整_減算.ConvertTo3DP_Str_計算用()})＝{開削オープン_DR_1.ConvertTo3DP_Str_計算用()}";
 
             list.Add(new 仮復旧()
             {
                 タイプ = "路盤",
-                計算式_文字 = sKRD_dr_1,
+                計算式_文字 = 第2計算式,
                 計算式_数式 = string.Empty,
-                式 = $"{sKRD_dr_1}{Environment.NewLine}{sKRD_w3_SS}",
+                式 = $"{第2計算式}{Environment.NewLine}{第2計算式_数式}",
                 計算値 = 開削オープン_DR_1.ConvertTo3DP_Str_計算用(),
                 単価区分 = 単価区分判定(単価区分コード),
                 施工区分 = 施工区分判定(施工区分コード),
-                単位 = s2_adRow_tv.単位,
-                単価 = s2_adRow_tv.単価コード,
-                単価名称 = 単価Util.単価名称の取得(s2_adRow_tv.CIVILコード),
-                CIVILコード = s2_adRow_tv.CIVILコード
+                単位 = 第2単価.単位,
+                単価 = 第2単価.単価コード,
+                単価名称 = 単価Util.単価名称の取得(第2単価.CIVILコード),
+                CIVILコード = 第2単価.CIVILコード
             });
 
 
@@ -112,10 +112,10 @@ namespace 精算システム_維持補修.Service.計算実行
             decimal 調整_減算 = 舗装Util.表基層のAs厚の取得(dm) * 100;
 
             // 復旧面積, 幅, 体積算出
-            var knKnR = 計算Util.体積計算(復旧面積, 開削オープン_前厚 + 調整Co厚_加算 + 砕石厚_加算 - 調整_減算);
-            var s1_adRow_tv = 単価Util.単価情報の取得_舗装コード(舗装名称コード, 単価区分コード, 施工区分コード);
-            var sKnKDr_s1 = $"路盤工＝復旧面積×(ｴﾌﾟﾛﾝ前面＋調整Co厚＋基礎砕石厚－仮復旧AS厚)";
-            var sKnKknR_ss1 = $"{復旧面積.ConvertTo3DP_Str_計算用()}×({開削オープン_前厚.ConvertTo3DP_Str_計算用()}＋{調整Co厚_加算.ConvertTo3DP_Str_計算用()}＋{砕石厚_加算.ConvertTo3DP_Str_計算用()}－{調整_減算.ConvertTo3DP_Str_計算用()})＝{knKnR.ConvertTo3DP_Str_計算用()}";
+            var 計算値 = 計算Util.体積計算(復旧面積, 開削オープン_前厚 + 調整Co厚_加算 + 砕石厚_加算 - 調整_減算);
+            var 路盤単価 = 単価Util.単価情報の取得_舗装コード(舗装名称コード, 単価区分コード, 施工区分コード);
+            var 計算式 = $"路盤工＝復旧面積×(ｴﾌﾟﾛﾝ前面＋調整Co厚＋基礎砕石厚－仮復旧AS厚)";
+            var 計算式_数式 = $"{復旧面積.ConvertTo3DP_Str_計算用()}×({開削オープン_前厚.ConvertTo3DP_Str_計算用()}＋{調整Co厚_加算.ConvertTo3DP_Str_計算用()}＋{砕石厚_加算.ConvertTo3DP_Str_計算用()}－{調整_減算.ConvertTo3DP_Str_計算用()})＝{計算値.ConvertTo3DP_Str_計算用()}";
 
             // 路盤厚 is only used for the zero check below. The quantity above does not depend on it.
             路盤厚 = 復旧用_舗装1cm換算変換(路盤厚);
@@ -131,16 +131,16 @@ namespace 精算システム_維持補修.Service.計算実行
             list.Add(new 仮復旧()
             {
                 タイプ = "路盤",
-                計算式_文字 = sKnKDr_s1,
+                計算式_文字 = 計算式,
                 計算式_数式 = string.Empty,
-                式 = $"{sKnKDr_s1}{Environment.NewLine}{sKnKknR_ss1}",
-                計算値 = knKnR.ConvertTo3DP_Str_計算用(),
+                式 = $"{計算式}{Environment.NewLine}{計算式_数式}",
+                計算値 = 計算値.ConvertTo3DP_Str_計算用(),
                 単価区分 = 単価区分判定(単価区分コード),
                 施工区分 = 施工区分判定(施工区分コード),
-                単位 = s1_adRow_tv.単位,
-                単価 = s1_adRow_tv.単価コード,
-                単価名称 = 単価Util.単価名称の取得(s1_adRow_tv.CIVILコード),
-                CIVILコード = s1_adRow_tv.CIVILコード
+                単位 = 路盤単価.単位,
+                単価 = 路盤単価.単価コード,
+                単価名称 = 単価Util.単価名称の取得(路盤単価.CIVILコード),
+                CIVILコード = 路盤単価.CIVILコード
             });
 
             return list;
@@ -175,17 +175,17 @@ namespace 精算システム_維持補修.Service.計算実行
                  }
                  通し_桝++;
              });
-            int 通し_汝 = 0;
+            int 通し_取 = 0;
             取付管断面List.ForEach(a =>
             {
                 if (a.舗装構成 != null)
                 {
-                    a.Index = 通し_汝;
-                    a.舗装構成.Index = 通し_汝;
+                    a.Index = 通し_取;
+                    a.舗装構成.Index = 通し_取;
                     a.舗装構成.Type = 1;
                     a.舗装構成.施工区分CODE = a.施工区分CODE;
                 }
-                通し_汝++;
+                通し_取++;
             });
             int 通し_本 = 0;
             // 本管 rows are not pre-numbered like the other two lists. A main-pipe row without 舗装構成
