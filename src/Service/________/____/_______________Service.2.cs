@@ -28,76 +28,76 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
         public 計算諸元データ.取付管断面.街渠_計算諸元 計算諸元作成(string 基本_掘削幅, 陥没調査断面ViewModel 断面vm)
         {
             //掘削幅：計算用としてラウンドも実施する
-            decimal gW = string.IsNullOrWhiteSpace(断面vm.掘削幅)
+            decimal 掘削幅 = string.IsNullOrWhiteSpace(断面vm.掘削幅)
                 ? 基本_掘削幅.ConvertTo3DP_計算用()
                 : 断面vm.掘削幅.ConvertTo3DP_計算用();
             //掘削延長
-            decimal kL = 断面vm.掘削延長.ConvertTo3DP_計算用();
+            decimal 掘削延長 = 断面vm.掘削延長.ConvertTo3DP_計算用();
             //掘削控除面積
-            decimal hK_Menseki = 断面vm.共通_掘削埋戻_舗装控除面積.ConvertTo3DP_計算用();
+            decimal 舗装控除面積 = 断面vm.共通_掘削埋戻_舗装控除面積.ConvertTo3DP_計算用();
 
             #region 面積の計算
 
             //街渠面積：幅員（掘削幅）×延長-控除面積（既設ブロック面積等）
-            decimal gM_Menseki = 計算Util.面積計算(gW, kL) - hK_Menseki;
+            decimal 街渠面積 = 計算Util.面積計算(掘削幅, 掘削延長) - 舗装控除面積;
 
             //掘削面積・埋戻面積：幅員×延長
-            decimal gM_Kussaku_Menseki = 計算Util.面積計算(gW, kL);
+            decimal 掘削面積 = 計算Util.面積計算(掘削幅, 掘削延長);
             // Backfill area is always equal to excavation area here. Unlike the gutter and
             // restoration areas, neither has the pavement deduction area subtracted.
-            decimal gM_Umetate_Menseki = gM_Kussaku_Menseki;
+            decimal 埋戻面積 = 掘削面積;
 
             //復旧工面積
-            decimal gM_F_Menseki = 計算Util.面積計算(gW, kL) - hK_Menseki;
+            decimal 復旧面積 = 計算Util.面積計算(掘削幅, 掘削延長) - 舗装控除面積;
 
             #endregion
 
             #region  街渠：エプロン平均厚
 
             //前厚
-            decimal kei_ApAtuZen = 断面vm.街渠_前厚.ConvertTo3DP_計算用();
+            decimal 前厚 = 断面vm.街渠_前厚.ConvertTo3DP_計算用();
             //後厚
-            decimal kei_ApAtuUsi = 断面vm.街渠_後厚.ConvertTo3DP_計算用();
+            decimal 後厚 = 断面vm.街渠_後厚.ConvertTo3DP_計算用();
             //エプロン平均厚：(表示値は四捨五入後表示する)
-            decimal kei_ApAtuAvg = ((kei_ApAtuZen + kei_ApAtuUsi) / 2).ConvertTo3DP_計算用();
+            decimal エプロン平均厚 = ((前厚 + 後厚) / 2).ConvertTo3DP_計算用();
 
             #endregion
 
             #region  街渠の基本情報
 
             //　　　基礎砕石(集計値として使用・Co厚以外の計算値は各々使用時点で四捨五入。)
-            decimal kei_SaiAtu = 断面vm.街渠_砕石厚.ConvertTo3DP_計算用();
+            decimal 基礎砕石厚 = 断面vm.街渠_砕石厚.ConvertTo3DP_計算用();
             //　　　調整Co厚(集計値として使用・Co厚以外の計算値は各々使用時点で四捨五入。)
-            decimal kei_TyoAtu = 断面vm.街渠_調整Co厚.ConvertTo3DP_計算用();
+            decimal 調整Co厚 = 断面vm.街渠_調整Co厚.ConvertTo3DP_計算用();
 
             //　　　Co厚(集計値として使用・Co厚以外の計算値は各々使用時点で四捨五入。)
-            decimal kei_CoAtu = (kei_ApAtuAvg + kei_TyoAtu);
+            decimal Co厚 = (エプロン平均厚 + 調整Co厚);
 
             //　　　総厚(集計値として使用)
-            decimal kei_SotAtu = kei_ApAtuAvg + kei_TyoAtu + kei_SaiAtu;
+            decimal 総厚 = エプロン平均厚 + 調整Co厚 + 基礎砕石厚;
 
             #endregion
 
             //計算諸元
             return new 計算諸元データ.取付管断面.街渠_計算諸元
             {
-                掘削幅 = gW,
-                掘削延長 = kL,
+                掘削幅 = 掘削幅,
+                掘削延長 = 掘削延長,
                 上流側掘削深 = 断面vm.Cal_上流側掘削深.ConvertTo3DP_計算用(),
                 下流側掘削深 = 断面vm.Cal_下流側掘削深.ConvertTo3DP_計算用(),
                 平均掘削深 = 断面vm.Cal_平均掘削深.ConvertTo3DP_計算用(),
-                舗装控除面積 = hK_Menseki,
-                街渠面積 = gM_Menseki,
-                掘削面積 = gM_Kussaku_Menseki,
-                埋戻面積 = gM_Umetate_Menseki,
-                復旧面積 = gM_F_Menseki,
-                エプロン平均厚 = kei_ApAtuAvg,
-                前厚 = kei_ApAtuZen,
-                後厚 = kei_ApAtuUsi,
-                基礎砕石厚 = kei_SaiAtu,
-                調整Co厚 = kei_TyoAtu,
-                Co厚 = kei_CoAtu,
-                総厚 = kei_SotAtu,
+                舗装控除面積 = 舗装控除面積,
+                街渠面積 = 街渠面積,
+                掘削面積 = 掘削面積,
+                埋戻面積 = 埋戻面積,
+                復旧面積 = 復旧面積,
+                エプロン平均厚 = エプロン平均厚,
+                前厚 = 前厚,
+                後厚 = 後厚,
+                基礎砕石厚 = 基礎砕石厚,
+                調整Co厚 = 調整Co厚,
+                Co厚 = Co厚,
+                総厚 = 総厚,
                 ブロック施工タイプ = 断面vm.街渠_ブロック施工タイプCODE
             };
         }
@@ -192,7 +192,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             var NewList = new List<舗装版切断工>();
 
             //切断控除長
-            decimal kei_KiritukeKlg = item.共通_掘削埋戻_切断控除長.ConvertToDecimal();
+            decimal 切断控除長 = item.共通_掘削埋戻_切断控除長.ConvertToDecimal();
 
 
             //As舗装区分
@@ -208,7 +208,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
 
             //計算値
             //掘削延長×2から切断控除長を引く
-            decimal 計算値 = 計算Util.延長計算(計算諸元.掘削延長, 2) - kei_KiritukeKlg;
+            decimal 計算値 = 計算Util.延長計算(計算諸元.掘削延長, 2) - 切断控除長;
 
             //計算式作成
             string kei_Text = string.Format("掘削延長×2－控除長");
@@ -264,10 +264,10 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
 
             // The breaking area is the gutter area, with the deduction already subtracted, not the
             // full excavation area.
-            decimal gM_Menseki = 計算諸元.街渠面積;
+            decimal 街渠面積 = 計算諸元.街渠面積;
             // The average apron thickness was already rounded to 3 decimal places when the
             // calculation data was built. That rounded value is what feeds the breaking volume.
-            decimal kei_Atu_SaiKei = 計算諸元.エプロン平均厚;
+            decimal エプロン平均厚 = 計算諸元.エプロン平均厚;
 
             //Coこわし量
             decimal KousKeisan;
@@ -303,14 +303,14 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
                 });
 
                 //計算
-                KousKeisan = 計算Util.体積計算(gM_Menseki, (kei_Atu_SaiKei) + 計算諸元.調整Co厚);
+                KousKeisan = 計算Util.体積計算(街渠面積, (エプロン平均厚) + 計算諸元.調整Co厚);
 
                 //Coこわしエプロン
                 string Kous_Text = string.Format("街きょ面積×(エプロン平均厚＋調整Co厚)");
                 // The Co breaking quantity is gutter area × (average apron thickness + adjusting
                 // Co thickness). For example, 1.200 m² × (0.150 + 0.050) = 0.240 m³. This same
                 // value is reused unchanged as the Co disposal quantity further down.
-                string Kous_Suushiki = string.Format("{0}×({1}＋{2})＝{3}", gM_Menseki.ConvertTo3DP_Str_計算用(), 計算諸元.エプロン平均厚.ConvertTo3DP_Str_計算用(), 計算諸元.調整Co厚.ConvertTo3DP_Str_計算用(), KousKeisan.ConvertTo3DP_Str_計算用());
+                string Kous_Suushiki = string.Format("{0}×({1}＋{2})＝{3}", 街渠面積.ConvertTo3DP_Str_計算用(), 計算諸元.エプロン平均厚.ConvertTo3DP_Str_計算用(), 計算諸元.調整Co厚.ConvertTo3DP_Str_計算用(), KousKeisan.ConvertTo3DP_Str_計算用());
 
                 // In removal mode, the block itself is not broken. Only the apron and the
                 // adjusting Co thickness count toward the breaking volume.
@@ -341,7 +341,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
                     : gai.ブロック部Coこわし量m3_m.ConvertTo3DP_計算用();
 
                 //計算
-                KousKeisan = 計算Util.積算の合計(gM_Menseki, (kei_Atu_SaiKei) + 計算諸元.調整Co厚, _gai_block_Coko, 計算諸元.掘削幅);
+                KousKeisan = 計算Util.積算の合計(街渠面積, (エプロン平均厚) + 計算諸元.調整Co厚, _gai_block_Coko, 計算諸元.掘削幅);
 
                 //Coこわしエプロン
                 string Kous_Text = $"街きょ面積×(エプロン平均厚＋調整Co厚)＋{_gai_block_Coko.ConvertTo3DP_Str_計算用()}×掘削幅";
@@ -349,7 +349,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
                 // by the excavation width. When no gutter master row matches the block code, that
                 // term is 0 and only the apron part remains. For example,
                 // 1.200×(0.150＋0.050)＋0.080×1.000＝0.320.
-                string Kous_Suushiki = string.Format("{0}×({1}＋{2})＋{3}×{4}＝{5}", gM_Menseki.ConvertTo3DP_Str_計算用(), 計算諸元.エプロン平均厚.ConvertTo3DP_Str_計算用(), 計算諸元.調整Co厚.ConvertTo3DP_Str_計算用(), _gai_block_Coko.ConvertTo3DP_Str_計算用(), 計算諸元.掘削幅.ConvertTo3DP_Str_計算用(), KousKeisan.ConvertTo3DP_Str_計算用());
+                string Kous_Suushiki = string.Format("{0}×({1}＋{2})＋{3}×{4}＝{5}", 街渠面積.ConvertTo3DP_Str_計算用(), 計算諸元.エプロン平均厚.ConvertTo3DP_Str_計算用(), 計算諸元.調整Co厚.ConvertTo3DP_Str_計算用(), _gai_block_Coko.ConvertTo3DP_Str_計算用(), 計算諸元.掘削幅.ConvertTo3DP_Str_計算用(), KousKeisan.ConvertTo3DP_Str_計算用());
 
                 // The same Key is used as in the removal branch, so consumers see one breaking row
                 // in either mode.
@@ -399,9 +399,9 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             var NewList = new List<掘削工_路盤掘削_砕石>();
 
             //砕石掘削：街渠面積×基礎砕石厚
-            decimal gM_ISi_Kussaku = 計算Util.体積計算(計算諸元.街渠面積, 計算諸元.基礎砕石厚);
+            decimal 砕石掘削量 = 計算Util.体積計算(計算諸元.街渠面積, 計算諸元.基礎砕石厚);
             //本値を保持しておく（画面の破砕砕石は処分区分になるため）
-            decimal タイプ２用 = gM_ISi_Kussaku;
+            decimal タイプ２用 = 砕石掘削量;
 
             //砕石掘削工
             //発生土処分費外で作成
@@ -423,7 +423,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             //掘削工
             string _計算式文字 = "街渠面積×砕石厚";
             // For example, 1.200×0.100＝0.120. The disposal row below takes this same value.
-            string _計算式数値 = string.Format("{0}×{1}＝{2}", 計算諸元.街渠面積.ConvertTo3DP_Str_計算用(), 計算諸元.基礎砕石厚.ConvertTo3DP_Str_計算用(), gM_ISi_Kussaku.ConvertTo3DP_Str_計算用());
+            string _計算式数値 = string.Format("{0}×{1}＝{2}", 計算諸元.街渠面積.ConvertTo3DP_Str_計算用(), 計算諸元.基礎砕石厚.ConvertTo3DP_Str_計算用(), 砕石掘削量.ConvertTo3DP_Str_計算用());
             NewList.Add(new 掘削工_路盤掘削_砕石
             {
                 Key = CommonConst.計算Key.路盤砕石掘削工_掘削工,
@@ -431,7 +431,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
                 計算式_文字 = _計算式文字,
                 計算式_数式 = _計算式数値,
                 式 = _計算式文字 + Environment.NewLine + _計算式数値,
-                計算値 = gM_ISi_Kussaku.ConvertTo3DP_Str_計算用(),
+                計算値 = 砕石掘削量.ConvertTo3DP_Str_計算用(),
                 単位 = item_Kuss.単位,
                 単価 = item_Kuss.単価コード,
                 単価名称 = 単価Util.単価名称の取得(item_Kuss.CIVILコード),
