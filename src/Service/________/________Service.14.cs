@@ -324,7 +324,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
             // The soil transport and disposal choices are read once from the saved work
             // information and copied into every new total.
-            var WDRList = DataStore.工事情報_保存データ呼出();
+            var 工事情報 = DataStore.工事情報_保存データ呼出();
             var title = data.タイトル;
 
             // One pavement total is created per group. Its ID is generated here and is the same ID
@@ -337,8 +337,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 dm.舗装構成 = item.Value;
                 // Carries the saved work information's improved-soil transport choice into the
                 // total, so a new total starts with the project-level setting.
-                dm.改良土運搬方法CODE = WDRList.改良土運搬工の選択;
-                dm.発生土処分方法CODE = WDRList.発生土運搬工の選択;
+                dm.改良土運搬方法CODE = 工事情報.改良土運搬工の選択;
+                dm.発生土処分方法CODE = 工事情報.発生土運搬工の選択;
                 dm.施工区分CODE = item.Key.施工区分;
                 dm.復旧タイプCODE = item.Key.復旧タイプCODE;
                 dm.単価区分CODE = item.Key.単価区分;
@@ -680,7 +680,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
             var 選択先 = ((KeyValuePair<string, 入力ListViewModel>)selectData.Tag);
 
             //工事情報から改良土運搬工、発生土運搬工の取得
-            var WDRList = DataStore.工事情報_保存データ呼出();
+            var 工事情報 = DataStore.工事情報_保存データ呼出();
 
             // Merges each unlinked selected section into the chosen pavement total entry. The
             // section goes into an existing total with matching type, category and structure if
@@ -728,8 +728,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             var vm = new 舗装集計入力DataModel();
                             vm.舗装集計入力ID = 舗装集計Id;
                             vm.舗装構成 = vm桝断面.舗装構成;
-                            vm.改良土運搬方法CODE = WDRList.改良土運搬工の選択;
-                            vm.発生土処分方法CODE = WDRList.発生土運搬工の選択;
+                            vm.改良土運搬方法CODE = 工事情報.改良土運搬工の選択;
+                            vm.発生土処分方法CODE = 工事情報.発生土運搬工の選択;
                             vm.復旧タイプCODE = 復旧タイプCODE;
                             vm.単価区分CODE = 単価区分CODE;
                             vm.施工区分CODE = 施工区分CODE;
@@ -775,8 +775,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             var vm = new 舗装集計入力DataModel();
                             vm.舗装集計入力ID = 舗装集計Id;
                             vm.舗装構成 = vm取付管断面.舗装構成;
-                            vm.改良土運搬方法CODE = WDRList.改良土運搬工の選択;
-                            vm.発生土処分方法CODE = WDRList.発生土運搬工の選択;
+                            vm.改良土運搬方法CODE = 工事情報.改良土運搬工の選択;
+                            vm.発生土処分方法CODE = 工事情報.発生土運搬工の選択;
                             vm.復旧タイプCODE = 復旧タイプCODE;
                             vm.単価区分CODE = 単価区分CODE;
                             vm.施工区分CODE = 施工区分CODE;
@@ -823,8 +823,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             var vm = new 舗装集計入力DataModel();
                             vm.舗装集計入力ID = 舗装集計Id;
                             vm.舗装構成 = vm本管断面.舗装構成;
-                            vm.改良土運搬方法CODE = WDRList.改良土運搬工の選択;
-                            vm.発生土処分方法CODE = WDRList.発生土運搬工の選択;
+                            vm.改良土運搬方法CODE = 工事情報.改良土運搬工の選択;
+                            vm.発生土処分方法CODE = 工事情報.発生土運搬工の選択;
                             vm.復旧タイプCODE = 復旧タイプCODE;
                             vm.単価区分CODE = 単価区分CODE;
                             vm.施工区分CODE = 施工区分CODE;
@@ -870,8 +870,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             var vm = new 舗装集計入力DataModel();
                             vm.舗装集計入力ID = 舗装集計Id;
                             vm.舗装構成 = vm陥没調査断面.舗装構成;
-                            vm.改良土運搬方法CODE = WDRList.改良土運搬工の選択;
-                            vm.発生土処分方法CODE = WDRList.発生土運搬工の選択;
+                            vm.改良土運搬方法CODE = 工事情報.改良土運搬工の選択;
+                            vm.発生土処分方法CODE = 工事情報.発生土運搬工の選択;
                             vm.復旧タイプCODE = 復旧タイプCODE;
                             vm.単価区分CODE = 単価区分CODE;
                             vm.施工区分CODE = 施工区分CODE;
@@ -1094,7 +1094,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         /// </summary>
         public List<舗装集計入力_追加工種DataModel> Create追加工種デフォルトList()
         {
-            var WDRList = DataStore.工事情報_保存データ呼出();
+            var 工事情報 = DataStore.工事情報_保存データ呼出();
             var vmlist = new List<舗装集計入力_追加工種DataModel>();
             foreach (var data in CacheDataStore.追加工種デフォルトList.Where(a => a.種別コード == 0).OrderBy(a => a.並び順))
             {
@@ -1104,11 +1104,11 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 var CIVIL名 = data.CIVILコード;
                 var タンカCD = 単価info.単価コード;
 
-                // Rereads the saved work information even though WDRList already holds it; both
+                // Rereads the saved work information even though 工事情報 already holds it; both
                 // reads come from the same store call.
                 if (DataStore.工事情報_保存データ呼出().主たる施工区分 == (int)CommonConst.施工区分.夜間)
                 {
-                    var info = Util.単価Util.計算実行用_区分の変更(data.CIVILコード, 単価区分判定(WDRList.主たる単価区分), 施工区分判定(WDRList.主たる施工区分));
+                    var info = Util.単価Util.計算実行用_区分の変更(data.CIVILコード, 単価区分判定(工事情報.主たる単価区分), 施工区分判定(工事情報.主たる施工区分));
 
                     if (info.Item3.単価コード != "?")
                     {
