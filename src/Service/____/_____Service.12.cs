@@ -54,7 +54,7 @@ namespace 精算システム_維持補修.Service.入力画面
             {
                 foreach (var lineNumber in lineNumbers)
                 {
-                    var warf = (lastLineNumber + lineNumber) / 2;
+                    var midLineNumber = (lastLineNumber + lineNumber) / 2;
 
                     // Calculation-sheet breaks before row 27 produce no break here.
                     if (lineNumber >= 27)
@@ -63,12 +63,12 @@ namespace 精算システム_維持補修.Service.入力画面
                         // The query is lazy and reads lastLineNumber and fall when it is
                         // enumerated. Both Max() calls below run before lastLineNumber is
                         // reassigned, so moving the updates earlier would change the chosen row.
-                        var candidates = subBreakablePointList.Where(z => z > warf + 1 && lastLineNumber < z && fall >= z);
+                        var candidates = subBreakablePointList.Where(z => z > midLineNumber + 1 && lastLineNumber < z && fall >= z);
 
                         if (candidates.Any()) { pageBreaks.Add(candidates.Max()); lastLineNumber = candidates.Max(); fall += lastLineNumber; }
                         else
                         {
-                            candidates = subBreakablePointList.Where(z => z < warf - 1 && lastLineNumber < z && fall >= z);
+                            candidates = subBreakablePointList.Where(z => z < midLineNumber - 1 && lastLineNumber < z && fall >= z);
                             if (candidates.Any()) { pageBreaks.Add(candidates.Max()); lastLineNumber = candidates.Max(); fall += lastLineNumber; }
                         }
                     }
@@ -82,13 +82,13 @@ namespace 精算システム_維持補修.Service.入力画面
                     if (lastRowNo - pageBreaks.Max() > 27)
                     {
 
-                        var warf = (lastLineNumber + pageBreaks.Max()) / 2;
-                        var candidates = subBreakablePointList.Where(z => z > warf + 1 && lastLineNumber < z && fall >= z);
+                        var midLineNumber = (lastLineNumber + pageBreaks.Max()) / 2;
+                        var candidates = subBreakablePointList.Where(z => z > midLineNumber + 1 && lastLineNumber < z && fall >= z);
 
                         if (candidates.Any()) { pageBreaks.Add(candidates.Max()); lastLineNumber = candidates.Max(); fall += lastLineNumber; }
                         else
                         {
-                            candidates = subBreakablePointList.Where(z => z < warf - 1 && lastLineNumber < z && fall >= z);
+                            candidates = subBreakablePointList.Where(z => z < midLineNumber - 1 && lastLineNumber < z && fall >= z);
                             if (candidates.Any()) { pageBreaks.Add(candidates.Max()); lastLineNumber = candidates.Max(); fall += lastLineNumber; }
                         }
                     }
