@@ -158,8 +158,8 @@ namespace 精算システム_維持補修.Service.入力画面
 
             // 入力情報リスト
             // 現在の入力情報ListをBaseにしてデータ編集
-            var featchData = DataStore.入力情報_保存データ呼出();
-            foreach (var 入力情報 in featchData.Select((value, index) => (value, index)))
+            var fetchData = DataStore.入力情報_保存データ呼出();
+            foreach (var 入力情報 in fetchData.Select((value, index) => (value, index)))
             {
                 var entity = 入力情報.value;
                 var 入力情報Edm = new 入力情報EntityDataModel()
@@ -1735,14 +1735,14 @@ namespace 精算システム_維持補修.Service.入力画面
         private bool 帳票出力データチェック(入力画面出力帳票.種類 帳票種別)
         {
             // 入力情報取得
-            var feathData = DataStore.入力情報_保存データ呼出();
+            var fetchData = DataStore.入力情報_保存データ呼出();
 
             // The drawing layout report needs input data. The other reports need, for most types,
             // a stored calculation result. The first qualifying entry is enough, and an empty
             // store gives false.
             if (帳票種別 == 入力画面出力帳票.種類.図面配置)
             {
-                foreach (var entity in feathData)
+                foreach (var entity in fetchData)
                 {
                     if (entity.Value.計算タイプ == CommonConst.計算タイプ.桝_取付管_本管補修工)
                     {
@@ -1824,7 +1824,7 @@ namespace 精算システム_維持補修.Service.入力画面
                     return true;
                 }
 
-                foreach (var entity in feathData)
+                foreach (var entity in fetchData)
                 {
                     if (entity.Value.計算タイプ == CommonConst.計算タイプ.桝_取付管_本管補修工)
                     {
