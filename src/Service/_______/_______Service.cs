@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
@@ -560,7 +561,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                         // Permanent-restoration values are applied only when the same-day sheet's
                         // 復旧方法CODE equals 1. For any other code, the 本復旧 sheet keeps its freshly
                         // calculated values and no saved override reaches it.
-                        if (ele.掘削埋戻_即日仮復旧計算.復旧方法CODE.Equals(1))
+                        if (ele.掘削埋戻_即日仮復旧計算.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路))
                         {
                             type = "本復旧";
                             #region 本復旧

@@ -33,7 +33,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             // Code 2 switches every section to the two-stage layout: an extra 本復旧 width and
             // length, split 表基層/路盤 restoration lines, and separate 路盤/路床 excavation lines for
             // cover types 7 and 3 to 6.
-            if( item.舗装_復旧方法CODE==2)
+            if( item.舗装_復旧方法CODE==(int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 // The 本復旧 dimensions go on a second line of the same entry, so the list still
                 // begins with exactly one dimension row whichever method is chosen.
@@ -63,7 +63,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 // With method 2, breakage covers the 本復旧 opening and subtracts both pavement
                 // deductions, shown grouped. Example: 1.000×1.200－0.360－(0.050＋0.020)＝0.770.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // Every right-hand value is read from 計算諸元 rather than computed here, so the
                     // line prints whatever the caller stored, even if it differs from the
@@ -97,7 +97,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 // Cover types 3 and 5 produce the same figures as type 7. Only the label changes
                 // to Co蓋面積, and the value still comes from 蓋控除面積.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // This follows the same pattern as the type 7 method-2 line: 本復旧 dimensions,
                     // with both deductions in parentheses.
@@ -129,7 +129,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 // Cover types 4 and 6 differ from 3 and 5 only in the 鉄蓋 label. Any cover type
                 // other than 3 to 7 adds no breakage row at all.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // This uses 本復旧 dimensions with both deductions, labelled 鉄蓋.
                     計算諸元List.Add(new Model.ViewModel.計算実行.タイプ.計算諸元 { タイプ = "", 式 = string.Format(@"舗装版破砕面積＝本復旧掘削幅×本復旧掘削延長－鉄蓋面積－舗装控除面積" + "\r\n" + "{0}×{1}－{2}－({3}＋{4})＝{5}",
@@ -163,7 +163,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 // Type 7 is checked before 補修範囲CODE, so its excavation rows appear whatever the
                 // repair range.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // Even under method 2, the 路盤 excavation uses the ordinary excavation size and
                     // only 舗装面積控除. The 本復旧 deduction applies to breakage and surface restoration
@@ -213,7 +213,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 if (item.桝の種類CODE == 3 || item.桝の種類CODE == 5)
                 {
                     // This mirrors the type 7 split into 路盤 and 路床 rows, labelled Co蓋.
-                    if (item.舗装_復旧方法CODE == 2)
+                    if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                     {
                         // Only 舗装面積控除 is subtracted here, as for type 7.
                         計算諸元List.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
@@ -259,7 +259,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 else if (item.桝の種類CODE == 4 || item.桝の種類CODE == 6)
                 {
                     // This has the same structure as the 3/5 branch, labelled 鉄蓋.
-                    if (item.舗装_復旧方法CODE == 2)
+                    if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                     {
                         // The 路盤 row subtracts the cover area and 舗装面積控除.
                         計算諸元List.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
@@ -388,7 +388,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 // Restoration depends only on cover type, not on repair range. Cover types outside
                 // 3 to 7 add no restoration row.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // The 表基層 row uses 本復旧 dimensions and both deductions. Example:
                     // 1.000×1.200－0.360－(0.050＋0.020)＝0.770.
@@ -439,7 +439,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             else if (item.桝の種類CODE == 3 || item.桝の種類CODE == 5)
             {
                 // This branch gives the same figures as type 7, labelled Co蓋.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // The 表基層 row uses 本復旧 dimensions and both deductions.
                     計算諸元List.Add(new Model.ViewModel.計算実行.タイプ.計算諸元
@@ -487,7 +487,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             else if (item.桝の種類CODE == 4 || item.桝の種類CODE == 6)
             {
                 // This branch gives the same figures as 3/5, labelled 鉄蓋.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // The 表基層 row uses 本復旧 dimensions and both deductions.
                     計算諸元List.Add(new Model.ViewModel.計算実行.タイプ.計算諸元

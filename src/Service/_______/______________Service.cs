@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.桝上部入力;
 using 精算システム_維持補修.Model.ViewModel.桝上部計算実行;
 using System;
@@ -24,37 +25,37 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             桝上部計算.掘削埋戻_即日仮復旧計算 = new 桝上部計算実行_即日仮復旧ViewModel();
             // Only codes 1, 2, 3, 4, 7, 13, 14 and 15 are copied; any other code leaves 復旧方法CODE
             // at its default value.
-            if(item.舗装_復旧方法CODE.Equals(2))
+            if(item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.完全復旧))
             {
-                viewModel.復旧方法CODE = 2;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.完全復旧;
             }
-            else if(item.舗装_復旧方法CODE.Equals(1))
+            else if(item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路))
             {
-                viewModel.復旧方法CODE = 1;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As路;
             }
-            else if(item.舗装_復旧方法CODE.Equals(4))
+            else if(item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用))
             {
-                viewModel.復旧方法CODE = 4;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用;
             }
-            else if(item.舗装_復旧方法CODE.Equals(3))
+            else if(item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用))
             {
-                viewModel.復旧方法CODE = 3;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用;
             }
-            else if(item.舗装_復旧方法CODE.Equals(7))
+            else if(item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.委託復旧_Co直))
             {
-                viewModel.復旧方法CODE = 7;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.委託復旧_Co直;
             }
-            else if(item.舗装_復旧方法CODE.Equals(14))
+            else if(item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co))
             {
-                viewModel.復旧方法CODE = 14;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co;
             }
-            else if(item.舗装_復旧方法CODE.Equals(15))
+            else if(item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5))
             {
-                viewModel.復旧方法CODE = 15;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5;
             }
-            else if (item.舗装_復旧方法CODE.Equals(13))
+            else if (item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5))
             {
-                viewModel.復旧方法CODE = 13;
+                viewModel.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5;
             }
 
             桝上部計算_計算諸元 kj = 計算諸元作成(item);

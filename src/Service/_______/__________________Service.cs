@@ -234,7 +234,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 // Only when 復旧方法 is 2 does the base course use a 本復旧 area instead of 復旧面積合計.
                 // Surface and binder layers above always use 復旧面積合計 regardless of method, so the
                 // two groups of rows can carry different areas in the same statement.
-                if (復旧方法 == 2)
+                if (復旧方法 == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // 桝の種類CODE 1, 2, 8 and 9 take the paved-part area 舗装部本復旧面積. Every other box
                     // type takes the whole 本復旧面積. The same four codes are repeated in each 路盤
@@ -285,7 +285,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 var 計算式_文字_復旧 = "";
                 var 厚 = 復旧用_舗装1cm換算変換(路盤2_厚);
 
-                if (復旧方法 == 2)
+                if (復旧方法 == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     if ((item.桝の種類CODE == 1) || (item.桝の種類CODE == 2) || (item.桝の種類CODE == 8) || (item.桝の種類CODE == 9))
                     {
@@ -331,7 +331,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 var 計算式_文字_復旧 = "";
                 var 厚 = 復旧用_舗装1cm換算変換(路盤3_厚);
 
-                if (復旧方法 == 2)
+                if (復旧方法 == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     if ((item.桝の種類CODE == 1) || (item.桝の種類CODE == 2) || (item.桝の種類CODE == 8) || (item.桝の種類CODE == 9))
                     {
@@ -377,7 +377,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 var 計算式_文字_復旧 = "";
                 var 厚 = 復旧用_舗装1cm換算変換(路盤4_厚);
 
-                if (復旧方法 == 2)
+                if (復旧方法 == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     if ((item.桝の種類CODE == 1) || (item.桝の種類CODE == 2) || (item.桝の種類CODE == 8) || (item.桝の種類CODE == 9))
                     {

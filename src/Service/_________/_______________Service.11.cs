@@ -69,7 +69,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                     // When 補修範囲CODE is 0 and 復旧方法CODE is 2, the area is labelled as the
                     // surface/base-layer area. This keeps it apart from the 路盤 area that the same
                     // combination labels further down.
-                    if (補修範囲CODE == 0 && 復旧方法CODE == 2)
+                    if (補修範囲CODE == 0 && 復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                     {
                         string_復旧面積_表基層切り替え = "復旧面積(表基層)";
                     }
@@ -86,7 +86,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                 case "路盤":
                 case "遮断砂":
                 case "路盤発生材":
-                    if (補修範囲CODE == 0 && 復旧方法CODE == 2)
+                    if (補修範囲CODE == 0 && 復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                     {
                         string_復旧面積_表基層切り替え = "復旧面積(路盤)";
                     }
@@ -118,7 +118,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // that combination, both branches produce identical text.
             string kotae = "";
             if (表基層flg) {
-                if (補修範囲CODE == 0 && 復旧方法CODE == 2)
+                if (補修範囲CODE == 0 && 復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // The area here uses ConvertTo3DP_Str_計算用 rather than the 小数点第4位四捨五入 setting
                     // used by the pavement formulas.
@@ -131,7 +131,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             }
             else
             {
-                if (補修範囲CODE == 0 && 復旧方法CODE == 2)
+                if (補修範囲CODE == 0 && 復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     kotae = string.Format("瀝青材散布工＝復旧面積(路盤)＝{0}", 復旧面積.ConvertTo3DP_Str_計算用());
                 }

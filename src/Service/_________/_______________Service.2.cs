@@ -63,12 +63,12 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // subtracted. The main-restoration dimensions are used only when both are non-zero; if
             // either is zero, the excavation dimensions are used instead, but both deductions
             // still apply.
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 本復旧_掘削縦 != 0 && 本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 本復旧_掘削縦 != 0 && 本復旧_掘削横 != 0)
             {
                 //本復旧を含む舗装版破砕面積
                 舗装版破砕面積 = 計算Util.面積計算(本復旧_掘削縦, 本復旧_掘削横) - 既設口環_鉄枠面積 - (item.舗装面積控除_m2.ConvertToDecimal() + item.本復旧_舗装面積控除_m2.ConvertToDecimal());
             }
-            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2)
+            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 //舗装版破砕面積
                 舗装版破砕面積 = 計算Util.面積計算(掘削縦, 掘削横) - 既設口環_鉄枠面積 - (item.舗装面積控除_m2.ConvertToDecimal() + item.本復旧_舗装面積控除_m2.ConvertToDecimal());
@@ -100,7 +100,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // In the main-restoration case, area A stays 0 and the base and subgrade areas are
             // filled instead. The base area also subtracts the pavement deduction; the subgrade
             // area does not.
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 本復旧_掘削縦 != 0 && 本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 本復旧_掘削縦 != 0 && 本復旧_掘削横 != 0)
             {
                 //掘削面積_路盤
                 掘削面積_路盤 = 計算Util.面積計算(掘削縦, 掘削横) - 既設口環_鉄枠面積 - item.舗装面積控除_m2.ConvertToDecimal();
@@ -193,7 +193,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             }
 
             //復旧面積
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 本復旧_掘削縦 != 0 && 本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 本復旧_掘削縦 != 0 && 本復旧_掘削横 != 0)
             {
                 // The surface and binder course use the main-restoration dimensions and both
                 // deductions. The base uses the excavation dimensions and only the ordinary
@@ -201,7 +201,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                 復旧面積_表基層 = 計算Util.面積計算(本復旧_掘削縦, 本復旧_掘削横) - 新設口環_鉄枠面積 - (item.舗装面積控除_m2.ConvertToDecimal() + item.本復旧_舗装面積控除_m2.ConvertToDecimal());
                 復旧面積_路盤 = 計算Util.面積計算(掘削縦, 掘削横) - 新設口環_鉄枠面積 - item.舗装面積控除_m2.ConvertToDecimal();
             }
-            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2)
+            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 // This is the fallback for a zero main-restoration dimension. The area goes into
                 // 復旧面積, not 復旧面積_表基層.
@@ -298,10 +298,10 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // The deduction is chosen only by the range and method codes, not by whether the
             // main-restoration dimensions are non-zero. So the fallback branch can subtract the
             // main-restoration cut deduction.
-            decimal 舗装切断 = item.補修範囲CODE == 0 && item.復旧方法CODE == 2 ? item.本復旧_舗装切断控除_m.ConvertToDecimal() : item.舗装切断控除_m.ConvertToDecimal();
+            decimal 舗装切断 = item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 ? item.本復旧_舗装切断控除_m.ConvertToDecimal() : item.舗装切断控除_m.ConvertToDecimal();
 
             //舗装版切断工
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
             {
                 //※本復旧含む
                 //舗装切断コード

@@ -95,7 +95,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // code 2, and only when both dimensions are non-zero. In every other case, including a
             // zero dimension, it falls back to the ordinary excavation size.
             if (item.補修範囲CODE == 0 &&
-                item.復旧方法CODE == 2 &&
+                item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 &&
                 計算諸元.本復旧_掘削縦 != 0 &&
                 計算諸元.本復旧_掘削横 != 0)
             {

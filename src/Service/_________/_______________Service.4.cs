@@ -54,7 +54,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                 return list;
             }
             // 本復旧で、掘削サイズが入力されていたら、掘削面積（路盤）を使用する
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
             {
                 // Sand thickness is excluded here because the sand layer is counted separately in
                 // the sand method. For example, 2.000 × (0.250 − 0.050) = 0.400.
@@ -146,7 +146,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                 _発生土処分_文字式 = @"発生土処分工＝砕石掘削量";
                 _発生土処分_数式 = string.Empty;
                 // 本復旧で、掘削サイズが入力されていたら、掘削面積（路盤）を使用する
-                if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
+                if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
                 {
                     // Reclaimed material is taken off before disposal. For example, 2.000 × (0.250
                     // − 0.050 − 0.030) = 0.340. This must use the same area choice as the
@@ -158,7 +158,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                     _数量 = 計算Util.体積計算(計算諸元.舗装版破砕面積, _路盤厚さ - _遮断砂厚 - _発生材厚);
                 }
             }
-            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
+            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
             {
                 _数量 = 計算Util.体積計算(計算諸元.掘削面積_路盤, _路盤厚さ - _遮断砂厚 - _発生材厚);
 
@@ -258,7 +258,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             string _数式 = "";
 
             // 本復旧で、掘削サイズが入力されていたら、掘削面積（路盤）を使用する
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != decimal.Zero && 計算諸元.本復旧_掘削横 != decimal.Zero)
             {
                 _数量 = 計算Util.体積計算(計算諸元.掘削面積_路盤, _遮断砂厚);
 

@@ -56,7 +56,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                 // Restoration method 2 uses the roadbed excavation area only when both
                 // permanent-restoration excavation dimensions are non-zero; if either is zero,
                 // area A is used instead.
-                if (item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
+                if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
                 {
                     // Example: area 1.200 × (depth 1.000 − pavement 0.250) gives 0.900.
                     掘削工_掘削量 = 計算Util.体積計算(計算諸元.掘削面積_路床, 計算諸元.掘削深 - 既設舗装厚);

@@ -564,23 +564,23 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // Codes 1, 4 and 15 are labelled as temporary restoration with base course laid first,
             // and 3 and 14 as plain temporary restoration. Any other code leaves the label empty,
             // but the header row is still added.
-            if (item.復旧方法CODE == 1)
+            if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.仮復旧_As路)
             {
                 str復旧方法 = "(仮復旧路盤先行)";
             }
-            else if (item.復旧方法CODE == 4)
+            else if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用)
             {
                 str復旧方法 = "(仮復旧路盤先行)";
             }
-            else if (item.復旧方法CODE == 3)
+            else if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用)
             {
                 str復旧方法 = "(仮復旧)";
             }
-            else if (item.復旧方法CODE == 14)
+            else if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co)
             {
                 str復旧方法 = "(仮復旧)";
             }
-            else if (item.復旧方法CODE == 15)
+            else if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5)
             {
                 str復旧方法 = "(仮復旧路盤先行)";
             }
@@ -617,15 +617,15 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             string str復旧方法 = "";
             // Code 2 is labelled 本復旧, and codes 7 and 13 are labelled 委託復旧. Other codes give an
             // empty label.
-            if (item.復旧方法CODE == 2)
+            if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 str復旧方法 = "(本復旧)";
             }
-            else if (item.復旧方法CODE == 7)
+            else if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.委託復旧_Co直)
             {
                 str復旧方法 = "(委託復旧)";
             }
-            else if (item.復旧方法CODE == 13)
+            else if (item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5)
             {
                 str復旧方法 = "(委託復旧)";
             }
@@ -646,7 +646,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // Only repair range 0 with method 2 and non-zero excavation length and width uses
             // separate surface and base-course areas. Every other case prices both layers on the
             // same 復旧面積.
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
             {
                 w表層_路盤_表層面積 = 計算諸元.復旧面積_表基層;
                 w表層_路盤_路盤面積 = 計算諸元.復旧面積_路盤;

@@ -30,7 +30,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
 
             // The 本復旧 sizes are printed on a second line only when both are non-zero, so a zero
             // size never appears in the header.
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
             {
                 myList.Add(new 計算諸元()
                 {
@@ -66,7 +66,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // Both 本復旧 sizes must be non-zero for this branch. When either is zero, the next
             // branch prints the same pavement-breaking text, but from 95 on the excavation lines
             // fall to the general 掘削面積/掘削面積A form and no 路盤/路床 split is shown.
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
             {
                 // The two pavement deductions are shown summed in brackets. For example,
                 // 1.200×1.500－0.300－(0.200+0.100)＝1.200.
@@ -78,7 +78,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                     単位 = 単位.面積
                 });
             }
-            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2)
+            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 myList.Add(new 計算諸元()
                 {
@@ -101,7 +101,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                 });
             }
 
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
             {
                 // The base-course area uses the ordinary excavation size and the ordinary
                 // deduction only. The 本復旧 size and its extra deduction apply to the surface layers
@@ -273,7 +273,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             // Under full restoration on range 0, two restoration lines are added: the surface
             // layer on the 本復旧 size with both deductions, then the base course on the excavation
             // size with one deduction. Every other case adds a single 復旧面積 line.
-            if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
+            if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 && 計算諸元.本復旧_掘削縦 != 0 && 計算諸元.本復旧_掘削横 != 0)
             {
                 myList.Add(new 計算諸元()
                 {
@@ -290,7 +290,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                     単位 = 単位.面積
                 });
             }
-            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == 2)
+            else if (item.補修範囲CODE == 0 && item.復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 myList.Add(new 計算諸元()
                 {

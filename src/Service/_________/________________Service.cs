@@ -62,7 +62,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             var vm = new 人孔補修工開削_本復旧計算ViewModel();
             // Only 復旧方法CODE 1 produces permanent-restoration rows. Every other code gets empty,
             // non-null lists, so RowCount and 清算値保存データ作成 can enumerate them without null checks.
-            if (item.復旧方法CODE.Equals(1))
+            if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路))
             {
                 // The derived areas are computed once here and shared by every builder below. Each
                 // builder therefore sees the same 仮復旧面積 and 舗装面積.

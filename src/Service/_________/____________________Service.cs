@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
@@ -20,37 +21,37 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
 
             // Only the codes listed below are copied into the result. Any other code leaves
             // result.復旧方法CODE at its default, and neither restoration list below is filled.
-            if (item.復旧方法CODE.Equals(1))
+            if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路))
             {
-                result.復旧方法CODE = 1;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As路;
             }
-            else if (item.復旧方法CODE.Equals(2))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.完全復旧))
             {
-                result.復旧方法CODE = 2;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.完全復旧;
             }
-            else if (item.復旧方法CODE.Equals(4))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用))
             {
-                result.復旧方法CODE = 4;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用;
             }
-            else if (item.復旧方法CODE.Equals(3))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用))
             {
-                result.復旧方法CODE = 3;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用;
             }
-            else if (item.復旧方法CODE.Equals(7))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.委託復旧_Co直))
             {
-                result.復旧方法CODE = 7;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.委託復旧_Co直;
             }
-            else if (item.復旧方法CODE.Equals(14))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co))
             {
-                result.復旧方法CODE = 14;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co;
             }
-            else if (item.復旧方法CODE.Equals(15))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5))
             {
-                result.復旧方法CODE = 15;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5;
             }
-            else if (item.復旧方法CODE.Equals(13))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5))
             {
-                result.復旧方法CODE = 13;
+                result.復旧方法CODE = (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5;
             }
 
             // The specifications are built once and shared by the pavement, excavation and
@@ -85,17 +86,17 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
 
             // Codes 1, 3, 4, 14 and 15 get temporary restoration, and codes 2, 7 and 13 get
             // same-day restoration. A single input never fills both lists.
-            if (item.復旧方法CODE.Equals(1) ||
-                item.復旧方法CODE.Equals(4) ||
-                item.復旧方法CODE.Equals(3) ||
-                item.復旧方法CODE.Equals(14) ||
-                item.復旧方法CODE.Equals(15))
+            if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路) ||
+                item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用) ||
+                item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用) ||
+                item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co) ||
+                item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5))
             {
                 result.仮復旧List = 仮復旧List作成(service, item);
             }
-            else if (item.復旧方法CODE.Equals(2) ||
-                item.復旧方法CODE.Equals(7) ||
-                item.復旧方法CODE.Equals(13))
+            else if (item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.完全復旧) ||
+                item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.委託復旧_Co直) ||
+                item.復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5))
             {
                 result.即日復旧List = 即日復旧List作成(service, item);
             }
