@@ -1007,7 +1007,7 @@ namespace 精算システム_維持補修
             // Turns the four dropdowns into code-list keys. A blank or unmatched cell yields
             // FirstOrDefault's 0, which is also a real key, so an empty 特殊施工径 cell reads the same
             // as choosing key 0 and gives 1.40 whenever the new cover is in 2..8.
-            int n_施工区分 = _補修範囲ComboBoxData
+            int n_補修範囲 = _補修範囲ComboBoxData
                 .Where(a => a.Value == ws.Cells["B6"].Data.ComboBoxConvertToString())
                 .Select(a => a.Key)
                 .FirstOrDefault();
@@ -1040,11 +1040,11 @@ namespace 精算システム_維持補修
                 }
                 else if (n_工法 == 0 || n_工法 == 1)
                 {
-                    if (n_施工区分 == 0)
+                    if (n_補修範囲 == 0)
                     {
                         施工径 = 1.0m;
                     }
-                    else if (n_施工区分 == 1)
+                    else if (n_補修範囲 == 1)
                     {
                         施工径 = 1.15m;
                     }
@@ -1055,11 +1055,11 @@ namespace 精算システム_維持補修
                 }
                 else if (n_工法 == 2)
                 {
-                    if (n_施工区分 == 0)
+                    if (n_補修範囲 == 0)
                     {
                         施工径 = 0.95m;
                     }
-                    else if (n_施工区分 == 1)
+                    else if (n_補修範囲 == 1)
                     {
                         施工径 = 1.15m;
                     }
@@ -1077,11 +1077,11 @@ namespace 精算システム_維持補修
             {
                 if (n_工法 == 0 || n_工法 == 1)
                 {
-                    if (n_施工区分 == 0)
+                    if (n_補修範囲 == 0)
                     {
                         施工径 = 1.25m;
                     }
-                    else if (n_施工区分 == 1)
+                    else if (n_補修範囲 == 1)
                     {
                         施工径 = 1.40m;
                     }
@@ -1092,11 +1092,11 @@ namespace 精算システム_維持補修
                 }
                 else if (n_工法 == 2)
                 {
-                    if (n_施工区分 == 0)
+                    if (n_補修範囲 == 0)
                     {
                         施工径 = 1.20m;
                     }
-                    else if (n_施工区分 == 1)
+                    else if (n_補修範囲 == 1)
                     {
                         施工径 = 1.40m;
                     }
