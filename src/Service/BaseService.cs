@@ -90,11 +90,11 @@ namespace 精算システム_維持補修.Service
         {
             // Any code other than 0 or 1, including a negative one, gives an empty string. The
             // result is never null.
-            if (施工区分CODE.Equals(0))
+            if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
             {
                 return "昼";
             }
-            else if (施工区分CODE.Equals(1))
+            else if (施工区分CODE.Equals((int)CommonConst.施工区分.夜間))
             {
                 return "夜";
             }

@@ -672,7 +672,7 @@ namespace 精算システム_維持補修.Util
                 else
                 {
                     //施工区分(昼夜)比較
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         //昼間
                         埋戻用処分地 = 行政区分.埋戻民間プラント昼;

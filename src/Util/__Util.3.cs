@@ -468,7 +468,7 @@ namespace 精算システム_維持補修.Util
                 {
                     // Inside this branch the construction category is always night, so this yields
                     // "昼" only if the night enum value is zero.
-                    string 昼夜区分 = (施工区分CODE == 0) ? "昼" : "夜";
+                    string 昼夜区分 = (施工区分CODE == (int)施工区分.昼間) ? "昼" : "夜";
                     // Emergency maps to "緊", rapid to "迅", and any other category to "舗", the same
                     // three-way split used by the other lookups.
                     string 単価区分名 = (単価区分CODE == 単価区分.緊急工事.GetHashCode()) ? "緊" : (単価区分CODE == 単価区分.迅速工事.GetHashCode()) ? "迅" : "舗";

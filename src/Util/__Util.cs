@@ -471,7 +471,7 @@ namespace 精算システム_維持補修.Util
                 // and anything else gives the sentinel.
                 if (舗装タイプ.Equals("As"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-38-001"));
                     }
@@ -482,7 +482,7 @@ namespace 精算システム_維持補修.Util
                 }
                 else if (舗装タイプ.Equals("Co"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-38-003"));
                     }
@@ -493,7 +493,7 @@ namespace 精算システム_維持補修.Util
                 }
                 else if (舗装タイプ.Equals("Co有筋"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-38-005"));
                     }
@@ -511,7 +511,7 @@ namespace 精算システム_維持補修.Util
             {
                 if (舗装タイプ.Equals("As"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-30-001"));
                     }
@@ -522,7 +522,7 @@ namespace 精算システム_維持補修.Util
                 }
                 else if (舗装タイプ.Equals("Co"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-30-003"));
                     }
@@ -533,7 +533,7 @@ namespace 精算システム_維持補修.Util
                 }
                 else if (舗装タイプ.Equals("Co有筋"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-30-005"));
                     }
@@ -551,7 +551,7 @@ namespace 精算システム_維持補修.Util
             {
                 if (舗装タイプ.Equals("As"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-15-001"));
                     }
@@ -562,7 +562,7 @@ namespace 精算システム_維持補修.Util
                 }
                 else if (舗装タイプ.Equals("Co"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-15-003"));
                     }
@@ -573,7 +573,7 @@ namespace 精算システム_維持補修.Util
                 }
                 else if (舗装タイプ.Equals("Co有筋"))
                 {
-                    if (施工区分CODE.Equals(0))
+                    if (施工区分CODE.Equals((int)CommonConst.施工区分.昼間))
                     {
                         return CacheDataStore.単価List.Find(a => a.CIVILコード.Equals("CIVIL-15-005"));
                     }

@@ -1,3 +1,4 @@
+using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Dao.工事情報.Excel;
 using 精算システム_維持補修.Model.ExcelModel.工事情報.印刷;
 using 精算システム_維持補修.Model.ViewModel.工事情報;
@@ -43,7 +44,7 @@ namespace 精算システム_維持補修.Service.工事情報
 
                 #region 施工区分
                 //主たる施工区分の名称
-                施工区分 = viewModel.主たる施工区分 == 0 ? "昼間工事" : "夜間工事",
+                施工区分 = viewModel.主たる施工区分 == (int)CommonConst.施工区分.昼間 ? "昼間工事" : "夜間工事",
                 #endregion
 
                 施工会社 = viewModel.施工会社名,

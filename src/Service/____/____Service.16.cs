@@ -59,7 +59,7 @@ namespace 精算システム_維持補修.Service.入力画面
 
             string 時間帯 = string.Empty;
             // Only 0 means daytime (昼間). Every other value is shown as nighttime (夜間).
-            if(viewModel.主たる施工区分 == 0)
+            if(viewModel.主たる施工区分 == (int)CommonConst.施工区分.昼間)
             {
                 時間帯 = "昼間";
             }

@@ -344,7 +344,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     if (既存data.単価変更フラグ == false && 元施工区分 != 画面施工区分 && 元単価区分 != 画面単価区分)
                     {
                         単価Util.is本復旧単独の単価(既存data.CIVILコード);
-                        var ret = Util.単価Util.計算実行用_区分の変更(既存data.CIVILコード, 単価区分判定(画面単価区分), 画面施工区分 == 0 ? "昼" : "夜");
+                        var ret = Util.単価Util.計算実行用_区分の変更(既存data.CIVILコード, 単価区分判定(画面単価区分), 画面施工区分 == (int)CommonConst.施工区分.昼間 ? "昼" : "夜");
                         int 適用単価区分 = ret.Item1 == "緊" ? 0 : ret.Item1 == "迅" ? 1 : 2;
                         int 適用施工区分コード = ret.Item2 == "夜" ? 1 : 0;
 
@@ -365,7 +365,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 // 画面施工区分単価区分CODEから単価情報を取得する
                 var 単価情報 = Util.単価Util.単価情報の取得(item追加工種.CIVILコード);
                 int 画面施工区分 = dataModel.施工区分CODE;
-                string 施工区分 = dataModel.施工区分CODE == 0 ? "昼" : "夜";
+                string 施工区分 = dataModel.施工区分CODE == (int)CommonConst.施工区分.昼間 ? "昼" : "夜";
                 int 画面単価区分 = dataModel.単価区分CODE;
                 string 単価区分 = 単価区分判定(画面単価区分);
                 var ret = Util.単価Util.計算実行用_区分の変更(item追加工種.CIVILコード, 単価区分, 施工区分);

@@ -700,7 +700,7 @@ namespace 精算システム_維持補修.Service.人孔補修工機械計算
             List<string> CIVIL_CODE = new List<string>();
             // Work class 0 takes the first set of common material codes, and any other value takes
             // the second set.
-            if (item.施工区分CODE == 0)
+            if (item.施工区分CODE == (int)CommonConst.施工区分.昼間)
             {
                 CIVIL_CODE = ｼｰﾙ共通;
             }

@@ -53,7 +53,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
 
             // Only 施工区分CODE 0 selects path; every other value, including unexpected ones, falls
             // through to path1.
-            if (item.施工区分CODE == 0) 
+            if (item.施工区分CODE == (int)CommonConst.施工区分.昼間) 
             {
                 civilcode = path;
 

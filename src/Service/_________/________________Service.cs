@@ -1029,7 +1029,7 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
             List<string> 塊石取付管人孔 = new List<string> { "CIVIL-02-002", "CIVIL-02-004", "CIVIL-02-008", "CIVIL-02-010" };
             List<string> 塊石 = new List<string>();
 
-            if (item.本復旧_施工区分CODE == 0)
+            if (item.本復旧_施工区分CODE == (int)CommonConst.施工区分.昼間)
             {
                 塊石 = 塊石人孔;
             }
