@@ -258,7 +258,7 @@ namespace 精算システム_維持補修
                 sheet[桝_断面_RowNo.改良土運搬方法.GetHashCode(), countNum] = new unvell.ReoGrid.CellTypes.DropdownListCell(_桝取本入力Service.ComboBoxListData作成(_改良土運搬方法ComboBoxData));
 
                 // 特殊堀の場合
-                if (data.路面状況CODE.Equals(0))
+                if (data.路面状況CODE.Equals((int)CommonConst.桝_路面状況.桝))
                 {
                     sheet.Ranges[桝_断面_RowNo.掘削深.GetHashCode(), countNum, 1, 1].Style.BackColor = ReoGridSttings.薄黄;
                 }

@@ -506,7 +506,7 @@ namespace 精算システム_維持補修
 
                 // A section saved with surface code 2 gets the three rows from 掘削深_上流 shaded light
                 // yellow when the layout is built.
-                if (value.路面状況CODE.Equals(2))
+                if (value.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.街渠))
                 {
                     sheet.Ranges[取付管_断面_RowNo.掘削深_上流.GetHashCode(), countNum, 3, 1].Style.BackColor = ReoGridSttings.薄黄;
                 }

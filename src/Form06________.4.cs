@@ -100,7 +100,7 @@ namespace 精算システム_維持補修
                 sheet[(int)本管_断面_RowNo.改良土運搬方法, countNum] = new unvell.ReoGrid.CellTypes.DropdownListCell(_桝取本入力Service.ComboBoxListData作成(_改良土運搬方法ComboBoxData));
 
                 //街渠の場合は背景色黄色
-                if (value.路面状況CODE.Equals(2))
+                if (value.路面状況CODE.Equals((int)CommonConst.本管_路面状況.街渠))
                 {
                     // For a section loaded with road-surface code 2, two rows starting at 掘削深_上流
                     // are tinted 薄黄. A later surface change recolors a different range, the three

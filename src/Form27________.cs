@@ -1376,7 +1376,7 @@ namespace 精算システム_維持補修
                 sheet[(int)断面_RowNo.発生土処分方法, countNum] = new DropdownListCell(_陥没調査入力Service.ComboBoxListData作成(_発生土処分方法ComboBoxData));
                 sheet[(int)断面_RowNo.改良土運搬方法, countNum] = new DropdownListCell(_陥没調査入力Service.ComboBoxListData作成(_改良土運搬方法ComboBoxData));
 
-                if(item.路面状況CODE.Equals(2))
+                if(item.路面状況CODE.Equals((int)CommonConst.路面状況.街渠))
                 {
                     sheet.Ranges[(int)断面_RowNo.掘削深_上流, countNum, 3, 1].Style.BackColor = ReoGridSttings.薄黄;
                 }

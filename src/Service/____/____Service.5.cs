@@ -286,7 +286,7 @@ namespace 精算システム_維持補修.Service.計算実行
         {
             string 断面復旧面積 = "";
             // 路面状態の判定
-            if (data.路面状況CODE.Equals(0))
+            if (data.路面状況CODE.Equals((int)CommonConst.桝_路面状況.桝))
             {
                 if (桝Util.Is丸型桝(新設桝コード))
                 {

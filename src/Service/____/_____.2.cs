@@ -489,7 +489,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             }
 
             // 掘削延長
-            if (断面.路面状況CODE == 0 && string.IsNullOrWhiteSpace(断面.掘削延長)) {
+            if (断面.路面状況CODE == (int)CommonConst.桝_路面状況.桝 && string.IsNullOrWhiteSpace(断面.掘削延長)) {
                 list.Add(桝Util.桝掘削延長の取得(vm桝取本入力.桝_新設桝CODE).ConvertMToMm());
             }
             else {
@@ -729,7 +729,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             // The flag becomes true if this section or any later section is a gutter (code 2). In
             // that case the downstream depth is written in parentheses.
             for (int i = index; i < data.断面List.Count; i++) {
-                if(data.断面List[i].路面状況CODE == 2) {
+                if(data.断面List[i].路面状況CODE == (int)CommonConst.路面状況.街渠) {
                     tmp = true;
                 }
             }
@@ -782,7 +782,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             // Gutter sections carry two extra fields, the rear and front thicknesses, after the
             // step height. Other sections carry the step height only, so the field count per
             // section varies.
-            if (断面.路面状況CODE == 2) {
+            if (断面.路面状況CODE == (int)CommonConst.路面状況.街渠) {
                 list.Add(断面.段差.ConvertMToMm());
                 list.Add(断面.街渠_後厚.ConvertMToMm());
                 list.Add(断面.街渠_前厚.ConvertMToMm());
@@ -944,7 +944,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             // An empty placeholder field is written here. The new basin's outer body diameter
             // follows it only for the basin itself (code 0).
             list.Add("");
-            if (断面.路面状況CODE == 0) {
+            if (断面.路面状況CODE == (int)CommonConst.桝_路面状況.桝) {
                 list.Add(桝Util.桝本体外径の取得(vm桝取本入力.桝_新設桝CODE).ToString().ConvertMToMm());
             }
             list.Add(splitChar);
@@ -985,7 +985,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             }
 
             for (int i = index; i < vm桝取本入力.取付管断面List.Count; i++) {
-                if (vm桝取本入力.取付管断面List[i].路面状況CODE == 2) {
+                if (vm桝取本入力.取付管断面List[i].路面状況CODE == (int)CommonConst.取付管_路面状況.街渠) {
                     tmp = true;
                 }
             }
@@ -1036,7 +1036,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             // include these fields.
             list.Add(縦断図舗装厚);
             list.Add(取付管Util.取付管外径の取得(vm桝取本入力.新設取付管CODE, vm桝取本入力.施工単価使用CODE == 1));
-            if (断面.路面状況CODE == 2) {
+            if (断面.路面状況CODE == (int)CommonConst.取付管_路面状況.街渠) {
                 list.Add(断面.段差.ConvertMToMm());
                 list.Add(断面.街渠_後厚.ConvertMToMm());
                 list.Add(断面.街渠_前厚.ConvertMToMm());
@@ -1081,7 +1081,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             }
 
             for (int i = index; i < vm桝取本入力.本管断面List.Count; i++) {
-                if (vm桝取本入力.本管断面List[i].路面状況CODE == 2) {
+                if (vm桝取本入力.本管断面List[i].路面状況CODE == (int)CommonConst.本管_路面状況.街渠) {
                     tmp = true;
                 }
             }
@@ -1128,7 +1128,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                 throw e;
             }
 
-            if (断面.路面状況CODE == 2) {
+            if (断面.路面状況CODE == (int)CommonConst.本管_路面状況.街渠) {
                 list.Add(断面.段差.ConvertMToMm());
                 list.Add(断面.街渠_後厚.ConvertMToMm());
                 list.Add(断面.街渠_前厚.ConvertMToMm());
@@ -1679,7 +1679,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                 // In the basin table, kerb blocks are code 1. In the lateral, main-pipe, and
                 // cave-in table, they are code 4. A block code of -1 means no block is selected,
                 // and no structure drawing is emitted.
-                if (断面.路面状況CODE == 1 && 断面.境界ブロック_ブロックCODE != -1) {
+                if (断面.路面状況CODE == (int)CommonConst.桝_路面状況.境界ブロック && 断面.境界ブロック_ブロックCODE != -1) {
                     var contentSub = new List<string>();
                     contentSub.Add("構造図");
                     contentSub.Add("桝-境界ﾌﾞﾛｯｸ");
@@ -1714,7 +1714,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                 var 断面 = item.value;
                 // Only one structure drawing is emitted per section, chosen by its surface code.
                 // Sections with other codes, or with block code -1, emit nothing.
-                if (断面.路面状況CODE == 4 && 断面.境界ブロック_ブロックCODE != -1) {
+                if (断面.路面状況CODE == (int)CommonConst.路面状況.境界ブロック && 断面.境界ブロック_ブロックCODE != -1) {
                     var contentSub = new List<string>();
                     contentSub.Add("構造図");
                     contentSub.Add(name + "-境界ﾌﾞﾛｯｸ");
@@ -1731,7 +1731,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                     contentSub.Add(endChar);
                     content.Add(contentSub);
                 }
-                else if (断面.路面状況CODE == 2 && 断面.街渠_ブロックCODE != -1) {
+                else if (断面.路面状況CODE == (int)CommonConst.路面状況.街渠 && 断面.街渠_ブロックCODE != -1) {
                     var contentSub = new List<string>();
                     contentSub.Add("構造図");
                     contentSub.Add(name + "-街渠");
@@ -1753,7 +1753,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                     contentSub.Add(endChar);
                     content.Add(contentSub);
                 }
-                else if (断面.路面状況CODE == 5 && 断面.歩道止石_ブロックCODE != -1) {
+                else if (断面.路面状況CODE == (int)CommonConst.路面状況.歩道止石 && 断面.歩道止石_ブロックCODE != -1) {
                     var contentSub = new List<string>();
                     contentSub.Add("構造図");
                     contentSub.Add(name + "-歩道止石");
@@ -1771,7 +1771,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                     contentSub.Add(endChar);
                     content.Add(contentSub);
                 }
-                else if (断面.路面状況CODE == 6 && 断面.植栽ブロック_ブロックCODE != -1) {
+                else if (断面.路面状況CODE == (int)CommonConst.路面状況.植栽ブロック && 断面.植栽ブロック_ブロックCODE != -1) {
                     var contentSub = new List<string>();
                     contentSub.Add("構造図");
                     contentSub.Add(name + "-植栽ﾌﾞﾛｯｸ");
@@ -1789,7 +1789,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                     contentSub.Add(endChar);
                     content.Add(contentSub);
                 }
-                else if (断面.路面状況CODE == 3 && 断面.L形側溝_ブロックCODE != -1) {
+                else if (断面.路面状況CODE == (int)CommonConst.路面状況.L形側溝 && 断面.L形側溝_ブロックCODE != -1) {
                     var contentSub = new List<string>();
                     contentSub.Add("構造図");
                     contentSub.Add(name + "-L形側溝");
@@ -1807,7 +1807,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
                     contentSub.Add(endChar);
                     content.Add(contentSub);
                 }
-                else if (断面.路面状況CODE == 7) {
+                else if (断面.路面状況CODE == (int)CommonConst.路面状況.U字溝) {
                     var contentSub = new List<string>();
                     contentSub.Add("構造図");
                     contentSub.Add(name + "-U字溝");

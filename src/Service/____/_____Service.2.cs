@@ -39,7 +39,7 @@ namespace 精算システム_維持補修.Service.計算実行
             桝EntityDataModel 既設桝 = 桝Util.桝データの取得(data.桝_既設桝CODE);
 
             // 一時的にここで判定
-            var aspaItem = data.桝断面List.Where(a => a.路面状況CODE.Equals(0)).FirstOrDefault();
+            var aspaItem = data.桝断面List.Where(a => a.路面状況CODE.Equals((int)CommonConst.桝_路面状況.桝)).FirstOrDefault();
             // The excavation depth of the first asphalt section (code 0) is shared by the
             // boundary-block, soil and setback sections. If there is no asphalt section, an empty
             // string is passed.
@@ -67,7 +67,7 @@ namespace 精算システム_維持補修.Service.計算実行
                 // 以下各路面状況ごとのListの生成
                 // Aspa
 
-                if (Item.路面状況CODE.Equals(0))
+                if (Item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.桝))
                 {
                     model.路面状況 = CommonConst.桝_路面状況.桝;
 
@@ -109,7 +109,7 @@ namespace 精算システム_維持補修.Service.計算実行
                     model.復旧List = _桝計算Service.復旧List作成(Item, n);
                 }
                 // 境界ブロック
-                else if (Item.路面状況CODE.Equals(1))
+                else if (Item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.境界ブロック))
                 {
                     境界ブロック_計算諸元 l = _境界ブロック計算Service.計算諸元作成(data.桝_掘削幅, depth, Item);
                     model.路面状況 = CommonConst.桝_路面状況.境界ブロック;
@@ -134,7 +134,7 @@ namespace 精算システム_維持補修.Service.計算実行
                     model.復旧List = _境界ブロック計算Service.復旧List作成(Item, l);
                 }
                 // 土砂堀
-                else if (Item.路面状況CODE.Equals(3))
+                else if (Item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.セットバック))
                 {
                     // Code 3 (soil excavation) reuses the setback calculation for its base data,
                     // and the special-excavation service for excavation and backfill.
@@ -151,7 +151,7 @@ namespace 精算システム_維持補修.Service.計算実行
                     model.管布設List = _境界ブロック計算Service.管布設List作成(Item.単価区分CODE, Item.施工区分CODE, Item.布設替取付管List, false, -1, "", -1, -1);
                 }
                 // 特殊掘
-                else if (Item.路面状況CODE.Equals(2))
+                else if (Item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.特殊堀))
                 {
                     特殊堀_計算諸元 t = _特殊堀計算Service.計算諸元作成(Item);
                     model.路面状況 = CommonConst.桝_路面状況.特殊堀;
@@ -166,7 +166,7 @@ namespace 精算システム_維持補修.Service.計算実行
                     model.管布設List = _境界ブロック計算Service.管布設List作成(Item.単価区分CODE, Item.施工区分CODE, Item.布設替取付管List, false, -1, "", -1, -1);
                 }
                 // セットバック
-                else if (Item.路面状況CODE.Equals(4))
+                else if (Item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.セットバック舗装))
                 {
                     セットバック舗装_計算諸元 s = _セットバック舗装計算Service.計算諸元作成(data.桝_掘削幅, depth, Item);
                     model.路面状況 = CommonConst.桝_路面状況.セットバック舗装;

@@ -46,7 +46,7 @@ namespace 精算システム_維持補修.Service.計算実行
 			bool flag2 = 桝Util.IsL型桝(data.桝_新設桝CODE);
 			// Only the first basin section with surface code 0 is consulted; when none exists the
 			// basin's own excavation width and a false flag3 are kept.
-			桝断面ViewModel src = data.桝断面List.Where((桝断面ViewModel a) => a.路面状況CODE == 0).FirstOrDefault();
+			桝断面ViewModel src = data.桝断面List.Where((桝断面ViewModel a) => a.路面状況CODE == (int)CommonConst.桝_路面状況.桝).FirstOrDefault();
 			bool flag3 = false;
 			if (src != null)
 			{
@@ -69,9 +69,9 @@ namespace 精算システム_維持補修.Service.計算実行
 				bool last = item == data.取付管断面List[data.取付管断面List.Count - 1];
 				// Codes 0 and 1 share the pavement path and differ only in the surface label
 				// stored on the result.
-				if (item.路面状況CODE.Equals(0) || item.路面状況CODE.Equals(1))
+				if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.舗装_歩) || item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.舗装_車))
 				{
-					if (item.路面状況CODE.Equals(0))
+					if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.舗装_歩))
 					{
 						取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.舗装_歩;
 					}
@@ -96,7 +96,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.掘削工_路床掘削List = this._舗装計算Service.掘削工_路床掘削List作成(item, flag, data.既設取付管CODE, 舗装_計算諸元);
 					取付管断面計算ViewModel.埋戻工List = this._舗装計算Service.埋戻工List作成(item, flag, data.新設取付管CODE, 舗装_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(2) && item.街渠_特殊堀タイプCODE.Equals(0))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.街渠) && item.街渠_特殊堀タイプCODE.Equals(0))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.街渠;
 					計算諸元データ.取付管断面.街渠_計算諸元 街渠_計算諸元 = this._街渠_特殊堀なし計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -108,7 +108,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.埋戻工List = this._街渠_特殊堀なし計算Service.埋戻工List作成(item, flag, data.新設取付管CODE, 街渠_計算諸元);
 					取付管断面計算ViewModel.復旧List = this._街渠_特殊堀なし計算Service.復旧List作成(item, 街渠_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(2) && item.街渠_特殊堀タイプCODE.Equals(1))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.街渠) && item.街渠_特殊堀タイプCODE.Equals(1))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.街渠;
 					計算諸元データ.取付管断面.街渠_計算諸元 街渠_計算諸元 = this._街渠_特殊堀あり計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -116,7 +116,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.掘削工_路床掘削List = this._街渠_特殊堀あり計算Service.掘削工_路床掘削List作成(item, flag, data.既設取付管CODE, 街渠_計算諸元);
 					取付管断面計算ViewModel.埋戻工List = this._街渠_特殊堀あり計算Service.埋戻工List作成(item, flag, data.新設取付管CODE, 街渠_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(3))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.L形側溝))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.L形側溝;
 					計算諸元データ.取付管断面.L形側溝_計算諸元 l形側溝_計算諸元 = this._L形側溝計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -130,7 +130,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.埋戻工List = this._L形側溝計算Service.共通_ブロック系_埋戻工List作成(item, flag, data.新設取付管CODE, l形側溝_計算諸元);
 					取付管断面計算ViewModel.復旧List = this._L形側溝計算Service.復旧List作成(item, l形側溝_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(4))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.境界ブロック))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.境界ブロック;
 					計算諸元データ.取付管断面.境界ブロック_計算諸元 境界ブロック_計算諸元 = this._境界ブロック計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -142,7 +142,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.埋戻工List = this._境界ブロック計算Service.共通_ブロック系_埋戻工List作成(item, flag, data.新設取付管CODE, 境界ブロック_計算諸元);
 					取付管断面計算ViewModel.復旧List = this._境界ブロック計算Service.復旧List作成(item, 境界ブロック_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(5))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.歩道止石))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.歩道止石;
 					計算諸元データ.取付管断面.歩道止石_計算諸元 歩道止石_計算諸元 = this._歩道止石計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -154,7 +154,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.埋戻工List = this._歩道止石計算Service.共通_ブロック系_埋戻工List作成(item, flag, data.新設取付管CODE, 歩道止石_計算諸元);
 					取付管断面計算ViewModel.復旧List = this._歩道止石計算Service.復旧List作成(item, 歩道止石_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(7))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.U字溝))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.U字溝;
 					計算諸元データ.取付管断面.U字溝_計算諸元 u字溝_計算諸元 = this._U字溝計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -166,7 +166,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.埋戻工List = this._U字溝計算Service.共通_ブロック系_埋戻工List作成(item, flag, data.新設取付管CODE, u字溝_計算諸元);
 					取付管断面計算ViewModel.復旧List = this._U字溝計算Service.復旧List作成(item, u字溝_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(6))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.植栽ブロック))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.植栽ブロック;
 					計算諸元データ.取付管断面.植栽ブロック_計算諸元 植栽ブロック_計算諸元 = this._植栽ブロック計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -178,7 +178,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.埋戻工List = this._植栽ブロック計算Service.共通_ブロック系_埋戻工List作成(item, flag, data.新設取付管CODE, 植栽ブロック_計算諸元);
 					取付管断面計算ViewModel.復旧List = this._植栽ブロック計算Service.復旧List作成(item, 植栽ブロック_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(8))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.植樹帯))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.植樹帯;
 					計算諸元データ.取付管断面.植樹帯_計算諸元 植樹帯_計算諸元 = this._植樹帯計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -188,7 +188,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.埋戻工List = this._植樹帯計算Service.埋戻工List作成(item, flag, data.新設取付管CODE, 植樹帯_計算諸元);
 					取付管断面計算ViewModel.客土埋戻工List = this._植樹帯計算Service.客土埋戻工List作成(item, 植樹帯_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(9))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.土砂堀))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.土砂堀;
 					計算諸元データ.取付管断面.土砂堀_計算諸元 土砂堀_計算諸元 = this._土砂堀計算Service.計算諸元作成(data.取付管_掘削幅, item);
@@ -196,7 +196,7 @@ namespace 精算システム_維持補修.Service.計算実行
 					取付管断面計算ViewModel.掘削工_路床掘削List = this._土砂堀計算Service.共通_掘削工_路床掘削List作成(item, flag, data.既設取付管CODE, 土砂堀_計算諸元);
 					取付管断面計算ViewModel.埋戻工List = this._土砂堀計算Service.共通_埋戻工List作成(item, flag, data.新設取付管CODE, 土砂堀_計算諸元);
 				}
-				else if (item.路面状況CODE.Equals(10))
+				else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.特殊堀))
 				{
 					取付管断面計算ViewModel.路面状況 = CommonConst.取付管_路面状況.特殊堀;
 					// Special digging is the only path whose calculation data ignores the pipe

@@ -221,7 +221,7 @@ namespace 精算システム_維持補修.Service.計算実行
                             // Stops at the first box section whose 路面状況CODE is 0, so later
                             // sections are skipped even when their code is non-zero; this is a
                             // break, not a skip.
-                            if (item.路面状況CODE == 0) break;
+                            if (item.路面状況CODE == (int)CommonConst.桝_路面状況.桝) break;
                             bukoboriNagasaGoukei += item.掘削延長.ConvertToDecimal();
                         }
 
@@ -344,7 +344,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
                         foreach (var item in data.桝断面List)
                         {
-                            if (item.路面状況CODE == 0) break;
+                            if (item.路面状況CODE == (int)CommonConst.桝_路面状況.桝) break;
                             bukoboriNagasaGoukei += item.掘削延長.ConvertToDecimal();
                         }
 

@@ -428,15 +428,15 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 // The label suffix covers only surface codes -1, 4 and 0. Any other code leaves it
                 // empty, giving a label ending in ":".
                 string sekou = string.Empty;
-                if (item.路面状況CODE.Equals(-1))
+                if (item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.舗装_歩))
                 {
                     sekou = "舗(歩)";
                 }
-                else if (item.路面状況CODE.Equals(4))
+                else if (item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.セットバック舗装))
                 {
                     sekou = "セットバック(舗)";
                 }
-                else if (item.路面状況CODE.Equals(0))
+                else if (item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.桝))
                 {
                     sekou = "桝";
                 }
@@ -475,7 +475,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
                 // The L-shape deduction applies only to surface code 0, and only when a value was
                 // found.
-                if (item.路面状況CODE.Equals(0))
+                if (item.路面状況CODE.Equals((int)CommonConst.桝_路面状況.桝))
                 {
                     string tempstr = L形部面積作成(vm入力List.桝取本入力, item);
                     if (!string.IsNullOrWhiteSpace(tempstr))
@@ -500,14 +500,14 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         {
             var vmlist = new List<舗装集計入力_仮復旧面積DataModel>();
 
-            foreach (var item in vmList.Where(a => !a.路面状況CODE.Equals(2)))
+            foreach (var item in vmList.Where(a => !a.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.街渠)))
             {
                 string sekou = string.Empty;
-                if (item.路面状況CODE.Equals(0))
+                if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.舗装_歩))
                 {
                     sekou = "舗(歩)";
                 }
-                else if (item.路面状況CODE.Equals(1))
+                else if (item.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.舗装_車))
                 {
                     sekou = "舗(車)";
                 }
@@ -534,7 +534,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         private List<舗装集計入力_街きょ面積DataModel> CreateInit_取付管_街きょ面積DataList(List<取付管断面ViewModel> vmList, string title)
         {
             var vmlist = new List<舗装集計入力_街きょ面積DataModel>();
-            foreach (var item in vmList.Where(a => a.路面状況CODE.Equals(2)))
+            foreach (var item in vmList.Where(a => a.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.街渠)))
             {
                 var vm = new 舗装集計入力_街きょ面積DataModel();
                 vm.計算タイプ = "仮復旧部";
@@ -558,15 +558,15 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         private List<舗装集計入力_仮復旧面積DataModel> CreateInit_本管_仮復旧面積DataList(List<本管断面ViewModel> vmList, string 掘削幅, string title)
         {
             var vmlist = new List<舗装集計入力_仮復旧面積DataModel>();
-            foreach (var item in vmList.Where(a => !a.路面状況CODE.Equals(2)))
+            foreach (var item in vmList.Where(a => !a.路面状況CODE.Equals((int)CommonConst.本管_路面状況.街渠)))
             {
                 string sekou = string.Empty;
 
-                if (item.路面状況CODE.Equals(0))
+                if (item.路面状況CODE.Equals((int)CommonConst.本管_路面状況.舗装_歩))
                 {
                     sekou = "舗(歩)";
                 }
-                else if (item.路面状況CODE.Equals(1))
+                else if (item.路面状況CODE.Equals((int)CommonConst.本管_路面状況.舗装_車))
                 {
                     sekou = "舗(車)";
                 }
@@ -591,7 +591,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         private List<舗装集計入力_街きょ面積DataModel> CreateInit_本管_街きょ面積DataList(List<本管断面ViewModel> vmList, string title)
         {
             var vmlist = new List<舗装集計入力_街きょ面積DataModel>();
-            foreach (var item in vmList.Where(a => a.路面状況CODE.Equals(2)))
+            foreach (var item in vmList.Where(a => a.路面状況CODE.Equals((int)CommonConst.本管_路面状況.街渠)))
             {
                 var vm = new 舗装集計入力_街きょ面積DataModel();
                 vm.計算タイプ = "仮復旧部";
@@ -617,16 +617,16 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         {
             var vmlist = new List<舗装集計入力_仮復旧面積DataModel>();
 
-            foreach (var item in vmList.Where(a => !a.路面状況CODE.Equals(2)))
+            foreach (var item in vmList.Where(a => !a.路面状況CODE.Equals((int)CommonConst.路面状況.街渠)))
             {
                 var 親item = dmList.First(a => a.断面List.Any(z => z.陥没調査断面ID == item.陥没調査断面ID));
 
                 string sekou = string.Empty;
-                if (item.路面状況CODE.Equals(0))
+                if (item.路面状況CODE.Equals((int)CommonConst.路面状況.歩道舗装))
                 {
                     sekou = "舗(歩)";
                 }
-                else if (item.路面状況CODE.Equals(1))
+                else if (item.路面状況CODE.Equals((int)CommonConst.路面状況.車道舗装))
                 {
                     sekou = "舗(車)";
                 }
@@ -654,7 +654,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         private List<舗装集計入力_街きょ面積DataModel> CreateInit_陥没調査_街きょ面積DataList(List<陥没調査断面ViewModel> vmList)
         {
             var vmlist = new List<舗装集計入力_街きょ面積DataModel>();
-            foreach (var item in vmList.Where(a => a.路面状況CODE.Equals(2)))
+            foreach (var item in vmList.Where(a => a.路面状況CODE.Equals((int)CommonConst.路面状況.街渠)))
             {
                 var vm = new 舗装集計入力_街きょ面積DataModel();
                 vm.計算タイプ = "仮復旧部";
@@ -1174,7 +1174,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         {
             string result = string.Empty;
             //道路断面　が舗装だったら
-            if (item.路面状況CODE != 0)
+            if (item.路面状況CODE != (int)CommonConst.桝_路面状況.桝)
             {
                 return result;
             }
@@ -1222,7 +1222,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         {
             string result = string.Empty;
             //道路断面　が舗装だったら
-            if (item.路面状況CODE != 0)
+            if (item.路面状況CODE != (int)CommonConst.桝_路面状況.桝)
             {
                 return result;
             }

@@ -80,7 +80,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             var returnList = new List<仮復旧>();
             // Only sections that are not 路面状況CODE 2 are grouped. Those with code 2 are handled
             // individually in the next loop.
-            foreach (var item in 陥没調査断面List.Where(a => !a.路面状況CODE.Equals(2)))
+            foreach (var item in 陥没調査断面List.Where(a => !a.路面状況CODE.Equals((int)CommonConst.路面状況.街渠)))
             {
                 // Sections whose key strings are equal share one group, so two pavements with the
                 // same identification number and name merge even if they are different objects.
@@ -102,7 +102,7 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行.計�
             // These sections never merge with others. Each gets its own header and its own layer
             // rows, and it passes itself as vm because the gutter base rows read its 街渠
             // thicknesses.
-            foreach (var item in 陥没調査断面List.Where(a => a.路面状況CODE.Equals(2)))
+            foreach (var item in 陥没調査断面List.Where(a => a.路面状況CODE.Equals((int)CommonConst.路面状況.街渠)))
             {
                 // The area is rounded to three decimals before the zero test. For example, 0.0004
                 // becomes 0.000, and the section is skipped entirely.
