@@ -125,29 +125,29 @@ namespace 精算システム_維持補修
                 switch (model.路面状況CODE)
                 {
                     //舗装歩車道境界ブロック
-                    case 0:
+                    case (int)CommonConst.桝_路面状況.桝:
                         tp.Controls.Add(CreateControll_桝_桝_ReoGrid(no));
                         tp.Controls.Add(CreateControll_舗装構成Label(no, "桝", "舗装構成番号"));
                         tp.Controls.Add(CreateControll_舗装構成TextBox(no, ""));
                         tp.Controls.Add(CreateControll_舗装構成Button(no, ""));
                         break;
                     //境界ブロック
-                    case 1:
+                    case (int)CommonConst.桝_路面状況.境界ブロック:
                         tp.Controls.Add(CreateControll_境界ブロック_ReoGrid(no, ""));
                         break;
                     //特殊堀
-                    case 2:
+                    case (int)CommonConst.桝_路面状況.特殊堀:
                         tp.Controls.Add(CreateControll_特殊堀_ReoGrid(no, ""));
                         break;
                     //セットバック舗装
-                    case 4:
+                    case (int)CommonConst.桝_路面状況.セットバック舗装:
                         tp.Controls.Add(CreateControll_セットバック舗装_ReoGrid(no, ""));
                         tp.Controls.Add(CreateControll_舗装構成Label(no, "桝", "舗装構成番号"));
                         tp.Controls.Add(CreateControll_舗装構成TextBox(no, ""));
                         tp.Controls.Add(CreateControll_舗装構成Button(no, ""));
                         break;
                     //セットバック
-                    case 3:
+                    case (int)CommonConst.桝_路面状況.セットバック:
                         tp.Controls.Add(CreateControll_セットバック_ReoGrid(no, ""));
                         tp.Controls.Add(CreateControll_舗装構成Label(no, "桝", "舗装構成番号"));
                         tp.Controls.Add(CreateControll_舗装構成TextBox(no, ""));
@@ -369,53 +369,53 @@ namespace 精算システム_維持補修
                 switch (model.路面状況CODE)
                 {
                     //L形側溝
-                    case 3:
+                    case (int)CommonConst.取付管_路面状況.L形側溝:
                         tp.Controls.Add(CreateControll_L形側溝_ReoGrid(no, _Name取付管));
                         break;
                     //境界ブロック
-                    case 4:
+                    case (int)CommonConst.取付管_路面状況.境界ブロック:
                         tp.Controls.Add(CreateControll_境界ブロック_ReoGrid(no, _Name取付管));
                         break;
                     //土砂堀
-                    case 9:
+                    case (int)CommonConst.取付管_路面状況.土砂堀:
                         tp.Controls.Add(CreateControll_土砂堀_ReoGrid(no, _Name取付管));
                         break;
                     //特殊堀
-                    case 10:
+                    case (int)CommonConst.取付管_路面状況.特殊堀:
                         tp.Controls.Add(CreateControll_特殊堀_ReoGrid(no, _Name取付管));
                         break;
                     //U字溝
-                    case 7:
+                    case (int)CommonConst.取付管_路面状況.U字溝:
                         tp.Controls.Add(CreateControll_U字溝_ReoGrid(no, _Name取付管));
                         break;
                     //植栽ブロック
-                    case 6:
+                    case (int)CommonConst.取付管_路面状況.植栽ブロック:
                         tp.Controls.Add(CreateControll_植栽ブロック_ReoGrid(no, _Name取付管));
                         break;
                     //植樹帯
-                    case 8:
+                    case (int)CommonConst.取付管_路面状況.植樹帯:
                         tp.Controls.Add(CreateControll_植樹帯_ReoGrid(no, _Name取付管));
                         break;
                     //歩道止め石
-                    case 5:
+                    case (int)CommonConst.取付管_路面状況.歩道止石:
                         tp.Controls.Add(CreateControll_歩道止石_ReoGrid(no, _Name取付管));
                         break;
                     //舗装歩(仮復旧)
-                    case 0:
+                    case (int)CommonConst.取付管_路面状況.舗装_歩:
                         tp.Controls.Add(CreateControll_舗装歩_ReoGrid(no, _Name取付管));
                         tp.Controls.Add(CreateControll_舗装構成Label(no, _Name取付管, "舗装構成番号"));
                         tp.Controls.Add(CreateControll_舗装構成TextBox(no, _Name取付管));
                         tp.Controls.Add(CreateControll_舗装構成Button(no, _Name取付管));
                         break;
                     //舗装車
-                    case 1:
+                    case (int)CommonConst.取付管_路面状況.舗装_車:
                         tp.Controls.Add(CreateControll_舗装車_ReoGrid(no, _Name取付管));
                         tp.Controls.Add(CreateControll_舗装構成Label(no, _Name取付管, "舗装構成番号"));
                         tp.Controls.Add(CreateControll_舗装構成TextBox(no, _Name取付管));
                         tp.Controls.Add(CreateControll_舗装構成Button(no, _Name取付管));
                         break;
                     //街渠
-                    case 2:
+                    case (int)CommonConst.取付管_路面状況.街渠:
                         tp.Controls.Add(CreateControll_街渠_ReoGrid(no, _Name取付管));
 
                         tp.Controls.Add(CreateControll_舗装構成Label(no, _Name取付管, "仮復旧舗装構成番号"));

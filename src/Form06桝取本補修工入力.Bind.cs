@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using unvell.ReoGrid;
+using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Util;
@@ -89,7 +90,7 @@ namespace 精算システム_維持補修
                 var tp = tb桝断面.TabPages[index];
                 switch (item.路面状況CODE)
                 {
-                    case 0:
+                    case (int)CommonConst.桝_路面状況.桝:
                         var rg = GetSheet(tp, "rg桝_桝_" + col);
                         rg.Cells["B2"].Data = item.桝_裏管土量;
                         rg.Cells["B3"].Data = item.桝_接続口数;
@@ -101,7 +102,7 @@ namespace 精算システム_維持補修
                         SetCombo(rg, "B10", _L形こわしComboBoxData, item.桝_L型側溝_L形こわしCODE);
                         rg.ResumeDataChangedEvents();
                         break;
-                    case 1:
+                    case (int)CommonConst.桝_路面状況.境界ブロック:
                         var rg境界 = GetSheet(tp, $"rg境界ブロック__{col}");
                         SetCombo(rg境界, "B2", _境界ブロックサイズComboBoxData, item.境界ブロック_ブロックCODE);
                         rg境界.Cells["B3"].Data = item.境界ブロック_ブロック厚;
@@ -110,7 +111,7 @@ namespace 精算システム_維持補修
                         SetCombo(rg境界, "B6", _境界ブロック施工タイプComboBoxData, item.境界ブロック_ブロック施工タイプCODE);
                         rg境界.ResumeDataChangedEvents();
                         break;
-                    case 2:
+                    case (int)CommonConst.桝_路面状況.特殊堀:
                         var rg特殊堀 = GetSheet(tp, $"rg特殊堀__{col}");
                         rg特殊堀.Cells["B2"].Data = item.特殊堀_幅;
                         rg特殊堀.Cells["B3"].Data = item.特殊堀_高;
@@ -222,7 +223,7 @@ namespace 精算システム_維持補修
             Worksheet rg;
             switch (item.路面状況CODE)
             {
-                case 2:
+                case (int)CommonConst.路面状況.街渠:
                     rg = GetSheet(tp, $"rg街渠_{name}_{col}");
                     SetCombo(rg, "B2", _街渠ブロックComboBoxData, item.街渠_ブロックCODE);
                     rg.Cells["B3"].Data = item.街渠_後厚;
@@ -235,19 +236,19 @@ namespace 精算システム_維持補修
                     rg.Cells["B10"].Data = item.街渠_特殊堀高;
                     rg.ResumeDataChangedEvents();
                     break;
-                case 3:
+                case (int)CommonConst.路面状況.L形側溝:
                     BindToブロック(GetSheet(tp, $"rgL形側溝_{name}_{col}"), _L形側溝ブロックComboBoxData, item.L形側溝_ブロックCODE, item.L形側溝_ブロック厚, item.L形側溝_基礎Co厚, item.L形側溝_砕石厚, _L形側溝ブロック施工タイプComboBoxData, item.L形側溝_ブロック施工タイプCODE);
                     break;
-                case 4:
+                case (int)CommonConst.路面状況.境界ブロック:
                     BindToブロック(GetSheet(tp, $"rg境界ブロック_{name}_{col}"), _境界ブロックサイズComboBoxData, item.境界ブロック_ブロックCODE, item.境界ブロック_ブロック厚, item.境界ブロック_基礎Co厚, item.境界ブロック_砕石厚, _境界ブロック施工タイプComboBoxData, item.境界ブロック_ブロック施工タイプCODE);
                     break;
-                case 5:
+                case (int)CommonConst.路面状況.歩道止石:
                     BindToブロック(GetSheet(tp, $"rg歩道止石_{name}_{col}"), _歩道止石ブロックComboBoxData, item.歩道止石_ブロックCODE, item.歩道止石_ブロック厚, item.歩道止石_基礎Co厚, item.歩道止石_砕石厚, _歩道止石ブロック施工タイプComboBoxData, item.歩道止石_ブロック施工タイプCODE);
                     break;
-                case 6:
+                case (int)CommonConst.路面状況.植栽ブロック:
                     BindToブロック(GetSheet(tp, $"rg植栽ブロック_{name}_{col}"), _植栽ブロックComboBoxData, item.植栽ブロック_ブロックCODE, item.植栽ブロック_ブロック厚, item.植栽ブロック_基礎Co厚, item.植栽ブロック_砕石厚, _植栽ブロック施工タイプComboBoxData, item.植栽ブロック_ブロック施工タイプCODE);
                     break;
-                case 7:
+                case (int)CommonConst.路面状況.U字溝:
                     rg = GetSheet(tp, $"rgU字溝_{name}_{col}");
                     rg.Cells["B2"].Data = item.U字溝_U字構厚;
                     rg.Cells["B3"].Data = item.U字溝_内空幅;
@@ -256,12 +257,12 @@ namespace 精算システム_維持補修
                     rg.Cells["B6"].Data = item.U字溝_砕石厚;
                     rg.ResumeDataChangedEvents();
                     break;
-                case 8:
+                case (int)CommonConst.路面状況.植樹帯:
                     rg = GetSheet(tp, $"rg植樹帯_{name}_{col}");
                     rg.Cells["B2"].Data = item.植樹帯_客土厚;
                     rg.ResumeDataChangedEvents();
                     break;
-                case 10:
+                case (int)CommonConst.路面状況.特殊堀:
                     rg = GetSheet(tp, $"rg特殊堀_{name}_{col}");
                     rg.Cells["B2"].Data = item.特殊堀_幅;
                     rg.Cells["B3"].Data = item.特殊堀_高;
@@ -397,7 +398,7 @@ namespace 精算システム_維持補修
                 var tp = tb桝断面.TabPages[index];
                 switch (item.路面状況CODE)
                 {
-                    case 0:
+                    case (int)CommonConst.桝_路面状況.桝:
                         var rg = ((ReoGridControl)tp.Controls["rg桝_桝_" + col]).CurrentWorksheet;
                         item.桝_裏管土量 = GetText(rg, "B2");
                         item.桝_接続口数 = GetText(rg, "B3");
@@ -408,7 +409,7 @@ namespace 精算システム_維持補修
                         item.桝_L型側溝_砕石厚 = GetText(rg, "B9");
                         item.桝_L型側溝_L形こわしCODE = GetCombo(rg, "B10", _L形こわしComboBoxData);
                         break;
-                    case 1:
+                    case (int)CommonConst.桝_路面状況.境界ブロック:
                         var rg境界 = ((ReoGridControl)tp.Controls[$"rg境界ブロック__{col}"]).CurrentWorksheet;
                         item.境界ブロック_ブロックCODE = GetCombo(rg境界, "B2", _境界ブロックサイズComboBoxData);
                         item.境界ブロック_ブロック厚 = GetText(rg境界, "B3");
@@ -416,7 +417,7 @@ namespace 精算システム_維持補修
                         item.境界ブロック_砕石厚 = GetText(rg境界, "B5");
                         item.境界ブロック_ブロック施工タイプCODE = GetCombo(rg境界, "B6", _境界ブロック施工タイプComboBoxData);
                         break;
-                    case 2:
+                    case (int)CommonConst.桝_路面状況.特殊堀:
                         var rg特殊堀 = ((ReoGridControl)tp.Controls[$"rg特殊堀__{col}"]).CurrentWorksheet;
                         item.特殊堀_幅 = GetText(rg特殊堀, "B2");
                         item.特殊堀_高 = GetText(rg特殊堀, "B3");
@@ -525,7 +526,7 @@ namespace 精算システム_維持補修
             Worksheet rg;
             switch (item.路面状況CODE)
             {
-                case 2:
+                case (int)CommonConst.路面状況.街渠:
                     rg = ((ReoGridControl)tp.Controls[$"rg街渠_{name}_{col}"]).CurrentWorksheet;
                     item.街渠_ブロックCODE = GetCombo(rg, "B2", _街渠ブロックComboBoxData);
                     item.街渠_後厚 = GetText(rg, "B3");
@@ -537,7 +538,7 @@ namespace 精算システム_維持補修
                     item.街渠_特殊堀幅 = GetText(rg, "B9");
                     item.街渠_特殊堀高 = GetText(rg, "B10");
                     break;
-                case 3:
+                case (int)CommonConst.路面状況.L形側溝:
                     rg = ((ReoGridControl)tp.Controls[$"rgL形側溝_{name}_{col}"]).CurrentWorksheet;
                     item.L形側溝_ブロックCODE = GetCombo(rg, "B2", _L形側溝ブロックComboBoxData);
                     item.L形側溝_ブロック厚 = GetText(rg, "B3");
@@ -545,7 +546,7 @@ namespace 精算システム_維持補修
                     item.L形側溝_砕石厚 = GetText(rg, "B5");
                     item.L形側溝_ブロック施工タイプCODE = GetCombo(rg, "B6", _L形側溝ブロック施工タイプComboBoxData);
                     break;
-                case 4:
+                case (int)CommonConst.路面状況.境界ブロック:
                     rg = ((ReoGridControl)tp.Controls[$"rg境界ブロック_{name}_{col}"]).CurrentWorksheet;
                     item.境界ブロック_ブロックCODE = GetCombo(rg, "B2", _境界ブロックサイズComboBoxData);
                     item.境界ブロック_ブロック厚 = GetText(rg, "B3");
@@ -553,7 +554,7 @@ namespace 精算システム_維持補修
                     item.境界ブロック_砕石厚 = GetText(rg, "B5");
                     item.境界ブロック_ブロック施工タイプCODE = GetCombo(rg, "B6", _境界ブロック施工タイプComboBoxData);
                     break;
-                case 5:
+                case (int)CommonConst.路面状況.歩道止石:
                     rg = ((ReoGridControl)tp.Controls[$"rg歩道止石_{name}_{col}"]).CurrentWorksheet;
                     item.歩道止石_ブロックCODE = GetCombo(rg, "B2", _歩道止石ブロックComboBoxData);
                     item.歩道止石_ブロック厚 = GetText(rg, "B3");
@@ -561,7 +562,7 @@ namespace 精算システム_維持補修
                     item.歩道止石_砕石厚 = GetText(rg, "B5");
                     item.歩道止石_ブロック施工タイプCODE = GetCombo(rg, "B6", _歩道止石ブロック施工タイプComboBoxData);
                     break;
-                case 6:
+                case (int)CommonConst.路面状況.植栽ブロック:
                     rg = ((ReoGridControl)tp.Controls[$"rg植栽ブロック_{name}_{col}"]).CurrentWorksheet;
                     item.植栽ブロック_ブロックCODE = GetCombo(rg, "B2", _植栽ブロックComboBoxData);
                     item.植栽ブロック_ブロック厚 = GetText(rg, "B3");
@@ -569,7 +570,7 @@ namespace 精算システム_維持補修
                     item.植栽ブロック_砕石厚 = GetText(rg, "B5");
                     item.植栽ブロック_ブロック施工タイプCODE = GetCombo(rg, "B6", _植栽ブロック施工タイプComboBoxData);
                     break;
-                case 7:
+                case (int)CommonConst.路面状況.U字溝:
                     rg = ((ReoGridControl)tp.Controls[$"rgU字溝_{name}_{col}"]).CurrentWorksheet;
                     item.U字溝_U字構厚 = GetText(rg, "B2");
                     item.U字溝_内空幅 = GetText(rg, "B3");
@@ -577,11 +578,11 @@ namespace 精算システム_維持補修
                     item.U字溝_基礎Co厚 = GetText(rg, "B5");
                     item.U字溝_砕石厚 = GetText(rg, "B6");
                     break;
-                case 8:
+                case (int)CommonConst.路面状況.植樹帯:
                     rg = ((ReoGridControl)tp.Controls[$"rg植樹帯_{name}_{col}"]).CurrentWorksheet;
                     item.植樹帯_客土厚 = GetText(rg, "B2");
                     break;
-                case 10:
+                case (int)CommonConst.路面状況.特殊堀:
                     rg = ((ReoGridControl)tp.Controls[$"rg特殊堀_{name}_{col}"]).CurrentWorksheet;
                     item.特殊堀_幅 = GetText(rg, "B2");
                     item.特殊堀_高 = GetText(rg, "B3");

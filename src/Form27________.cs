@@ -155,53 +155,53 @@ namespace 精算システム_維持補修
                     switch (断面item.路面状況CODE)
                     {
                         // L形側溝
-                        case 3:
+                        case (int)CommonConst.路面状況.L形側溝:
                             路面状況入力ページ.Controls.Add(CreateControll_L形側溝_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // 境界呼
-                        case 4:
+                        case (int)CommonConst.路面状況.境界ブロック:
                             路面状況入力ページ.Controls.Add(CreateControll_境界ブロック_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // 土砂掘
-                        case 9:
+                        case (int)CommonConst.路面状況.土砂堀:
                             路面状況入力ページ.Controls.Add(CreateControll_土砂堀_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // 特殊堀
-                        case 10:
+                        case (int)CommonConst.路面状況.特殊堀:
                             路面状況入力ページ.Controls.Add(CreateControll_特殊堀_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // U字溝
-                        case 7:
+                        case (int)CommonConst.路面状況.U字溝:
                             路面状況入力ページ.Controls.Add(CreateControll_U字溝_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // 植栽ブロック
-                        case 6:
+                        case (int)CommonConst.路面状況.植栽ブロック:
                             路面状況入力ページ.Controls.Add(CreateControll_植栽ブロック_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // 植樹帯
-                        case 8:
+                        case (int)CommonConst.路面状況.植樹帯:
                             路面状況入力ページ.Controls.Add(CreateControll_植樹帯_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // 歩道止石
-                        case 5:
+                        case (int)CommonConst.路面状況.歩道止石:
                             路面状況入力ページ.Controls.Add(CreateControll_歩道止石_ReoGrid(断面item.陥没調査断面ID));
                             break;
                         // 舗装(歩)
-                        case 0:
+                        case (int)CommonConst.路面状況.歩道舗装:
                             路面状況入力ページ.Controls.Add(CreateControll_舗装歩_ReoGrid(断面item.陥没調査断面ID));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成Label(断面item.陥没調査断面ID));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成TextBox(断面item.陥没調査断面ID));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成Button(断面item.陥没調査断面ID));
                             break;
                         // 舗装車
-                        case 1:
+                        case (int)CommonConst.路面状況.車道舗装:
                             路面状況入力ページ.Controls.Add(CreateControll_舗装車_ReoGrid(断面item.陥没調査断面ID));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成Label(断面item.陥没調査断面ID));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成TextBox(断面item.陥没調査断面ID));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成Button(断面item.陥没調査断面ID));
                             break;
                         // 街渠
-                        case 2:
+                        case (int)CommonConst.路面状況.街渠:
                             路面状況入力ページ.Controls.Add(CreateControll_街渠_ReoGrid(断面item.陥没調査断面ID));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成Label(断面item.陥没調査断面ID,"仮復旧舗装構成番号"));
                             路面状況入力ページ.Controls.Add(CreateControll_舗装構成TextBox(断面item.陥没調査断面ID));
@@ -1420,53 +1420,53 @@ namespace 精算システム_維持補修
 
             switch (選択路面状況Key)
             {
-                case 3:
+                case (int)CommonConst.路面状況.L形側溝:
                     路面状況入力ページ.Controls.Add(CreateControll_L形側溝_ReoGrid(断面ID));
                     break;
                 // 境界呼
-                case 4:
+                case (int)CommonConst.路面状況.境界ブロック:
                     路面状況入力ページ.Controls.Add(CreateControll_境界ブロック_ReoGrid(断面ID));
                     break;
                 // 土砂掘
-                case 9:
+                case (int)CommonConst.路面状況.土砂堀:
                     路面状況入力ページ.Controls.Add(CreateControll_土砂堀_ReoGrid(断面ID));
                     break;
                 // 特殊堀
-                case 10:
+                case (int)CommonConst.路面状況.特殊堀:
                     路面状況入力ページ.Controls.Add(CreateControll_特殊堀_ReoGrid(断面ID));
                     break;
                 // U字溝
-                case 7:
+                case (int)CommonConst.路面状況.U字溝:
                     路面状況入力ページ.Controls.Add(CreateControll_U字溝_ReoGrid(断面ID));
                     break;
                 // 植栽ブロック
-                case 6:
+                case (int)CommonConst.路面状況.植栽ブロック:
                     路面状況入力ページ.Controls.Add(CreateControll_植栽ブロック_ReoGrid(断面ID));
                     break;
                 // 植樹帯
-                case 8:
+                case (int)CommonConst.路面状況.植樹帯:
                     路面状況入力ページ.Controls.Add(CreateControll_植樹帯_ReoGrid(断面ID));
                     break;
                 // 歩道止石
-                case 5:
+                case (int)CommonConst.路面状況.歩道止石:
                     路面状況入力ページ.Controls.Add(CreateControll_歩道止石_ReoGrid(断面ID));
                     break;
                 // 舗装(歩)
-                case 0:
+                case (int)CommonConst.路面状況.歩道舗装:
                     路面状況入力ページ.Controls.Add(CreateControll_舗装歩_ReoGrid(断面ID));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成Label(断面ID,""));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成TextBox(断面ID));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成Button(断面ID));
                     break;
                 // 舗装車
-                case 1:
+                case (int)CommonConst.路面状況.車道舗装:
                     路面状況入力ページ.Controls.Add(CreateControll_舗装車_ReoGrid(断面ID));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成Label(断面ID,""));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成TextBox(断面ID));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成Button(断面ID));
                     break;
                 // 街渠
-                case 2:
+                case (int)CommonConst.路面状況.街渠:
                     路面状況入力ページ.Controls.Add(CreateControll_街渠_ReoGrid(断面ID));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成Label(断面ID,""));
                     路面状況入力ページ.Controls.Add(CreateControll_舗装構成TextBox(断面ID));
@@ -1519,7 +1519,7 @@ namespace 精算システム_維持補修
             switch (路面状況Key)
             {
                 // 歩道切り下げ
-                case 2:
+                case (int)CommonConst.路面状況.街渠:
                     Button 舗装ボタン = ((Button)路面状況入力ページ.Controls["bt舗装構成番号_" + 断面ID]);
                     TextBox 舗装テキストボックス = ((TextBox)路面状況入力ページ.Controls["tb舗装構成番号_" + 断面ID]);
                     Label 舗装ラベル = ((Label)路面状況入力ページ.Controls["lb舗装構成番号_" + 断面ID]);
@@ -1539,14 +1539,14 @@ namespace 精算システム_維持補修
                     }
 
                     break;
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
-                case 8:
-                case 9:
-                case 10:
+                case (int)CommonConst.路面状況.L形側溝:
+                case (int)CommonConst.路面状況.境界ブロック:
+                case (int)CommonConst.路面状況.歩道止石:
+                case (int)CommonConst.路面状況.植栽ブロック:
+                case (int)CommonConst.路面状況.U字溝:
+                case (int)CommonConst.路面状況.植樹帯:
+                case (int)CommonConst.路面状況.土砂堀:
+                case (int)CommonConst.路面状況.特殊堀:
                     sheet.Ranges[(int)断面_RowNo.復旧タイプ, index, 1, 1].Data = "即日復旧";
                     break;
                 default:
@@ -1672,7 +1672,7 @@ namespace 精算システム_維持補修
                     switch (断面item.路面状況CODE)
                     {
                         // L形側溝
-                        case 3:
+                        case (int)CommonConst.路面状況.L形側溝:
                             ReoGridControl rl字 = (ReoGridControl)断面入力.Controls["rgL形側溝_" + 断面item.陥没調査断面ID];
                             断面item.L形側溝_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロックComboBoxData, ((object)rl字.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
                             断面item.L形側溝_ブロック厚 = ((object)rl字.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
@@ -1681,7 +1681,7 @@ namespace 精算システム_維持補修
                             断面item.L形側溝_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロック施工タイプComboBoxData, ((object)rl字.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
                             break;
                         // 境界呼
-                        case 4:
+                        case (int)CommonConst.路面状況.境界ブロック:
                             ReoGridControl rc九 = (ReoGridControl)断面入力.Controls["rg境界ブロック_" + 断面item.陥没調査断面ID];
                             断面item.境界ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロックサイズComboBoxData, ((object)rc九.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
                             断面item.境界ブロック_ブロック厚 = ((object)rc九.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
@@ -1691,14 +1691,14 @@ namespace 精算システム_維持補修
                             break;
                         // 土砂掘は値なし
                         // 特殊堀
-                        case 10:
+                        case (int)CommonConst.路面状況.特殊堀:
                             ReoGridControl rg特 = (ReoGridControl)断面入力.Controls["rg特殊堀_" + 断面item.陥没調査断面ID];
                             断面item.特殊堀_幅 = ((object)rg特.CurrentWorksheet.Cells[1, 1].Data).ConvertToString();
                             断面item.特殊堀_高 = ((object)rg特.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
                             断面item.特殊堀_備考 = ((object)rg特.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
                             break;
                         // U字溝
-                        case 7:
+                        case (int)CommonConst.路面状況.U字溝:
                             ReoGridControl rgU = (ReoGridControl)断面入力.Controls["rgU字溝_" + 断面item.陥没調査断面ID];
                             断面item.U字溝_U字構厚 = ((object)rgU.CurrentWorksheet.Cells[1, 1].Data).ConvertToString();
                             断面item.U字溝_内空幅 = ((object)rgU.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
@@ -1707,7 +1707,7 @@ namespace 精算システム_維持補修
                             断面item.U字溝_砕石厚 = ((object)rgU.CurrentWorksheet.Cells[5, 1].Data).ConvertToString();
                             break;
                         // 植栽ブロック
-                        case 6:
+                        case (int)CommonConst.路面状況.植栽ブロック:
                             ReoGridControl rg植栽 = (ReoGridControl)断面入力.Controls["rg植栽ブロック_" + 断面item.陥没調査断面ID];
                             断面item.植栽ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_植栽ブロックComboBoxData, ((object)rg植栽.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
                             断面item.植栽ブロック_ブロック厚 = ((object)rg植栽.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
@@ -1716,12 +1716,12 @@ namespace 精算システム_維持補修
                             断面item.植栽ブロック_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_植栽ブロック施工タイプComboBoxData, ((object)rg植栽.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
                             break;
                         // 植樹帯
-                        case 8:
+                        case (int)CommonConst.路面状況.植樹帯:
                             ReoGridControl rg植樹帯 = (ReoGridControl)断面入力.Controls["rg植樹帯_" + 断面item.陥没調査断面ID];
                             断面item.植樹帯_客土厚 = ((object)rg植樹帯.CurrentWorksheet.Cells[1, 1].Data).ConvertToString();
                             break;
                         // 歩道止石
-                        case 5:
+                        case (int)CommonConst.路面状況.歩道止石:
                             ReoGridControl rg歩道止石 = (ReoGridControl)断面入力.Controls["rg歩道止石_" + 断面item.陥没調査断面ID];
                             断面item.歩道止石_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_歩道止石ブロックComboBoxData, ((object)rg歩道止石.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
                             断面item.歩道止石_ブロック厚 = ((object)rg歩道止石.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
@@ -1730,7 +1730,7 @@ namespace 精算システム_維持補修
                             断面item.歩道止石_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_歩道止石ブロック施工タイプComboBoxData, ((object)rg歩道止石.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
                             break;
                         // 街渠
-                        case 2:
+                        case (int)CommonConst.路面状況.街渠:
                             ReoGridControl rg街渠 = (ReoGridControl)断面入力.Controls["rg街渠_" + 断面item.陥没調査断面ID];
                             断面item.街渠_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_街渠ブロックComboBoxData, ((object)rg街渠.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
                             断面item.街渠_後厚 = ((object)rg街渠.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
@@ -1808,7 +1808,7 @@ namespace 精算システム_維持補修
                     switch (断面item.路面状況CODE)
                     {
                         // L形側溝
-                        case 3:
+                        case (int)CommonConst.路面状況.L形側溝:
                             var ri = (ReoGridControl)断面入力.Controls["rgL形側溝_" + 断面item.陥没調査断面ID];
                             ri.CurrentWorksheet.SuspendDataChangedEvents();
                             ri.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_L形側溝ブロックComboBoxData, 断面item.L形側溝_ブロックCODE);
@@ -1819,7 +1819,7 @@ namespace 精算システム_維持補修
                             ri.CurrentWorksheet.ResumeDataChangedEvents();
                             break;
                         // 境界呼
-                        case 4:
+                        case (int)CommonConst.路面状況.境界ブロック:
                             var rs = (ReoGridControl)断面入力.Controls["rg境界ブロック_" + 断面item.陥没調査断面ID];
                             rs.CurrentWorksheet.SuspendDataChangedEvents();
                             rs.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_境界ブロックサイズComboBoxData, 断面item.境界ブロック_ブロックCODE);
@@ -1831,14 +1831,14 @@ namespace 精算システム_維持補修
                             break;
                         // 土砂掘は値なし
                         // 特殊堀
-                        case 10:
+                        case (int)CommonConst.路面状況.特殊堀:
                             var rg特 = (ReoGridControl)断面入力.Controls["rg特殊堀_" + 断面item.陥没調査断面ID];
                             rg特.CurrentWorksheet.Cells[1, 1].Data = 断面item.特殊堀_幅;
                             rg特.CurrentWorksheet.Cells[2, 1].Data = 断面item.特殊堀_高;
                             rg特.CurrentWorksheet.Cells[3, 1].Data = 断面item.特殊堀_備考;
                             break;
                         // U字溝
-                        case 7:
+                        case (int)CommonConst.路面状況.U字溝:
                             var rgU = (ReoGridControl)断面入力.Controls["rgU字溝_" + 断面item.陥没調査断面ID];
                             rgU.CurrentWorksheet.Cells[1, 1].Data = 断面item.U字溝_U字構厚;
                             rgU.CurrentWorksheet.Cells[2, 1].Data = 断面item.U字溝_内空幅;
@@ -1847,7 +1847,7 @@ namespace 精算システム_維持補修
                             rgU.CurrentWorksheet.Cells[5, 1].Data = 断面item.U字溝_砕石厚;
                             break;
                         // 植栽ブロック
-                        case 6:
+                        case (int)CommonConst.路面状況.植栽ブロック:
                             var rg植栽 = (ReoGridControl)断面入力.Controls["rg植栽ブロック_" + 断面item.陥没調査断面ID];
                             rg植栽.CurrentWorksheet.SuspendDataChangedEvents();
                             rg植栽.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_植栽ブロックComboBoxData, 断面item.植栽ブロック_ブロックCODE);
@@ -1858,14 +1858,14 @@ namespace 精算システム_維持補修
                             rg植栽.CurrentWorksheet.ResumeDataChangedEvents();
                             break;
                         // 植樹帯
-                        case 8:
+                        case (int)CommonConst.路面状況.植樹帯:
                             var rg植樹帯 = (ReoGridControl)断面入力.Controls["rg植樹帯_" + 断面item.陥没調査断面ID];
                             rg植樹帯.CurrentWorksheet.SuspendDataChangedEvents();
                             rg植樹帯.CurrentWorksheet.Cells[1, 1].Data = 断面item.植樹帯_客土厚;
                             rg植樹帯.CurrentWorksheet.ResumeDataChangedEvents();
                             break;
                         // 歩道止石
-                        case 5:
+                        case (int)CommonConst.路面状況.歩道止石:
                             var rg歩道止石 = (ReoGridControl)断面入力.Controls["rg歩道止石_" + 断面item.陥没調査断面ID];
                             rg歩道止石.CurrentWorksheet.SuspendDataChangedEvents();
                             rg歩道止石.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_歩道止石ブロックComboBoxData, 断面item.歩道止石_ブロックCODE);
@@ -1876,7 +1876,7 @@ namespace 精算システム_維持補修
                             rg歩道止石.CurrentWorksheet.ResumeDataChangedEvents();
                             break;
                         // 街渠
-                        case 2:
+                        case (int)CommonConst.路面状況.街渠:
                             var rg街渠 = (ReoGridControl)断面入力.Controls["rg街渠_" + 断面item.陥没調査断面ID];
                             rg街渠.CurrentWorksheet.SuspendDataChangedEvents();
                             rg街渠.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_街渠ブロックComboBoxData, 断面item.街渠_ブロックCODE);

@@ -991,16 +991,16 @@ namespace 精算システム_維持補修
                 // neither section is written, and the row finder for them falls back to 999.
                 switch (人孔補修工開削CalcDataModel.掘削埋戻_即日仮復旧計算.復旧方法CODE)
                 {
-                    case 1:
-                    case 3:
-                    case 4:
-                    case 14:
-                    case 15:
+                    case (int)CommonConst.舗装_復旧方法.仮復旧_As路:
+                    case (int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用:
+                    case (int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用:
+                    case (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co:
+                    case (int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5:
                         grid掘_row = this._BaseReoGridHelper.BindToGridView共通_Pink(人孔補修工開削CalcDataModel.掘削埋戻_即日仮復旧計算.仮復旧List, grid掘, "仮復旧", string.Empty, grid掘_row);
                         break;
-                    case 2:
-                    case 7:
-                    case 13:
+                    case (int)CommonConst.舗装_復旧方法.完全復旧:
+                    case (int)CommonConst.舗装_復旧方法.委託復旧_Co直:
+                    case (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5:
                         grid掘_row = this._BaseReoGridHelper.BindToGridView共通_Pink(人孔補修工開削CalcDataModel.掘削埋戻_即日仮復旧計算.即日復旧List, grid掘, "即日復旧", string.Empty, grid掘_row);
                         break;
                 }

@@ -656,10 +656,10 @@ namespace 精算システム_維持補修
                 {
                     // The recovery method code picks the pink header label, 仮復旧 or 即日復旧. For any
                     // other code no header row is written, and the list below follows directly.
-                    case 1: case 3: case 4:
+                    case (int)CommonConst.舗装_復旧方法.仮復旧_As路: case (int)CommonConst.舗装_復旧方法.仮復旧_As直_路盤再利用: case (int)CommonConst.舗装_復旧方法.仮復旧_As路_路盤再利用:
                         行数 = _桝上部計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("仮復旧", ws即日, 行数);
                         break;
-                    case 2: case 7: case 13: case 14: case 15:
+                    case (int)CommonConst.舗装_復旧方法.完全復旧: case (int)CommonConst.舗装_復旧方法.委託復旧_Co直: case (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄA5: case (int)CommonConst.舗装_復旧方法.仮復旧_As直_ｺﾝｸﾘｰﾄ小Co: case (int)CommonConst.舗装_復旧方法.仮復旧_As路_ｺﾝｸﾘｰﾄA5:
                         行数 = _桝上部計算実行ReoGridHelper.BindToGridViewPinkHeaderRow("即日復旧", ws即日, 行数);
                         break;
                 }

@@ -472,17 +472,17 @@ namespace 精算システム_維持補修.Service.入力画面 {
             // Basin sections use their own code table. Code 0 is the basin itself and takes the
             // new basin's name. Code -1 and any unlisted code fall back to "舗装(歩道)".
             switch (断面.路面状況CODE){
-                case -1:
+                case (int)CommonConst.桝_路面状況.舗装_歩:
                     list.Add("舗装(歩道)"); break;
-                case 0:
+                case (int)CommonConst.桝_路面状況.桝:
                     list.Add(桝Util.桝名称の取得(vm桝取本入力.桝_新設桝CODE)); break;
-                case 1:
+                case (int)CommonConst.桝_路面状況.境界ブロック:
                     list.Add("境界ﾌﾞﾛｯｸ"); break;
-                case 3:
+                case (int)CommonConst.桝_路面状況.セットバック:
                     list.Add("ｾｯﾄﾊﾞｯｸ"); break;
-                case 2:
+                case (int)CommonConst.桝_路面状況.特殊堀:
                     list.Add("特殊堀"); break;
-                case 4:
+                case (int)CommonConst.桝_路面状況.セットバック舗装:
                     list.Add("ｾｯﾄﾊﾞｯｸ舗装"); break;
                 default:
                     list.Add("舗装(歩道)"); break;
@@ -531,27 +531,27 @@ namespace 精算システム_維持補修.Service.入力画面 {
             // Lateral, main-pipe, and cave-in plan sections share codes 0 to 10. Any other code is
             // written as "舗装(歩道)".
             switch (断面.路面状況CODE) {
-                case 0:
+                case (int)CommonConst.取付管_路面状況.舗装_歩:
                     list.Add("舗装(歩道)"); break;
-                case 1:
+                case (int)CommonConst.取付管_路面状況.舗装_車:
                     list.Add("舗装(車道)"); break;
-                case 2:
+                case (int)CommonConst.取付管_路面状況.街渠:
                     list.Add("街渠"); break;
-                case 3:
+                case (int)CommonConst.取付管_路面状況.L形側溝:
                     list.Add("L形側溝"); break;
-                case 4:
+                case (int)CommonConst.取付管_路面状況.境界ブロック:
                     list.Add("境界ﾌﾞﾛｯｸ"); break;
-                case 5:
+                case (int)CommonConst.取付管_路面状況.歩道止石:
                     list.Add("歩道止石"); break;
-                case 6:
+                case (int)CommonConst.取付管_路面状況.植栽ブロック:
                     list.Add("植栽ﾌﾞﾛｯｸ"); break;
-                case 7:
+                case (int)CommonConst.取付管_路面状況.U字溝:
                     list.Add("U字溝"); break;
-                case 8:
+                case (int)CommonConst.取付管_路面状況.植樹帯:
                     list.Add("植樹帯"); break;
-                case 9:
+                case (int)CommonConst.取付管_路面状況.土砂堀:
                     list.Add("土砂堀"); break;
-                case 10:
+                case (int)CommonConst.取付管_路面状況.特殊堀:
                     list.Add("特殊堀"); break;
                 default:
                     list.Add("舗装(歩道)"); break;
@@ -576,27 +576,27 @@ namespace 精算システム_維持補修.Service.入力画面 {
             var list = new List<string>();
 
             switch (断面.路面状況CODE) {
-                case 0:
+                case (int)CommonConst.本管_路面状況.舗装_歩:
                     list.Add("舗装(歩道)"); break;
-                case 1:
+                case (int)CommonConst.本管_路面状況.舗装_車:
                     list.Add("舗装(車道)"); break;
-                case 2:
+                case (int)CommonConst.本管_路面状況.街渠:
                     list.Add("街渠"); break;
-                case 3:
+                case (int)CommonConst.本管_路面状況.L形側溝:
                     list.Add("L形側溝"); break;
-                case 4:
+                case (int)CommonConst.本管_路面状況.境界ブロック:
                     list.Add("境界ﾌﾞﾛｯｸ"); break;
-                case 5:
+                case (int)CommonConst.本管_路面状況.歩道止石:
                     list.Add("歩道止石"); break;
-                case 6:
+                case (int)CommonConst.本管_路面状況.植栽ブロック:
                     list.Add("植栽ﾌﾞﾛｯｸ"); break;
-                case 7:
+                case (int)CommonConst.本管_路面状況.U字溝:
                     list.Add("U字溝"); break;
-                case 8:
+                case (int)CommonConst.本管_路面状況.植樹帯:
                     list.Add("植樹帯"); break;
-                case 9:
+                case (int)CommonConst.本管_路面状況.土砂堀:
                     list.Add("土砂堀"); break;
-                case 10:
+                case (int)CommonConst.本管_路面状況.特殊堀:
                     list.Add("特殊堀"); break;
                 default:
                     list.Add("舗装(歩道)"); break;
@@ -735,27 +735,27 @@ namespace 精算システム_維持補修.Service.入力画面 {
             }
                   
             switch (断面.路面状況CODE) {
-                case 0:
+                case (int)CommonConst.路面状況.歩道舗装:
                     list.Add("歩道"); break;
-                case 1:
+                case (int)CommonConst.路面状況.車道舗装:
                     list.Add("車道"); break;
-                case 2:
+                case (int)CommonConst.路面状況.街渠:
                     list.Add("街渠"); break;
-                case 3:
+                case (int)CommonConst.路面状況.L形側溝:
                     list.Add("L形側溝"); break;
-                case 4:
+                case (int)CommonConst.路面状況.境界ブロック:
                     list.Add("境界ﾌﾞﾛｯｸ"); break;
-                case 5:
+                case (int)CommonConst.路面状況.歩道止石:
                     list.Add("歩道止石"); break;
-                case 6:
+                case (int)CommonConst.路面状況.植栽ブロック:
                     list.Add("植栽ﾌﾞﾛｯｸ"); break;
-                case 7:
+                case (int)CommonConst.路面状況.U字溝:
                     list.Add("U字溝"); break;
-                case 8:
+                case (int)CommonConst.路面状況.植樹帯:
                     list.Add("植樹帯"); break;
-                case 9:
+                case (int)CommonConst.路面状況.土砂堀:
                     list.Add("土砂堀"); break;
-                case 10:
+                case (int)CommonConst.路面状況.特殊堀:
                     list.Add("特殊堀"); break;
                 default:
                     list.Add("歩道"); break;
@@ -831,27 +831,27 @@ namespace 精算システム_維持補修.Service.入力画面 {
             var list = new List<string>();
 
             switch (断面.路面状況CODE) {
-                case 0:
+                case (int)CommonConst.路面状況.歩道舗装:
                     list.Add("舗装(歩道)"); break;
-                case 1:
+                case (int)CommonConst.路面状況.車道舗装:
                     list.Add("舗装(車道)"); break;
-                case 2:
+                case (int)CommonConst.路面状況.街渠:
                     list.Add("街渠"); break;
-                case 3:
+                case (int)CommonConst.路面状況.L形側溝:
                     list.Add("L形側溝"); break;
-                case 4:
+                case (int)CommonConst.路面状況.境界ブロック:
                     list.Add("境界ﾌﾞﾛｯｸ"); break;
-                case 5:
+                case (int)CommonConst.路面状況.歩道止石:
                     list.Add("歩道止石"); break;
-                case 6:
+                case (int)CommonConst.路面状況.植栽ブロック:
                     list.Add("植栽ﾌﾞﾛｯｸ"); break;
-                case 7:
+                case (int)CommonConst.路面状況.U字溝:
                     list.Add("U字溝"); break;
-                case 8:
+                case (int)CommonConst.路面状況.植樹帯:
                     list.Add("植樹帯"); break;
-                case 9:
+                case (int)CommonConst.路面状況.土砂堀:
                     list.Add("土砂堀"); break;
-                case 10:
+                case (int)CommonConst.路面状況.特殊堀:
                     list.Add("特殊堀"); break;
                 default:
                     list.Add("舗装(歩道)"); break;
