@@ -323,7 +323,7 @@ namespace 精算システム_維持補修
 
         private DropdownListCell CreateDropdownCell(Dictionary<int, string> comboBoxData)
         {
-            return new DropdownListCell((IEnumerable<object>)_人孔補修工開削入力Service.ComboBoxListData作成(comboBoxData));
+            return new DropdownListCell(_人孔補修工開削入力Service.ComboBoxListData作成(comboBoxData));
         }
 
         private void Setting基本情報Grid(string id)

@@ -105,7 +105,7 @@ namespace 精算システム_維持補修.Service.集計
                                             施工区分 = g.Key.施工区分.ConvertToString(),
                                             //int型にキャストしないと合計値がなんか変になる
                                             //int型を使うと精度が低いため、decimalを使用
-                                            合計値 = g.Aggregate((decimal)0, (sum, p) => sum + p.値)
+                                            合計値 = g.Aggregate(0m, (sum, p) => sum + p.値)
                                         })
                                         .ToDictionary(
                                             grouping => (grouping.単価コード, grouping.単価区分, grouping.施工区分),
@@ -137,7 +137,7 @@ namespace 精算システム_維持補修.Service.集計
                                             施工区分 = g.Key.施工区分.ConvertToString(),
                                             //int型にキャストしないと合計値がなんか変になる
                                             //int型を使うと精度が低いため、decimalを使用
-                                            合計値 = g.Aggregate((decimal)0, (sum, p) => sum + p.値)
+                                            合計値 = g.Aggregate(0m, (sum, p) => sum + p.値)
                                         })
                                         .ToDictionary(
                                             grouping => (grouping.単価コード, grouping.単価区分, grouping.施工区分),

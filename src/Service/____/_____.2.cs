@@ -65,9 +65,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             foreach (var 入力情報vm in 入力情報vmList.OrderBy(a => a.並び順)) {
                 contents.Add(this.CreateタイトルList(入力情報vm.タイトル));
 
-                // Both sides are cast to int for this comparison, while the other branches compare
-                // the enum values directly. The result is the same either way.
-                if ((int)入力情報vm.計算タイプ == (int)CommonConst.計算タイプ.桝取本復旧) {
+                if (入力情報vm.計算タイプ == CommonConst.計算タイプ.桝取本復旧) {
                     // Drawings are emitted only when sections exist. The main-pipe drawings depend
                     // on 本管断面List. The basin and lateral drawings depend on either 桝断面List or
                     // 取付管断面List. The order is plan views first, then longitudinal views, then

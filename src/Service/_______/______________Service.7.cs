@@ -466,7 +466,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
 
             // 舗装版破砕面積 is passed twice, once as the third argument and once as the last. The
             // pavement structure is chosen by restoration method before the lines are built.
-            復旧list.AddRange((IEnumerable<仮復旧>)this.Create舗装1cm換算List_仮復旧(item, this.復旧タイプ別_舗装データの取得(item.舗装構成, item.舗装_復旧方法CODE), 計算諸元.舗装版破砕面積
+            復旧list.AddRange(this.Create舗装1cm換算List_仮復旧(item, this.復旧タイプ別_舗装データの取得(item.舗装構成, item.舗装_復旧方法CODE), 計算諸元.舗装版破砕面積
                                                                                     , item.単価区分CODE, item.施工区分CODE, item.舗装_復旧方法CODE, 計算諸元.掘削面積_路盤, 計算諸元.舗装版破砕面積));
             return 復旧list;
         }

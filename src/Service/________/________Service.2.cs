@@ -176,39 +176,39 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     // type class silently empties its list. Each list is replaced whole, and a
                     // type with no tagged rows in the sheet becomes an empty list.
                     舗装集計計算DataModel.計算諸元List = SheetDataList
-                   .Where(a => a.Data.TypeName.Equals(nameof(計算諸元))).Select(a => (計算諸元)(object)a.Data).ToList();
+                   .Where(a => a.Data.TypeName.Equals(nameof(計算諸元))).Select(a => (計算諸元)a.Data).ToList();
 
                     舗装集計計算DataModel.舗装版切断工List = SheetDataList
-                    .Where(a => a.Data.TypeName.Equals(nameof(舗装版切断工))).Select(a => (舗装版切断工)(object)a.Data).ToList();
+                    .Where(a => a.Data.TypeName.Equals(nameof(舗装版切断工))).Select(a => (舗装版切断工)a.Data).ToList();
 
                     舗装集計計算DataModel.仮復旧部_舗装版破砕工List = SheetDataList
-                    .Where(a => a.Data.TypeName.Equals(nameof(仮復旧部_舗装版破砕工))).Select(a => (仮復旧部_舗装版破砕工)(object)a.Data).ToList();
+                    .Where(a => a.Data.TypeName.Equals(nameof(仮復旧部_舗装版破砕工))).Select(a => (仮復旧部_舗装版破砕工)a.Data).ToList();
 
                     // The sheet type is 仮復旧部_掘削工_路盤掘削_砕石, not the property's name. The match must
                     // use the type name.
                     舗装集計計算DataModel.仮復旧部_掘削工_路盤_砕石_掘削List = SheetDataList
-                    .Where(a => a.Data.TypeName.Equals(nameof(仮復旧部_掘削工_路盤掘削_砕石))).Select(a => (仮復旧部_掘削工_路盤掘削_砕石)(object)a.Data).ToList();
+                    .Where(a => a.Data.TypeName.Equals(nameof(仮復旧部_掘削工_路盤掘削_砕石))).Select(a => (仮復旧部_掘削工_路盤掘削_砕石)a.Data).ToList();
 
                     舗装集計計算DataModel.影響範囲部_舗装版破砕工List = SheetDataList
-                    .Where(a => a.Data.TypeName.Equals(nameof(影響範囲部_舗装版破砕工))).Select(a => (影響範囲部_舗装版破砕工)(object)a.Data).ToList();
+                    .Where(a => a.Data.TypeName.Equals(nameof(影響範囲部_舗装版破砕工))).Select(a => (影響範囲部_舗装版破砕工)a.Data).ToList();
 
                     // The same type-name rule applies here and in the next list: 影響範囲部_掘削工_路盤掘削_砕石
                     // and 影響範囲部_掘削工_路盤掘削_遮断砂.
                     舗装集計計算DataModel.影響範囲部_掘削工_路盤_砕石List = SheetDataList
-                   .Where(a => a.Data.TypeName.Equals(nameof(影響範囲部_掘削工_路盤掘削_砕石))).Select(a => (影響範囲部_掘削工_路盤掘削_砕石)(object)a.Data).ToList();
+                   .Where(a => a.Data.TypeName.Equals(nameof(影響範囲部_掘削工_路盤掘削_砕石))).Select(a => (影響範囲部_掘削工_路盤掘削_砕石)a.Data).ToList();
 
                     舗装集計計算DataModel.影響範囲部_掘削工_路盤_遮断砂List = SheetDataList
-                   .Where(a => a.Data.TypeName.Equals(nameof(影響範囲部_掘削工_路盤掘削_遮断砂))).Select(a => (影響範囲部_掘削工_路盤掘削_遮断砂)(object)a.Data).ToList();
+                   .Where(a => a.Data.TypeName.Equals(nameof(影響範囲部_掘削工_路盤掘削_遮断砂))).Select(a => (影響範囲部_掘削工_路盤掘削_遮断砂)a.Data).ToList();
 
                     // Gutter rows are tagged with the type 街きょ.
                     舗装集計計算DataModel.街きょ面積List = SheetDataList
-                   .Where(a => a.Data.TypeName.Equals(nameof(街きょ))).Select(a => (街きょ)(object)a.Data).ToList();
+                   .Where(a => a.Data.TypeName.Equals(nameof(街きょ))).Select(a => (街きょ)a.Data).ToList();
 
                     舗装集計計算DataModel.舗装復旧List = SheetDataList
-                   .Where(a => a.Data.TypeName.Equals(nameof(舗装復旧))).Select(a => (舗装復旧)(object)a.Data).ToList();
+                   .Where(a => a.Data.TypeName.Equals(nameof(舗装復旧))).Select(a => (舗装復旧)a.Data).ToList();
 
                     舗装集計計算DataModel.追加工種List = SheetDataList
-                  .Where(a => a.Data.TypeName.Equals(nameof(追加工種))).Select(a => (追加工種)(object)a.Data).ToList();
+                  .Where(a => a.Data.TypeName.Equals(nameof(追加工種))).Select(a => (追加工種)a.Data).ToList();
 
                     //ViewModel 用に
                     舗装集計計算DataModel.SheetData = item.SheetData;
