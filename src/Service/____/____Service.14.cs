@@ -67,8 +67,7 @@ namespace 精算システム_維持補修.Service.舗装構成
             // "AB"; only rows whose 瀝青材フラグ is 1 are included.
             if (CacheDataStore.舗装List != null) { work = CacheDataStore.舗装List.Where(a => a.瀝青材フラグ.Equals(1)).Select(a => a.名称1 + a.名称2).ToList(); }
             list.AddRange(work);
-            var result = list.ToArray();
-            return result;
+            return list.ToArray();
         }
 
         /// <summary>
@@ -83,8 +82,7 @@ namespace 精算システム_維持補修.Service.舗装構成
             // names as the bitumen list.
             if (CacheDataStore.舗装List != null) { work = CacheDataStore.舗装List.Where(a => a.表基層フラグ.Equals(1)).Select(a => a.名称1 + a.名称2).ToList(); }
             list.AddRange(work);
-            var result = list.ToArray();
-            return result;
+            return list.ToArray();
         }
 
         /// <summary>
@@ -99,8 +97,7 @@ namespace 精算システム_維持補修.Service.舗装構成
             // names.
             if (CacheDataStore.舗装List != null) { work = CacheDataStore.舗装List.Where(a => a.路盤フラグ.Equals(1)).Select(a => a.名称1 + a.名称2).ToList(); }
             list.AddRange(work);
-            var result = list.ToArray();
-            return result;
+            return list.ToArray();
         }
 
         /// <summary>

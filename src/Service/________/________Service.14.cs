@@ -1233,9 +1233,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 return result;
             }
 
-            string tempstr = data.計算実行vm.桝断面計算vmList.SelectMany(a => a.計算諸元List.Where(b => b.Key == CommonConst.計算Key.計算諸元_L形面積)).Select(a => a.計算諸元用_計算値).FirstOrDefault();
-
-            return tempstr;
+            return data.計算実行vm.桝断面計算vmList.SelectMany(a => a.計算諸元List.Where(b => b.Key == CommonConst.計算Key.計算諸元_L形面積)).Select(a => a.計算諸元用_計算値).FirstOrDefault();
         }
 
         /// <summary>
