@@ -1673,21 +1673,21 @@ namespace 精算システム_維持補修
                     {
                         // L形側溝
                         case (int)CommonConst.路面状況.L形側溝:
-                            ReoGridControl rl字 = (ReoGridControl)断面入力.Controls["rgL形側溝_" + 断面item.陥没調査断面ID];
-                            断面item.L形側溝_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロックComboBoxData, ((object)rl字.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
-                            断面item.L形側溝_ブロック厚 = ((object)rl字.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.L形側溝_基礎Co厚 = ((object)rl字.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.L形側溝_砕石厚 = ((object)rl字.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.L形側溝_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロック施工タイプComboBoxData, ((object)rl字.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
+                            ReoGridControl rgL形側溝 = (ReoGridControl)断面入力.Controls["rgL形側溝_" + 断面item.陥没調査断面ID];
+                            断面item.L形側溝_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロックComboBoxData, ((object)rgL形側溝.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
+                            断面item.L形側溝_ブロック厚 = ((object)rgL形側溝.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
+                            断面item.L形側溝_基礎Co厚 = ((object)rgL形側溝.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
+                            断面item.L形側溝_砕石厚 = ((object)rgL形側溝.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
+                            断面item.L形側溝_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロック施工タイプComboBoxData, ((object)rgL形側溝.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
                             break;
                         // 境界呼
                         case (int)CommonConst.路面状況.境界ブロック:
-                            ReoGridControl rc九 = (ReoGridControl)断面入力.Controls["rg境界ブロック_" + 断面item.陥没調査断面ID];
-                            断面item.境界ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロックサイズComboBoxData, ((object)rc九.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
-                            断面item.境界ブロック_ブロック厚 = ((object)rc九.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.境界ブロック_基礎Co厚 = ((object)rc九.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.境界ブロック_砕石厚 = ((object)rc九.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.境界ブロック_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロック施工タイプComboBoxData, ((object)rc九.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
+                            ReoGridControl rg境界ブロック = (ReoGridControl)断面入力.Controls["rg境界ブロック_" + 断面item.陥没調査断面ID];
+                            断面item.境界ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロックサイズComboBoxData, ((object)rg境界ブロック.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
+                            断面item.境界ブロック_ブロック厚 = ((object)rg境界ブロック.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
+                            断面item.境界ブロック_基礎Co厚 = ((object)rg境界ブロック.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
+                            断面item.境界ブロック_砕石厚 = ((object)rg境界ブロック.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
+                            断面item.境界ブロック_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロック施工タイプComboBoxData, ((object)rg境界ブロック.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
                             break;
                         // 土砂掘は値なし
                         // 特殊堀
@@ -1809,25 +1809,25 @@ namespace 精算システム_維持補修
                     {
                         // L形側溝
                         case (int)CommonConst.路面状況.L形側溝:
-                            var ri = (ReoGridControl)断面入力.Controls["rgL形側溝_" + 断面item.陥没調査断面ID];
-                            ri.CurrentWorksheet.SuspendDataChangedEvents();
-                            ri.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_L形側溝ブロックComboBoxData, 断面item.L形側溝_ブロックCODE);
-                            ri.CurrentWorksheet.Cells[2, 1].Data = 断面item.L形側溝_ブロック厚;
-                            ri.CurrentWorksheet.Cells[3, 1].Data = 断面item.L形側溝_基礎Co厚;
-                            ri.CurrentWorksheet.Cells[4, 1].Data = 断面item.L形側溝_砕石厚;
-                            ri.CurrentWorksheet.Cells[5, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_L形側溝ブロック施工タイプComboBoxData, 断面item.L形側溝_ブロック施工タイプCODE);
-                            ri.CurrentWorksheet.ResumeDataChangedEvents();
+                            var rgL形側溝 = (ReoGridControl)断面入力.Controls["rgL形側溝_" + 断面item.陥没調査断面ID];
+                            rgL形側溝.CurrentWorksheet.SuspendDataChangedEvents();
+                            rgL形側溝.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_L形側溝ブロックComboBoxData, 断面item.L形側溝_ブロックCODE);
+                            rgL形側溝.CurrentWorksheet.Cells[2, 1].Data = 断面item.L形側溝_ブロック厚;
+                            rgL形側溝.CurrentWorksheet.Cells[3, 1].Data = 断面item.L形側溝_基礎Co厚;
+                            rgL形側溝.CurrentWorksheet.Cells[4, 1].Data = 断面item.L形側溝_砕石厚;
+                            rgL形側溝.CurrentWorksheet.Cells[5, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_L形側溝ブロック施工タイプComboBoxData, 断面item.L形側溝_ブロック施工タイプCODE);
+                            rgL形側溝.CurrentWorksheet.ResumeDataChangedEvents();
                             break;
                         // 境界呼
                         case (int)CommonConst.路面状況.境界ブロック:
-                            var rs = (ReoGridControl)断面入力.Controls["rg境界ブロック_" + 断面item.陥没調査断面ID];
-                            rs.CurrentWorksheet.SuspendDataChangedEvents();
-                            rs.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_境界ブロックサイズComboBoxData, 断面item.境界ブロック_ブロックCODE);
-                            rs.CurrentWorksheet.Cells[2, 1].Data = 断面item.境界ブロック_ブロック厚;
-                            rs.CurrentWorksheet.Cells[3, 1].Data = 断面item.境界ブロック_基礎Co厚;
-                            rs.CurrentWorksheet.Cells[4, 1].Data = 断面item.境界ブロック_砕石厚;
-                            rs.CurrentWorksheet.Cells[5, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_境界ブロック施工タイプComboBoxData, 断面item.境界ブロック_ブロック施工タイプCODE);
-                            rs.CurrentWorksheet.ResumeDataChangedEvents();
+                            var rg境界ブロック = (ReoGridControl)断面入力.Controls["rg境界ブロック_" + 断面item.陥没調査断面ID];
+                            rg境界ブロック.CurrentWorksheet.SuspendDataChangedEvents();
+                            rg境界ブロック.CurrentWorksheet.Cells[1, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_境界ブロックサイズComboBoxData, 断面item.境界ブロック_ブロックCODE);
+                            rg境界ブロック.CurrentWorksheet.Cells[2, 1].Data = 断面item.境界ブロック_ブロック厚;
+                            rg境界ブロック.CurrentWorksheet.Cells[3, 1].Data = 断面item.境界ブロック_基礎Co厚;
+                            rg境界ブロック.CurrentWorksheet.Cells[4, 1].Data = 断面item.境界ブロック_砕石厚;
+                            rg境界ブロック.CurrentWorksheet.Cells[5, 1].Data = _陥没調査入力Service.ConvertKeyToValue(_境界ブロック施工タイプComboBoxData, 断面item.境界ブロック_ブロック施工タイプCODE);
+                            rg境界ブロック.CurrentWorksheet.ResumeDataChangedEvents();
                             break;
                         // 土砂掘は値なし
                         // 特殊堀
