@@ -611,22 +611,22 @@ namespace 精算システム_維持補修
 
         private string GetText(Worksheet sheet, string pos)
         {
-            return ((object)sheet.Cells[pos].Data).ConvertToString();
+            return sheet.Cells[pos].Data.ConvertToString();
         }
 
         private string GetText(Worksheet sheet, int row, int col)
         {
-            return ((object)sheet.Cells[row, col].Data).ConvertToString();
+            return sheet.Cells[row, col].Data.ConvertToString();
         }
 
         private int GetCombo(Worksheet sheet, string pos, Dictionary<int, string> data)
         {
-            return _桝取本入力Service.ConvertValueToKey(data, ((object)sheet.Cells[pos].Data).ComboBoxConvertToString());
+            return _桝取本入力Service.ConvertValueToKey(data, sheet.Cells[pos].Data.ComboBoxConvertToString());
         }
 
         private int GetCombo(Worksheet sheet, int row, int col, Dictionary<int, string> data)
         {
-            return _桝取本入力Service.ConvertValueToKey(data, ((object)sheet.Cells[row, col].Data).ComboBoxConvertToString());
+            return _桝取本入力Service.ConvertValueToKey(data, sheet.Cells[row, col].Data.ComboBoxConvertToString());
         }
 
         #endregion

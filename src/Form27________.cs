@@ -308,7 +308,7 @@ namespace 精算システム_維持補修
             {
                 if (new RangePosition(_単価区分_pos).Contains(e.Cell.Position))
                 {
-                    String 選択値 = ((object)e.Cell.Data).ConvertToString();
+                    String 選択値 = e.Cell.Data.ConvertToString();
                     if (string.IsNullOrWhiteSpace(選択値) == false)
                     {
                         var value = CacheDataStore.境界ブロックList.Where(a => a.ID.Equals(_陥没調査入力Service.ConvertValueToKey(_境界ブロックサイズComboBoxData, 選択値))).First();
@@ -576,7 +576,7 @@ namespace 精算システム_維持補修
             {
                 if (new RangePosition(_単価区分_pos).Contains(e.Cell.Position))
                 {
-                    String 選択値 = ((object)e.Cell.Data).ConvertToString();
+                    String 選択値 = e.Cell.Data.ConvertToString();
                     if (string.IsNullOrWhiteSpace(選択値) == false)
                     {
                         var value = CacheDataStore.L形側溝List.Where(a => a.ID.Equals(_陥没調査入力Service.ConvertValueToKey(_L形側溝ブロックComboBoxData, 選択値))).First();
@@ -775,7 +775,7 @@ namespace 精算システム_維持補修
             {
                 if (new RangePosition(_単価区分_pos).Contains(e.Cell.Position))
                 {
-                    String 選択値 = ((object)e.Cell.Data).ConvertToString();
+                    String 選択値 = e.Cell.Data.ConvertToString();
                     if (string.IsNullOrWhiteSpace(選択値) == false)
                     {
                         var value = CacheDataStore.街きょList.Where(a => a.ID.Equals(_陥没調査入力Service.ConvertValueToKey(_街渠ブロックComboBoxData, 選択値))).First();
@@ -865,7 +865,7 @@ namespace 精算システム_維持補修
             {
                 if (new RangePosition(_単価区分_pos).Contains(e.Cell.Position))
                 {
-                    String 選択値 = ((object)e.Cell.Data).ConvertToString();
+                    String 選択値 = e.Cell.Data.ConvertToString();
                     if (string.IsNullOrWhiteSpace(選択値) == false)
                     {
                         var value = CacheDataStore.歩道止石List.Where(a => a.ID.Equals(_陥没調査入力Service.ConvertValueToKey(_歩道止石ブロックComboBoxData, 選択値))).First();
@@ -954,7 +954,7 @@ namespace 精算システム_維持補修
             {
                 if (new RangePosition(_単価区分_pos).Contains(e.Cell.Position))
                 {
-                    String 選択値 = ((object)e.Cell.Data).ConvertToString();
+                    String 選択値 = e.Cell.Data.ConvertToString();
                     if (string.IsNullOrWhiteSpace(選択値) == false)
                     {
                         var value = CacheDataStore.植栽ブロックList.Where(a => a.ID.Equals(_陥没調査入力Service.ConvertValueToKey(_植栽ブロックComboBoxData, 選択値))).First();
@@ -1357,14 +1357,14 @@ namespace 精算システム_維持補修
                 var sampleCell = new DropdownListCell(_陥没調査入力Service.ComboBoxListData作成(_路面状況ComboBoxData));
                 sampleCell.SelectedItemChanged += (s, e) =>
                 {
-                    int 選択路面状況 = _路面状況ComboBoxData.Where(a => a.Value.Equals(((object)sheet[1, countNum]).ToString())).Select(a => a.Key).FirstOrDefault();
-                    路面状況変更_Tab更新(陥没調査ID, item.陥没調査断面ID, index, ((object)sheet[1, countNum]).ToString());
+                    int 選択路面状況 = _路面状況ComboBoxData.Where(a => a.Value.Equals(sheet[1, countNum].ToString())).Select(a => a.Key).FirstOrDefault();
+                    路面状況変更_Tab更新(陥没調査ID, item.陥没調査断面ID, index, sheet[1, countNum].ToString());
                     路面状況変更_断面更新(countNum, 選択路面状況, sheet);
                 };
                 DropdownListCell 選択済み復旧タイプ = new DropdownListCell(_陥没調査入力Service.ComboBoxListData作成(_復旧タイプComboBoxData));
                 選択済み復旧タイプ.SelectedItemChanged += (s, e) =>
                 {
-                    int 選択路面状況 = _路面状況ComboBoxData.Where(a => a.Value.Equals(((object)sheet[1, countNum]).ToString())).Select(a => a.Key).FirstOrDefault();
+                    int 選択路面状況 = _路面状況ComboBoxData.Where(a => a.Value.Equals(sheet[1, countNum].ToString())).Select(a => a.Key).FirstOrDefault();
                     復旧タイプ変更(陥没調査ID, item.陥没調査断面ID, countNum, 選択路面状況, sheet);
                 };
 
@@ -1523,7 +1523,7 @@ namespace 精算システム_維持補修
                     Button 舗装ボタン = ((Button)路面状況入力ページ.Controls["bt舗装構成番号_" + 断面ID]);
                     TextBox 舗装テキストボックス = ((TextBox)路面状況入力ページ.Controls["tb舗装構成番号_" + 断面ID]);
                     Label 舗装ラベル = ((Label)路面状況入力ページ.Controls["lb舗装構成番号_" + 断面ID]);
-                    if (((object)sheet.Cells[(int)断面_RowNo.復旧タイプ, index].Data).ComboBoxConvertToString() == "即日復旧")
+                    if (sheet.Cells[(int)断面_RowNo.復旧タイプ, index].Data.ComboBoxConvertToString() == "即日復旧")
                     {
                         _data.陥没調査入力.陥没調査入力DataModel.Find(a => a.陥没調査ID == 陥没調査ID).断面List.Find(a => a.陥没調査断面ID == 断面ID).舗装構成 = null;
                         舗装ボタン.Visible = false;
@@ -1610,7 +1610,7 @@ namespace 精算システム_維持補修
                 List<int> 復旧タイプ選択可能路面状況 = new List<int>() { 0, 1, 2 };
                 for (int col = 1; col < columnCount; col++)
                 {
-                    string 路面状況 = ((object)sheet断面.Cells[(int)断面_RowNo.路面状況, col].Data).ComboBoxConvertToString();
+                    string 路面状況 = sheet断面.Cells[(int)断面_RowNo.路面状況, col].Data.ComboBoxConvertToString();
                     int 路面状況Key = _路面状況ComboBoxData.Where(a => a.Value.Equals(路面状況)).Select(a => a.Key).FirstOrDefault();
                     if (復旧タイプ選択可能路面状況.Contains(路面状況Key))
                     {
@@ -1641,31 +1641,31 @@ namespace 精算システム_維持補修
                 Worksheet sheet = res.CurrentWorksheet;
                 Worksheet sheet断面 = rg.CurrentWorksheet;
 
-                item.陥没調査_単価区分CODE = _陥没調査入力Service.ConvertValueToKey(_単価区分ComboBoxData, ((object)sheet.Cells[_単価区分_pos].Data).ComboBoxConvertToString());
-                item.陥没調査_施工区分CODE = _陥没調査入力Service.ConvertValueToKey(_施工区分ComboBoxData, ((object)sheet.Cells[_施工区分_pos].Data).ComboBoxConvertToString());
-                item.陥没調査_発生土処分方法CODE = _陥没調査入力Service.ConvertValueToKey(_発生土処分方法ComboBoxData, ((object)sheet.Cells[_発生土処分方法_pos].Data).ComboBoxConvertToString());
-                item.陥没調査_改良土運搬方法CODE = _陥没調査入力Service.ConvertValueToKey(_改良土運搬方法ComboBoxData, ((object)sheet.Cells[_改良土運搬方法_pos].Data).ComboBoxConvertToString());
-                item.陥没調査_復旧タイプCODE = _陥没調査入力Service.ConvertValueToKey(_復旧タイプComboBoxData, ((object)sheet.Cells[_復旧タイプ_pos].Data).ComboBoxConvertToString());
-                item.陥没調査_山留タイプCODE = _陥没調査入力Service.ConvertValueToKey(_山留タイプComboBoxData, ((object)sheet.Cells[_山留タイプ_pos].Data).ComboBoxConvertToString());
-                item.陥没調査_掘削幅 = ((object)sheet.Cells[_掘削幅_pos].Data).ConvertToString();
+                item.陥没調査_単価区分CODE = _陥没調査入力Service.ConvertValueToKey(_単価区分ComboBoxData, sheet.Cells[_単価区分_pos].Data.ComboBoxConvertToString());
+                item.陥没調査_施工区分CODE = _陥没調査入力Service.ConvertValueToKey(_施工区分ComboBoxData, sheet.Cells[_施工区分_pos].Data.ComboBoxConvertToString());
+                item.陥没調査_発生土処分方法CODE = _陥没調査入力Service.ConvertValueToKey(_発生土処分方法ComboBoxData, sheet.Cells[_発生土処分方法_pos].Data.ComboBoxConvertToString());
+                item.陥没調査_改良土運搬方法CODE = _陥没調査入力Service.ConvertValueToKey(_改良土運搬方法ComboBoxData, sheet.Cells[_改良土運搬方法_pos].Data.ComboBoxConvertToString());
+                item.陥没調査_復旧タイプCODE = _陥没調査入力Service.ConvertValueToKey(_復旧タイプComboBoxData, sheet.Cells[_復旧タイプ_pos].Data.ComboBoxConvertToString());
+                item.陥没調査_山留タイプCODE = _陥没調査入力Service.ConvertValueToKey(_山留タイプComboBoxData, sheet.Cells[_山留タイプ_pos].Data.ComboBoxConvertToString());
+                item.陥没調査_掘削幅 = sheet.Cells[_掘削幅_pos].Data.ConvertToString();
 
                 TabControl 断面入力タブ = (TabControl)this.Controls["pl路面情報_" + item.陥没調査ID].Controls["tab路面情報_" + item.陥没調査ID];
                 foreach (var (断面item, index) in item.断面List.Select((value, index) => (value, index)))
                 {
                     int count = index + 1;
-                    断面item.路面状況CODE = _陥没調査入力Service.ConvertValueToKey(_路面状況ComboBoxData, ((object)sheet断面.Cells[(int)断面_RowNo.路面状況, count].Data).ComboBoxConvertToString());
-                    断面item.掘削延長 = ((object)sheet断面.Cells[(int)断面_RowNo.掘削延長, count].Data).ConvertToString();
-                    断面item.掘削幅 = ((object)sheet断面.Cells[(int)断面_RowNo.掘削幅, count].Data).ConvertToString();
-                    断面item.掘削深_上流 = ((object)sheet断面.Cells[(int)断面_RowNo.掘削深_上流, count].Data).ConvertToString();
-                    断面item.掘削深_下流 = ((object)sheet断面.Cells[(int)断面_RowNo.掘削深_下流, count].Data).ConvertToString();
-                    断面item.段差 = ((object)sheet断面.Cells[(int)断面_RowNo.段差, count].Data).ConvertToString();
-                    断面item.斜め切断タイプCODE = _陥没調査入力Service.ConvertValueToKey(_斜め切断タイプComboBoxData, ((object)sheet断面.Cells[(int)断面_RowNo.斜め切断タイプ, count].Data).ComboBoxConvertToString());
-                    断面item.斜め切断厚 = ((object)sheet断面.Cells[(int)断面_RowNo.斜め切断厚, count].Data).ConvertToString();
-                    断面item.復旧タイプCODE = _陥没調査入力Service.ConvertValueToKey(_復旧タイプComboBoxData, ((object)sheet断面.Cells[(int)断面_RowNo.復旧タイプ, count].Data).ComboBoxConvertToString());
-                    断面item.単価区分CODE = _陥没調査入力Service.ConvertValueToKey(_単価区分ComboBoxData, ((object)sheet断面.Cells[(int)断面_RowNo.単価区分, count].Data).ComboBoxConvertToString());
-                    断面item.施工区分CODE = _陥没調査入力Service.ConvertValueToKey(_施工区分ComboBoxData, ((object)sheet断面.Cells[(int)断面_RowNo.施工区分, count].Data).ComboBoxConvertToString());
-                    断面item.発生土処分方法CODE = _陥没調査入力Service.ConvertValueToKey(_発生土処分方法ComboBoxData, ((object)sheet断面.Cells[(int)断面_RowNo.発生土処分方法, count].Data).ComboBoxConvertToString());
-                    断面item.改良土運搬方法CODE = _陥没調査入力Service.ConvertValueToKey(_改良土運搬方法ComboBoxData, ((object)sheet断面.Cells[(int)断面_RowNo.改良土運搬方法, count].Data).ComboBoxConvertToString());
+                    断面item.路面状況CODE = _陥没調査入力Service.ConvertValueToKey(_路面状況ComboBoxData, sheet断面.Cells[(int)断面_RowNo.路面状況, count].Data.ComboBoxConvertToString());
+                    断面item.掘削延長 = sheet断面.Cells[(int)断面_RowNo.掘削延長, count].Data.ConvertToString();
+                    断面item.掘削幅 = sheet断面.Cells[(int)断面_RowNo.掘削幅, count].Data.ConvertToString();
+                    断面item.掘削深_上流 = sheet断面.Cells[(int)断面_RowNo.掘削深_上流, count].Data.ConvertToString();
+                    断面item.掘削深_下流 = sheet断面.Cells[(int)断面_RowNo.掘削深_下流, count].Data.ConvertToString();
+                    断面item.段差 = sheet断面.Cells[(int)断面_RowNo.段差, count].Data.ConvertToString();
+                    断面item.斜め切断タイプCODE = _陥没調査入力Service.ConvertValueToKey(_斜め切断タイプComboBoxData, sheet断面.Cells[(int)断面_RowNo.斜め切断タイプ, count].Data.ComboBoxConvertToString());
+                    断面item.斜め切断厚 = sheet断面.Cells[(int)断面_RowNo.斜め切断厚, count].Data.ConvertToString();
+                    断面item.復旧タイプCODE = _陥没調査入力Service.ConvertValueToKey(_復旧タイプComboBoxData, sheet断面.Cells[(int)断面_RowNo.復旧タイプ, count].Data.ComboBoxConvertToString());
+                    断面item.単価区分CODE = _陥没調査入力Service.ConvertValueToKey(_単価区分ComboBoxData, sheet断面.Cells[(int)断面_RowNo.単価区分, count].Data.ComboBoxConvertToString());
+                    断面item.施工区分CODE = _陥没調査入力Service.ConvertValueToKey(_施工区分ComboBoxData, sheet断面.Cells[(int)断面_RowNo.施工区分, count].Data.ComboBoxConvertToString());
+                    断面item.発生土処分方法CODE = _陥没調査入力Service.ConvertValueToKey(_発生土処分方法ComboBoxData, sheet断面.Cells[(int)断面_RowNo.発生土処分方法, count].Data.ComboBoxConvertToString());
+                    断面item.改良土運搬方法CODE = _陥没調査入力Service.ConvertValueToKey(_改良土運搬方法ComboBoxData, sheet断面.Cells[(int)断面_RowNo.改良土運搬方法, count].Data.ComboBoxConvertToString());
 
                     TabPage 断面入力=((TabPage)断面入力タブ.Controls["tab路面情報_page_" + 断面item.陥没調査断面ID]);
 
@@ -1674,73 +1674,73 @@ namespace 精算システム_維持補修
                         // L形側溝
                         case (int)CommonConst.路面状況.L形側溝:
                             ReoGridControl rgL形側溝 = (ReoGridControl)断面入力.Controls["rgL形側溝_" + 断面item.陥没調査断面ID];
-                            断面item.L形側溝_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロックComboBoxData, ((object)rgL形側溝.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
-                            断面item.L形側溝_ブロック厚 = ((object)rgL形側溝.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.L形側溝_基礎Co厚 = ((object)rgL形側溝.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.L形側溝_砕石厚 = ((object)rgL形側溝.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.L形側溝_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロック施工タイプComboBoxData, ((object)rgL形側溝.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
+                            断面item.L形側溝_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロックComboBoxData, rgL形側溝.CurrentWorksheet.Cells[1, 1].Data.ComboBoxConvertToString());
+                            断面item.L形側溝_ブロック厚 = rgL形側溝.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                            断面item.L形側溝_基礎Co厚 = rgL形側溝.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
+                            断面item.L形側溝_砕石厚 = rgL形側溝.CurrentWorksheet.Cells[4, 1].Data.ConvertToString();
+                            断面item.L形側溝_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_L形側溝ブロック施工タイプComboBoxData, rgL形側溝.CurrentWorksheet.Cells[5, 1].Data.ComboBoxConvertToString());
                             break;
                         // 境界呼
                         case (int)CommonConst.路面状況.境界ブロック:
                             ReoGridControl rg境界ブロック = (ReoGridControl)断面入力.Controls["rg境界ブロック_" + 断面item.陥没調査断面ID];
-                            断面item.境界ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロックサイズComboBoxData, ((object)rg境界ブロック.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
-                            断面item.境界ブロック_ブロック厚 = ((object)rg境界ブロック.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.境界ブロック_基礎Co厚 = ((object)rg境界ブロック.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.境界ブロック_砕石厚 = ((object)rg境界ブロック.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.境界ブロック_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロック施工タイプComboBoxData, ((object)rg境界ブロック.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
+                            断面item.境界ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロックサイズComboBoxData, rg境界ブロック.CurrentWorksheet.Cells[1, 1].Data.ComboBoxConvertToString());
+                            断面item.境界ブロック_ブロック厚 = rg境界ブロック.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                            断面item.境界ブロック_基礎Co厚 = rg境界ブロック.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
+                            断面item.境界ブロック_砕石厚 = rg境界ブロック.CurrentWorksheet.Cells[4, 1].Data.ConvertToString();
+                            断面item.境界ブロック_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_境界ブロック施工タイプComboBoxData, rg境界ブロック.CurrentWorksheet.Cells[5, 1].Data.ComboBoxConvertToString());
                             break;
                         // 土砂掘は値なし
                         // 特殊堀
                         case (int)CommonConst.路面状況.特殊堀:
                             ReoGridControl rg特 = (ReoGridControl)断面入力.Controls["rg特殊堀_" + 断面item.陥没調査断面ID];
-                            断面item.特殊堀_幅 = ((object)rg特.CurrentWorksheet.Cells[1, 1].Data).ConvertToString();
-                            断面item.特殊堀_高 = ((object)rg特.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.特殊堀_備考 = ((object)rg特.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
+                            断面item.特殊堀_幅 = rg特.CurrentWorksheet.Cells[1, 1].Data.ConvertToString();
+                            断面item.特殊堀_高 = rg特.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                            断面item.特殊堀_備考 = rg特.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
                             break;
                         // U字溝
                         case (int)CommonConst.路面状況.U字溝:
                             ReoGridControl rgU = (ReoGridControl)断面入力.Controls["rgU字溝_" + 断面item.陥没調査断面ID];
-                            断面item.U字溝_U字構厚 = ((object)rgU.CurrentWorksheet.Cells[1, 1].Data).ConvertToString();
-                            断面item.U字溝_内空幅 = ((object)rgU.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.U字溝_内空高 = ((object)rgU.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.U字溝_基礎Co厚 = ((object)rgU.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.U字溝_砕石厚 = ((object)rgU.CurrentWorksheet.Cells[5, 1].Data).ConvertToString();
+                            断面item.U字溝_U字構厚 = rgU.CurrentWorksheet.Cells[1, 1].Data.ConvertToString();
+                            断面item.U字溝_内空幅 = rgU.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                            断面item.U字溝_内空高 = rgU.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
+                            断面item.U字溝_基礎Co厚 = rgU.CurrentWorksheet.Cells[4, 1].Data.ConvertToString();
+                            断面item.U字溝_砕石厚 = rgU.CurrentWorksheet.Cells[5, 1].Data.ConvertToString();
                             break;
                         // 植栽ブロック
                         case (int)CommonConst.路面状況.植栽ブロック:
                             ReoGridControl rg植栽 = (ReoGridControl)断面入力.Controls["rg植栽ブロック_" + 断面item.陥没調査断面ID];
-                            断面item.植栽ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_植栽ブロックComboBoxData, ((object)rg植栽.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
-                            断面item.植栽ブロック_ブロック厚 = ((object)rg植栽.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.植栽ブロック_基礎Co厚 = ((object)rg植栽.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.植栽ブロック_砕石厚 = ((object)rg植栽.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.植栽ブロック_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_植栽ブロック施工タイプComboBoxData, ((object)rg植栽.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
+                            断面item.植栽ブロック_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_植栽ブロックComboBoxData, rg植栽.CurrentWorksheet.Cells[1, 1].Data.ComboBoxConvertToString());
+                            断面item.植栽ブロック_ブロック厚 = rg植栽.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                            断面item.植栽ブロック_基礎Co厚 = rg植栽.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
+                            断面item.植栽ブロック_砕石厚 = rg植栽.CurrentWorksheet.Cells[4, 1].Data.ConvertToString();
+                            断面item.植栽ブロック_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_植栽ブロック施工タイプComboBoxData, rg植栽.CurrentWorksheet.Cells[5, 1].Data.ComboBoxConvertToString());
                             break;
                         // 植樹帯
                         case (int)CommonConst.路面状況.植樹帯:
                             ReoGridControl rg植樹帯 = (ReoGridControl)断面入力.Controls["rg植樹帯_" + 断面item.陥没調査断面ID];
-                            断面item.植樹帯_客土厚 = ((object)rg植樹帯.CurrentWorksheet.Cells[1, 1].Data).ConvertToString();
+                            断面item.植樹帯_客土厚 = rg植樹帯.CurrentWorksheet.Cells[1, 1].Data.ConvertToString();
                             break;
                         // 歩道止石
                         case (int)CommonConst.路面状況.歩道止石:
                             ReoGridControl rg歩道止石 = (ReoGridControl)断面入力.Controls["rg歩道止石_" + 断面item.陥没調査断面ID];
-                            断面item.歩道止石_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_歩道止石ブロックComboBoxData, ((object)rg歩道止石.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
-                            断面item.歩道止石_ブロック厚 = ((object)rg歩道止石.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.歩道止石_基礎Co厚 = ((object)rg歩道止石.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.歩道止石_砕石厚 = ((object)rg歩道止石.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.歩道止石_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_歩道止石ブロック施工タイプComboBoxData, ((object)rg歩道止石.CurrentWorksheet.Cells[5, 1].Data).ComboBoxConvertToString());
+                            断面item.歩道止石_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_歩道止石ブロックComboBoxData, rg歩道止石.CurrentWorksheet.Cells[1, 1].Data.ComboBoxConvertToString());
+                            断面item.歩道止石_ブロック厚 = rg歩道止石.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                            断面item.歩道止石_基礎Co厚 = rg歩道止石.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
+                            断面item.歩道止石_砕石厚 = rg歩道止石.CurrentWorksheet.Cells[4, 1].Data.ConvertToString();
+                            断面item.歩道止石_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_歩道止石ブロック施工タイプComboBoxData, rg歩道止石.CurrentWorksheet.Cells[5, 1].Data.ComboBoxConvertToString());
                             break;
                         // 街渠
                         case (int)CommonConst.路面状況.街渠:
                             ReoGridControl rg街渠 = (ReoGridControl)断面入力.Controls["rg街渠_" + 断面item.陥没調査断面ID];
-                            断面item.街渠_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_街渠ブロックComboBoxData, ((object)rg街渠.CurrentWorksheet.Cells[1, 1].Data).ComboBoxConvertToString());
-                            断面item.街渠_後厚 = ((object)rg街渠.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                            断面item.街渠_前厚 = ((object)rg街渠.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                            断面item.街渠_調整Co厚 = ((object)rg街渠.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
-                            断面item.街渠_砕石厚 = ((object)rg街渠.CurrentWorksheet.Cells[5, 1].Data).ConvertToString();
-                            断面item.街渠_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_街渠ブロック施工タイプComboBoxData, ((object)rg街渠.CurrentWorksheet.Cells[6, 1].Data).ComboBoxConvertToString());
-                            断面item.街渠_特殊堀タイプCODE = _陥没調査入力Service.ConvertValueToKey(_街渠特殊堀ComboBoxData, ((object)rg街渠.CurrentWorksheet.Cells[7, 1].Data).ComboBoxConvertToString());
-                            断面item.街渠_特殊堀幅 = ((object)rg街渠.CurrentWorksheet.Cells[8, 1].Data).ConvertToString();
-                            断面item.街渠_特殊堀高 = ((object)rg街渠.CurrentWorksheet.Cells[9, 1].Data).ConvertToString();
+                            断面item.街渠_ブロックCODE = _陥没調査入力Service.ConvertValueToKey(_街渠ブロックComboBoxData, rg街渠.CurrentWorksheet.Cells[1, 1].Data.ComboBoxConvertToString());
+                            断面item.街渠_後厚 = rg街渠.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                            断面item.街渠_前厚 = rg街渠.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
+                            断面item.街渠_調整Co厚 = rg街渠.CurrentWorksheet.Cells[4, 1].Data.ConvertToString();
+                            断面item.街渠_砕石厚 = rg街渠.CurrentWorksheet.Cells[5, 1].Data.ConvertToString();
+                            断面item.街渠_ブロック施工タイプCODE = _陥没調査入力Service.ConvertValueToKey(_街渠ブロック施工タイプComboBoxData, rg街渠.CurrentWorksheet.Cells[6, 1].Data.ComboBoxConvertToString());
+                            断面item.街渠_特殊堀タイプCODE = _陥没調査入力Service.ConvertValueToKey(_街渠特殊堀ComboBoxData, rg街渠.CurrentWorksheet.Cells[7, 1].Data.ComboBoxConvertToString());
+                            断面item.街渠_特殊堀幅 = rg街渠.CurrentWorksheet.Cells[8, 1].Data.ConvertToString();
+                            断面item.街渠_特殊堀高 = rg街渠.CurrentWorksheet.Cells[9, 1].Data.ConvertToString();
                             break;
                         // 舗装(歩)は値なし
                         // 舗装(車)は値なし
@@ -1748,10 +1748,10 @@ namespace 精算システム_維持補修
                             break;
                     }
                     ReoGridControl rg掘削埋戻 = (ReoGridControl)断面入力.Controls["rg掘削埋戻_" + 断面item.陥没調査断面ID];
-                    断面item.共通_掘削埋戻_切断控除長 = ((object)rg掘削埋戻.CurrentWorksheet.Cells[1, 1].Data).ConvertToString();
-                    断面item.共通_掘削埋戻_舗装控除面積 = ((object)rg掘削埋戻.CurrentWorksheet.Cells[2, 1].Data).ConvertToString();
-                    断面item.共通_掘削埋戻_掘削路床控除量 = ((object)rg掘削埋戻.CurrentWorksheet.Cells[3, 1].Data).ConvertToString();
-                    断面item.共通_掘削埋戻_埋戻控除量 = ((object)rg掘削埋戻.CurrentWorksheet.Cells[4, 1].Data).ConvertToString();
+                    断面item.共通_掘削埋戻_切断控除長 = rg掘削埋戻.CurrentWorksheet.Cells[1, 1].Data.ConvertToString();
+                    断面item.共通_掘削埋戻_舗装控除面積 = rg掘削埋戻.CurrentWorksheet.Cells[2, 1].Data.ConvertToString();
+                    断面item.共通_掘削埋戻_掘削路床控除量 = rg掘削埋戻.CurrentWorksheet.Cells[3, 1].Data.ConvertToString();
+                    断面item.共通_掘削埋戻_埋戻控除量 = rg掘削埋戻.CurrentWorksheet.Cells[4, 1].Data.ConvertToString();
 
                     if ((TextBox)断面入力.Controls["tb舗装構成番号_" + 断面item.陥没調査断面ID] != null)
                     {
