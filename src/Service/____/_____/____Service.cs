@@ -75,7 +75,7 @@ namespace 精算システム_維持補修.Service.計算実行.取付管断面
         /// surfaces still get a computed length, but the formula text carries a note saying the
         /// item is not counted.
         /// </summary>
-        public List<舗装版切断工> 舗装版切断工List作成(取付管断面ViewModel item, 舗装_計算諸元 計算諸元, bool is取付管先頭断面flg, bool is取付管最終断面flg, string 桝_掘削幅, bool has桝断面, int 取付管断面Count, bool has本管断面, bool isL桝, bool is舗装切断延長Zoro)
+        public List<舗装版切断工> 舗装版切断工List作成(取付管断面ViewModel item, 舗装_計算諸元 計算諸元, bool is取付管先頭断面flg, bool is取付管最終断面flg, string 桝_掘削幅, bool has桝断面, int 取付管断面Count, bool has本管断面, bool isL桝, bool is舗装切断延長Zero)
         {
             var list = new List<舗装版切断工>();
             var 控除長 = item.共通_掘削埋戻_切断控除長.ConvertToDecimal();
@@ -164,7 +164,7 @@ namespace 精算システム_維持補修.Service.計算実行.取付管断面
             {
                 // For an L pit with the zero cut-length flag set, the width-difference strip is
                 // not added.
-                if(isL桝 && is舗装切断延長Zoro)
+                if(isL桝 && is舗装切断延長Zero)
                 {
                     切断延長 = 計算Util.延長計算(計算諸元.掘削延長, 2) - 控除長;
                     計算式_文字 = "掘削延長×2－控除長";
@@ -179,7 +179,7 @@ namespace 精算システム_維持補修.Service.計算実行.取付管断面
             }
             else if (has桝断面 && 取付管断面Count == 1 && 桝部掘削幅 < 計算諸元.掘削幅 && has桝断面 && is取付管先頭断面flg)
             {
-                if (isL桝 && is舗装切断延長Zoro)
+                if (isL桝 && is舗装切断延長Zero)
                 {
                     切断延長 = 計算Util.延長計算(計算諸元.掘削延長, 2) + 計算諸元.掘削幅 - 控除長;
                     計算式_文字 = "掘削延長×2＋掘削幅－控除長";
@@ -226,7 +226,7 @@ namespace 精算システム_維持補修.Service.計算実行.取付管断面
         /// empty list when no bevel type is set, or when this is the last pipe section and a
         /// main-pipe section exists.
         /// </summary>
-        public List<舗装版切断工_斜め切断> 舗装版切断工_斜め切断List作成(取付管断面ViewModel item, 舗装_計算諸元 計算諸元, bool is取付管先頭断面flg, bool is取付管最終断面flg, string 桝_掘削幅, bool has桝断面, int 取付管断面Count, bool has本管断面, bool isL桝, bool is舗装切断延長Zoro)
+        public List<舗装版切断工_斜め切断> 舗装版切断工_斜め切断List作成(取付管断面ViewModel item, 舗装_計算諸元 計算諸元, bool is取付管先頭断面flg, bool is取付管最終断面flg, string 桝_掘削幅, bool has桝断面, int 取付管断面Count, bool has本管断面, bool isL桝, bool is舗装切断延長Zero)
         {
             var list = new List<舗装版切断工_斜め切断>();
             // 斜め切断タイプCODE=0:なし 0以外はあり
@@ -317,7 +317,7 @@ namespace 精算システム_維持補修.Service.計算実行.取付管断面
             }
             else if (has桝断面 && 取付管断面Count > 1 && 桝部掘削幅 < 計算諸元.掘削幅 && has桝断面 && is取付管先頭断面flg)
             {
-                if (isL桝 && is舗装切断延長Zoro)
+                if (isL桝 && is舗装切断延長Zero)
                 {
                     切断延長 = 計算Util.延長計算(計算諸元.掘削延長, 2) - 控除長;
                     計算式_文字 = "掘削延長×2－控除長";
@@ -332,7 +332,7 @@ namespace 精算システム_維持補修.Service.計算実行.取付管断面
             }
             else if (has桝断面 && 取付管断面Count == 1 && 桝部掘削幅 < 計算諸元.掘削幅 && has桝断面 && is取付管先頭断面flg)
             {
-                if (isL桝 && is舗装切断延長Zoro)
+                if (isL桝 && is舗装切断延長Zero)
                 {
                     切断延長 = 計算Util.延長計算(計算諸元.掘削延長, 2) + 計算諸元.掘削幅 - 控除長;
                     計算式_文字 = "掘削延長×2＋掘削幅－控除長";
