@@ -41,7 +41,7 @@ namespace 精算システム_維持補修.Service.計算実行
             // GetHashCode on an enum returns its underlying integer value, so the stored CODE is
             // compared with the enum's numeric value. The same pattern is used for every surface
             // and type code below.
-            var isKisetuHonkanLayEqTyukin = data.本管_基礎掘削CODE == CommonConst.本管_基礎掘削.あり.GetHashCode();
+            var is本管基礎掘削あり = data.本管_基礎掘削CODE == CommonConst.本管_基礎掘削.あり.GetHashCode();
             var isMultipleDanmen = honkanCount > 1;
             // True when the input has no 取付管断面 rows. It is passed to every pipe-laying
             // calculation.
@@ -86,12 +86,12 @@ namespace 精算システム_維持補修.Service.計算実行
                     calc.舗装版破砕工List = _舗装計算Service.舗装版破砕工List作成(item, keisanShogen);
                     calc.掘削工_路盤_砕石_掘削List = _舗装計算Service.掘削工_路盤_砕石_掘削List作成(item, keisanShogen);
                     calc.掘削工_路盤_遮断砂_掘削List = _舗装計算Service.掘削工_路盤_遮断砂_掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _舗装計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _舗装計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     // The total excavation length is the sum over every section, not just this
                     // one, and each value is converted with ConvertTo3DP_計算用 before it is added.
                     // For example, three sections give one total that all three backfill calls
                     // receive, alongside the overall repair length and isMultipleDanmen.
-                    calc.埋戻工List = _舗装計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.埋戻工List = _舗装計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _舗装計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _舗装計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                 }
@@ -104,8 +104,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     calc.舗装版切断工List = _街渠_特殊堀なし計算Service.舗装版切断工List作成(item, keisanShogen);
                     calc.舗装版破砕工List = _街渠_特殊堀なし計算Service.舗装版破砕工List作成(item, keisanShogen);
                     calc.掘削工_路盤_砕石_掘削List = _街渠_特殊堀なし計算Service.掘削工_砕石掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _街渠_特殊堀なし計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _街渠_特殊堀なし計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _街渠_特殊堀なし計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _街渠_特殊堀なし計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _街渠_特殊堀なし計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _街渠_特殊堀なし計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                     calc.復旧List = _街渠_特殊堀なし計算Service.復旧List作成(item, keisanShogen);
@@ -118,8 +118,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     //集計表の計算諸元を個別に設定
                     calc.計算諸元List = _街渠_特殊堀あり計算Service.計算諸元List作成(item, keisanShogen);
 
-                    calc.掘削工_路床掘削List = _街渠_特殊堀あり計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _街渠_特殊堀あり計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _街渠_特殊堀あり計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _街渠_特殊堀あり計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _街渠_特殊堀あり計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _街渠_特殊堀あり計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                 }
@@ -135,11 +135,11 @@ namespace 精算システム_維持補修.Service.計算実行
                     calc.舗装版切断工List = _L形側溝計算Service.共通_計上あり_舗装版切断工List作成(item, keisanShogen, item.L形側溝_ブロック厚, item.L形側溝_基礎Co厚);
                     calc.舗装版破砕工List = _L形側溝計算Service.共通_ブロック系_舗装版破砕工List作成(item, keisanShogen, CommonConst.本管_路面状況.L形側溝);
                     calc.掘削工_路盤_砕石_掘削List = _L形側溝計算Service.共通_ブロック系_掘削工_砕石掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _L形側溝計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _L形側溝計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     // Block-type backfill does not take the total excavation length, the repair
                     // length or the existing main code, unlike the paving, 街渠, 植樹帯, 土砂堀 and 特殊堀
                     // branches.
-                    calc.埋戻工List = _L形側溝計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.埋戻工List = _L形側溝計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _L形側溝計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _L形側溝計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                     calc.復旧List = _L形側溝計算Service.復旧List作成(item, keisanShogen);
@@ -153,8 +153,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     calc.舗装版切断工List = _境界ブロック計算Service.共通_計上なし_舗装版切断工List作成(item, keisanShogen, item.境界ブロック_ブロック厚, item.境界ブロック_基礎Co厚);
                     calc.舗装版破砕工List = _境界ブロック計算Service.共通_ブロック系_舗装版破砕工List作成(item, keisanShogen, CommonConst.本管_路面状況.境界ブロック);
                     calc.掘削工_路盤_砕石_掘削List = _境界ブロック計算Service.共通_ブロック系_掘削工_砕石掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _境界ブロック計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _境界ブロック計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _境界ブロック計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _境界ブロック計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _境界ブロック計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _境界ブロック計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                     calc.復旧List = _境界ブロック計算Service.復旧List作成(item, keisanShogen);
@@ -168,8 +168,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     calc.舗装版切断工List = _歩道止石計算Service.共通_計上なし_舗装版切断工List作成(item, keisanShogen, item.歩道止石_ブロック厚, item.歩道止石_基礎Co厚);
                     calc.舗装版破砕工List = _歩道止石計算Service.共通_ブロック系_舗装版破砕工List作成(item, keisanShogen, CommonConst.本管_路面状況.歩道止石);
                     calc.掘削工_路盤_砕石_掘削List = _歩道止石計算Service.共通_ブロック系_掘削工_砕石掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _歩道止石計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _歩道止石計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _歩道止石計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _歩道止石計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _歩道止石計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _歩道止石計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                     calc.復旧List = _歩道止石計算Service.復旧List作成(item, keisanShogen);
@@ -186,8 +186,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     // backfill.
                     calc.舗装版破砕工List = _U字溝計算Service.舗装版破砕工List作成(item, keisanShogen);
                     calc.掘削工_路盤_砕石_掘削List = _U字溝計算Service.掘削工_砕石掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _U字溝計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _U字溝計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _U字溝計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _U字溝計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _U字溝計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _U字溝計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                     calc.復旧List = _U字溝計算Service.復旧List作成(item, keisanShogen);
@@ -201,8 +201,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     calc.舗装版切断工List = _植栽ブロック計算Service.共通_計上なし_舗装版切断工List作成(item, keisanShogen, item.植栽ブロック_ブロック厚, item.植栽ブロック_基礎Co厚);
                     calc.舗装版破砕工List = _植栽ブロック計算Service.共通_ブロック系_舗装版破砕工List作成(item, keisanShogen, CommonConst.本管_路面状況.植栽ブロック);
                     calc.掘削工_路盤_砕石_掘削List = _植栽ブロック計算Service.共通_ブロック系_掘削工_砕石掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _植栽ブロック計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _植栽ブロック計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _植栽ブロック計算Service.共通_ブロック系_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _植栽ブロック計算Service.共通_ブロック系_埋戻工List作成(item, useCost, data.新設取付管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _植栽ブロック計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _植栽ブロック計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                     calc.復旧List = _植栽ブロック計算Service.復旧List作成(item, keisanShogen);
@@ -216,8 +216,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     // 植樹帯 adds imported-soil excavation and backfill lists, and it has no cutting
                     // or breaking lists.
                     calc.客土掘削工List = _植樹帯計算Service.掘削工_客土掘削List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _植樹帯計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _植樹帯計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _植樹帯計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _植樹帯計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.客土埋戻工List = _植樹帯計算Service.客土埋戻工List作成(item, useCost, data.新設取付管CODE, keisanShogen);
                     calc.管撤去List = _植樹帯計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _植樹帯計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
@@ -228,8 +228,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     土砂堀_計算諸元 keisanShogen = _土砂堀計算Service.計算諸元作成(data.本管_掘削幅, item);
 
                     calc.計算諸元List = _土砂堀計算Service.計算諸元List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _土砂堀計算Service.共通_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _土砂堀計算Service.共通_埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _土砂堀計算Service.共通_掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _土砂堀計算Service.共通_埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _土砂堀計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _土砂堀計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                 }
@@ -241,8 +241,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     特殊堀_計算諸元 keisanShogen = _特殊堀計算Service.計算諸元作成(item);
 
                     calc.計算諸元List = _特殊堀計算Service.計算諸元List作成(item, keisanShogen);
-                    calc.掘削工_路床掘削List = _特殊堀計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
-                    calc.埋戻工List = _特殊堀計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, isKisetuHonkanLayEqTyukin);
+                    calc.掘削工_路床掘削List = _特殊堀計算Service.掘削工_路床掘削List作成(item, useCost, data.既設取付管CODE, data.本管_既設本管CODE, keisanShogen, is本管基礎掘削あり);
+                    calc.埋戻工List = _特殊堀計算Service.埋戻工List作成(item, isMultipleDanmen, data.本管断面List.Sum(a => a.掘削延長.ConvertTo3DP_計算用()), data.本管_補修延長, useCost, data.新設取付管CODE, data.本管_既設本管CODE, data.本管_新設本管CODE, keisanShogen, is本管基礎掘削あり);
                     calc.管撤去List = _特殊堀計算Service.共通_管撤去List作成(item);
                     calc.管布設List = _特殊堀計算Service.共通_管布設List作成(item, data.新設取付管CODE, isImportMasuSetugi, data.本管_掘削幅);
                 }
