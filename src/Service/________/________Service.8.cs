@@ -30,11 +30,11 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             bool Is_ILB = false;
             bool Is_TB = false;
 
-            decimal décimal_As厚 = 0m;
-            decimal décimal_Co厚 = 0m;
-            decimal décimal_Co厚_有筋 = 0m;
-            decimal décimal_ILB厚 = 0m;
-            decimal décimal_TB厚 = 0m;
+            decimal decimal_As厚 = 0m;
+            decimal decimal_Co厚 = 0m;
+            decimal decimal_Co厚_有筋 = 0m;
+            decimal decimal_ILB厚 = 0m;
+            decimal decimal_TB厚 = 0m;
 
             decimal decimal_厚 = 0m;
 
@@ -48,28 +48,28 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             //各材料の厚さを取得
             if (Is_AS)
             {
-                décimal_As厚 = 舗装Util.本復旧計算用_影響範囲部_As厚の取得(item.舗装構成, item.復旧タイプCODE);
-                decimal_厚 = décimal_As厚;
+                decimal_As厚 = 舗装Util.本復旧計算用_影響範囲部_As厚の取得(item.舗装構成, item.復旧タイプCODE);
+                decimal_厚 = decimal_As厚;
             }
             if (Is_Co_無筋)
             {
-                décimal_Co厚 = 舗装Util.本復旧計算用_影響範囲部_無筋Co厚の取得(item.舗装構成, item.復旧タイプCODE);
-                decimal_厚 = décimal_Co厚;
+                decimal_Co厚 = 舗装Util.本復旧計算用_影響範囲部_無筋Co厚の取得(item.舗装構成, item.復旧タイプCODE);
+                decimal_厚 = decimal_Co厚;
             }
             if (Is_Co_有筋)
             {
-                décimal_Co厚_有筋 = 舗装Util.本復旧計算用_影響範囲部_有筋Co厚の取得(item.舗装構成, item.復旧タイプCODE);
-                decimal_厚 = décimal_Co厚_有筋;
+                decimal_Co厚_有筋 = 舗装Util.本復旧計算用_影響範囲部_有筋Co厚の取得(item.舗装構成, item.復旧タイプCODE);
+                decimal_厚 = decimal_Co厚_有筋;
             }
             if (Is_ILB)
             {
-                décimal_ILB厚 = 舗装Util.本復旧計算用_影響範囲部_ILB厚の取得(item.舗装構成, item.復旧タイプCODE);
-                decimal_厚 = décimal_ILB厚;
+                decimal_ILB厚 = 舗装Util.本復旧計算用_影響範囲部_ILB厚の取得(item.舗装構成, item.復旧タイプCODE);
+                decimal_厚 = decimal_ILB厚;
             }
             if (Is_TB)
             {
-                décimal_TB厚 = 舗装Util.本復旧計算用_影響範囲部_特B厚の取得(item.舗装構成, item.復旧タイプCODE);
-                decimal_厚 = décimal_TB厚;
+                decimal_TB厚 = 舗装Util.本復旧計算用_影響範囲部_特B厚の取得(item.舗装構成, item.復旧タイプCODE);
+                decimal_厚 = decimal_TB厚;
             }
 
             //アスコンor無筋Coor有筋Co
@@ -163,9 +163,9 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             // special block. It also needs at least one As or Co layer present thicker than 0.15.
             if (!Is_ILB && !Is_TB)
             {
-                bool Is_厚15超 = (Is_AS && décimal_As厚 > 0.15m)
-                    || (Is_Co_無筋 && décimal_Co厚 > 0.15m)
-                    || (Is_Co_有筋 && décimal_Co厚_有筋 > 0.15m);
+                bool Is_厚15超 = (Is_AS && decimal_As厚 > 0.15m)
+                    || (Is_Co_無筋 && decimal_Co厚 > 0.15m)
+                    || (Is_Co_有筋 && decimal_Co厚_有筋 > 0.15m);
 
                 if (Is_厚15超 & flg_補助工法)
                 {
@@ -211,10 +211,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             {
                 // As disposal volume is the self-borne area minus the temporary area, times the As
                 // thickness. For example, (12.500 − 4.000) × 0.050 = 0.425.
-                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_自己負担面積合計 - 計算諸元.仮復旧_面積合計, décimal_As厚);
+                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_自己負担面積合計 - 計算諸元.仮復旧_面積合計, decimal_As厚);
 
                 計算式_文字 = $"(舗装復旧面積－仮復旧面積)×As厚";
-                計算式_数式 = $"({計算諸元.舗装_自己負担面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{décimal_As厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"({計算諸元.舗装_自己負担面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{decimal_As厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
 
                 var item_as = 単価Util.単価情報の取得_アスコン等処分工("As", item.単価区分CODE, item.施工区分CODE);
 
@@ -241,10 +241,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             {
                 // Concrete volumes use the pavement area total, not the self-borne total that the
                 // As branch uses. For example, (10.000 − 4.000) × 0.150 = 0.900.
-                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, décimal_Co厚);
+                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, decimal_Co厚);
 
                 計算式_文字 = $"(舗装復旧面積－仮復旧面積)×Co厚";
-                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{décimal_Co厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{decimal_Co厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
 
                 var item_t3 = 単価Util.単価情報の取得_コンクリートこわし工(item.単価区分CODE, item.施工区分CODE);
                 var item_t4 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.単価区分CODE, item.施工区分CODE);
@@ -298,10 +298,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             }
             if (Is_Co_有筋)
             {
-                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, décimal_Co厚_有筋);
+                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, decimal_Co厚_有筋);
 
                 計算式_文字 = $"(舗装復旧面積－仮復旧面積)×Co厚";
-                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{décimal_Co厚_有筋.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{decimal_Co厚_有筋.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
 
                 var item_t3 = 単価Util.単価情報の取得_コンクリートこわし工(item.単価区分CODE, item.施工区分CODE);
                 // Reinforced concrete disposal is priced with the "Co有筋" category, while plain
@@ -355,10 +355,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             // present.
             if (Is_ILB)
             {
-                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, décimal_ILB厚);
+                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, decimal_ILB厚);
 
                 計算式_文字 = $"(舗装復旧面積－仮復旧面積)×インターロッキング厚";
-                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{décimal_ILB厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{decimal_ILB厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
 
                 var item_t3 = 単価Util.単価情報の取得_コンクリートこわし工(item.単価区分CODE, item.施工区分CODE);
                 var item_t4 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.単価区分CODE, item.施工区分CODE);
@@ -401,10 +401,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
             }
             if (Is_TB)
             {
-                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, décimal_TB厚);
+                decimal decimal_体積 = 計算Util.体積計算(計算諸元.舗装_面積合計 - 計算諸元.仮復旧_面積合計, decimal_TB厚);
 
                 計算式_文字 = $"(舗装復旧面積－仮復旧面積)×特殊ブロック厚";
-                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{décimal_TB厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"({計算諸元.舗装_面積合計.ConvertTo3DP_Str_計算用()}－{計算諸元.仮復旧_面積合計.ConvertTo3DP_Str_計算用()})×{decimal_TB厚.ConvertTo3DP_Str_計算用()}＝{decimal_体積.ConvertTo3DP_Str_計算用()}";
 
                 var item_t3 = 単価Util.単価情報の取得_コンクリートこわし工(item.単価区分CODE, item.施工区分CODE);
                 var item_t4 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.単価区分CODE, item.施工区分CODE);
