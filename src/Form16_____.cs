@@ -94,10 +94,10 @@ namespace 精算システム_維持補修
                     // With no 施工区分 or 単価区分 given, the first node found wins, in this order: 昼/緊急,
                     // 夜/緊急, 昼/迅速, 夜/迅速, 昼/本復旧, 夜/本復旧. If none is found, the selection from above
                     // stays.
-                    var nodes_晝_緊急 = this.treeView1.Nodes.Find(this._civilコード + "_" + "昼" + "_" + "緊急", true).ToList();
-                    if (nodes_晝_緊急.Any())
+                    var nodes_昼_緊急 = this.treeView1.Nodes.Find(this._civilコード + "_" + "昼" + "_" + "緊急", true).ToList();
+                    if (nodes_昼_緊急.Any())
                     {
-                        this.treeView1.SelectedNode = nodes_晝_緊急.First();
+                        this.treeView1.SelectedNode = nodes_昼_緊急.First();
                         return;
                     }
 
@@ -108,10 +108,10 @@ namespace 精算システム_維持補修
                         return;
                     }
 
-                    var nodes_晝_迅速 = this.treeView1.Nodes.Find(this._civilコード + "_" + "昼" + "_" + "迅速", true).ToList();
-                    if (nodes_晝_迅速.Any())
+                    var nodes_昼_迅速 = this.treeView1.Nodes.Find(this._civilコード + "_" + "昼" + "_" + "迅速", true).ToList();
+                    if (nodes_昼_迅速.Any())
                     {
-                        this.treeView1.SelectedNode = nodes_晝_迅速.First();
+                        this.treeView1.SelectedNode = nodes_昼_迅速.First();
                         return;
                     }
 
