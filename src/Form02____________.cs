@@ -17,7 +17,7 @@ namespace 精算システム_維持補修
         {
           unvell.ReoGrid.ReoGridControl control = new unvell.ReoGrid.ReoGridControl()
           {
-          BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
+          BackColor = ReoGridSttings.白,
           ColumnHeaderContextMenuStrip = null,
           LeadHeaderContextMenuStrip = null,
           Location = new System.Drawing.Point(15, 39),

@@ -38,7 +38,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl rgFunc = new ReoGridControl();
 
-            rgFunc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            rgFunc.BackColor = ReoGridSttings.白;
             // Setting the header and tab context menus to null leaves no right-click menu on those
             // parts of the grid.
             rgFunc.ColumnHeaderContextMenuStrip = null;
@@ -199,7 +199,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl rgFunc = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -329,7 +329,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl rgFunc = new ReoGridControl();
 
-            rgFunc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            rgFunc.BackColor = ReoGridSttings.白;
             rgFunc.ColumnHeaderContextMenuStrip = null;
             rgFunc.LeadHeaderContextMenuStrip = null;
             rgFunc.Location = new System.Drawing.Point(15, 39);
@@ -414,7 +414,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl rgFunc = new ReoGridControl();
 
-            rgFunc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            rgFunc.BackColor = ReoGridSttings.白;
             rgFunc.ColumnHeaderContextMenuStrip = null;
             rgFunc.LeadHeaderContextMenuStrip = null;
             rgFunc.Location = new System.Drawing.Point(15, 39);
@@ -506,7 +506,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl rgFunc = new ReoGridControl();
 
-            rgFunc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            rgFunc.BackColor = ReoGridSttings.白;
             rgFunc.ColumnHeaderContextMenuStrip = null;
             rgFunc.LeadHeaderContextMenuStrip = null;
             rgFunc.Location = new System.Drawing.Point(15, 39);

@@ -245,7 +245,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -336,7 +336,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -389,7 +389,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -449,7 +449,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(375, 39),
@@ -514,7 +514,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -600,7 +600,7 @@ namespace 精算システム_維持補修
         private ReoGridControl CreateControll_舗装歩_ReoGrid(string id) {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -652,7 +652,7 @@ namespace 精算システム_維持補修
         private ReoGridControl CreateControll_舗装車_ReoGrid(string id) {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -705,7 +705,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -802,7 +802,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -890,7 +890,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -979,7 +979,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -1043,7 +1043,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(15, 39),
@@ -1151,7 +1151,7 @@ namespace 精算システム_維持補修
         {
             var res = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new System.Drawing.Font("MS UI Gothic", 9f),
                 LeadHeaderContextMenuStrip = null,
@@ -1180,7 +1180,7 @@ namespace 精算システム_維持補修
             var res = new ReoGridControl
             {
                 Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left),
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(486, 6),

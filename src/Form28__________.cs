@@ -265,7 +265,7 @@ namespace 精算システム_維持補修
         {
             return new ReoGridControl
             {
-                BackColor = Color.FromArgb(255, 255, 255),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new Font("MS UI Gothic", 9f),
                 LeadHeaderContextMenuStrip = null,

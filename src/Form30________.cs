@@ -230,7 +230,7 @@ namespace 精算システム_維持補修
             var reoGridControl = new ReoGridControl
             {
                 Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
-                BackColor = Color.FromArgb(255, 255, 255),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new Point(7, 4),

@@ -214,7 +214,7 @@ namespace 精算システム_維持補修
 
             ReoGridControl reoGrid = new ReoGridControl();
             reoGrid.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
-            reoGrid.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            reoGrid.BackColor = ReoGridSttings.白;
             reoGrid.ColumnHeaderContextMenuStrip = null;
             reoGrid.LeadHeaderContextMenuStrip = null;
             reoGrid.Location = new System.Drawing.Point(6, 25);
@@ -329,7 +329,7 @@ namespace 精算システム_維持補修
 
             ReoGridControl reoGrid = new ReoGridControl();
             reoGrid.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
-            reoGrid.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            reoGrid.BackColor = ReoGridSttings.白;
             reoGrid.ColumnHeaderContextMenuStrip = null;
             reoGrid.LeadHeaderContextMenuStrip = null;
             reoGrid.Location = new System.Drawing.Point(6, 25);

@@ -90,7 +90,7 @@ namespace 精算システム_維持補修
             ReoGridControl rg = new ReoGridControl
             {
                 Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
-                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(6, 50),

@@ -196,7 +196,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl reoGrid = new unvell.ReoGrid.ReoGridControl()
             {
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new System.Drawing.Font("MS UI Gothic", 9F),
                 LeadHeaderContextMenuStrip = null,
@@ -224,7 +224,7 @@ namespace 精算システム_維持補修
             {
                 ReoGridControl reoControl = new unvell.ReoGrid.ReoGridControl()
                 {
-                    BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                    BackColor = ReoGridSttings.白,
                     ColumnHeaderContextMenuStrip = null,
                     Font = new System.Drawing.Font("MS UI Gothic", 9F),
                     LeadHeaderContextMenuStrip = null,

@@ -320,7 +320,7 @@ namespace 精算システム_維持補修 {
         private ReoGridControl CreateReoGridControll_本管形成工法(int 緊迅, int 昼夜, string 緊迅昼夜) {
             // The control is identical to the other two factories except for its height of 180.
             var ret = new ReoGridControl() {
-                BackColor = Color.FromArgb(255, 255, 255),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new Font("MS UI Gothic", 9F),
                 LeadHeaderContextMenuStrip = null,
@@ -370,7 +370,7 @@ namespace 精算システム_維持補修 {
             // This matches the lining grid except for its height of 220, which fits the header
             // plus nine item rows.
             var ret = new ReoGridControl() {
-                BackColor = Color.FromArgb(255, 255, 255),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new Font("MS UI Gothic", 9F),
                 LeadHeaderContextMenuStrip = null,
@@ -400,7 +400,7 @@ namespace 精算システム_維持補修 {
             // This uses the same geometry as the water-stopping grid, 745×220, for the header plus
             // nine item rows.
             var ret = new ReoGridControl() {
-                BackColor = Color.FromArgb(255, 255, 255),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new Font("MS UI Gothic", 9F),
                 LeadHeaderContextMenuStrip = null,
