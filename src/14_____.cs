@@ -942,15 +942,15 @@ namespace 精算システム_維持補修
             //繋ぎ合わせる
             for (int i = 1; i < gridSheet.RowCount; i++)
             {
-                var tag = (計算実行GridRowTag)gridSheet.Cells[i, 0].Tag;
+                var tag = (計算実行GridRowTag)gridSheet.Cells[i, (int)計算表列.ヘッダー].Tag;
                 if (tag != null && !tag.IsHeader)
                 {
-                    gridSheet.Ranges[i, 1, 1, 1].Style.HorizontalAlign = ReoGridHorAlign.Right;
+                    gridSheet.Ranges[i, (int)計算表列.タイプ, 1, 1].Style.HorizontalAlign = ReoGridHorAlign.Right;
                 }
             }
 
-            gridSheet.Ranges[1, 3, gridSheet.RowCount, 6].Style.HorizontalAlign = ReoGridHorAlign.Center;
-            gridSheet.Ranges[1, 3, gridSheet.RowCount, 6].Style.VerticalAlign = ReoGridVerAlign.Middle;
+            gridSheet.Ranges[1, (int)計算表列.計算値, gridSheet.RowCount, 6].Style.HorizontalAlign = ReoGridHorAlign.Center;
+            gridSheet.Ranges[1, (int)計算表列.計算値, gridSheet.RowCount, 6].Style.VerticalAlign = ReoGridVerAlign.Middle;
 
             gridSheet.SetRangeDataFormat(1, 3, gridSheet.RowCount, 1, CellDataFormatFlag.Number, ReoGridSttings.小数セル用フォーマット);
 
@@ -1020,8 +1020,8 @@ namespace 精算システム_維持補修
         {
             var gridCell = e.Cell;
             var sheet = (Worksheet)sender;
-            if (sheet.Cells[gridCell.Row, 0].Tag == null) return;
-            var tag = (計算実行GridRowTag)sheet.Cells[gridCell.Row, 0].Tag;
+            if (sheet.Cells[gridCell.Row, (int)計算表列.ヘッダー].Tag == null) return;
+            var tag = (計算実行GridRowTag)sheet.Cells[gridCell.Row, (int)計算表列.ヘッダー].Tag;
             if (tag.Data == null) return;
 
             if (tag.Data.変更不可行フラグ) return;  // 行それ自体が変更不可の行の時にはなにもしない
@@ -1029,13 +1029,13 @@ namespace 精算システム_維持補修
             // 清算値が変わっていたら保存する
             if (gridCell.Column.Equals((int)計算表列.清算値))
             {
-                var value = sheet.Cells[gridCell.Row, 4].Data.ConvertToString();
+                var value = sheet.Cells[gridCell.Row, (int)計算表列.清算値].Data.ConvertToString();
                 decimal dummy;
                 if (decimal.TryParse(value, out dummy))
                 {
                     tag.Data.清算値 = value.StrConvertTo3DP_Str_清算値();
                     sheet.SuspendDataChangedEvents();
-                    sheet.Cells[gridCell.Row, 4].Data = value.StrConvertTo3DP_Str_清算値();
+                    sheet.Cells[gridCell.Row, (int)計算表列.清算値].Data = value.StrConvertTo3DP_Str_清算値();
                     sheet.ResumeDataChangedEvents();
                 }
             }
@@ -1043,8 +1043,8 @@ namespace 精算システム_維持補修
             // 単価区分、施工区分が変わっていたら単価を変更する
             if (gridCell.Column.Equals((int)計算表列.施工区分) || gridCell.Column.Equals((int)計算表列.単価区分))
             {
-                var shouko = sheet.Cells[gridCell.Row, 7].Data.ConvertToString();
-                var tanka = sheet.Cells[gridCell.Row, 6].Data.ConvertToString();
+                var shouko = sheet.Cells[gridCell.Row, (int)計算表列.施工区分].Data.ConvertToString();
+                var tanka = sheet.Cells[gridCell.Row, (int)計算表列.単価区分].Data.ConvertToString();
                 var result = 単価Util.計算実行用_区分の変更(tag.Data.CIVILコード, tanka, shouko);
                 tag.Data.CIVILコード = result.Item3.CIVILコード;
                 tag.Data.単価 = result.Item3.単価コード;
@@ -1070,44 +1070,44 @@ namespace 精算システム_維持補修
             var 材料開始行番号 = 材料開始行番号取得(ws);
 
             tag.Data.単価変更フラグ = true;
-            ws.Cells[row, 0].Tag = tag;
-            ws.Cells[row, 5].Data = tag.Data.単位;
-            ws.Cells[row, 8].Data = tag.Data.単価;
+            ws.Cells[row, (int)計算表列.ヘッダー].Tag = tag;
+            ws.Cells[row, (int)計算表列.単位].Data = tag.Data.単位;
+            ws.Cells[row, (int)計算表列.単価].Data = tag.Data.単価;
 
             if (tag.Data.CIVILコード.StartsWith("CIVIL-03"))
             {
-                ws[row, 7] = new CellBody();
-                ws[row, 6] = new CellBody();
-                ws.Cells[row, 6].Data = string.Empty;
-                ws.Cells[row, 7].Data = string.Empty;
-                ws.Ranges[row, 6, 1, 1].IsReadonly = true;
-                ws.Ranges[row, 7, 1, 1].IsReadonly = true;
-                ws.Ranges[row, 6, 1, 1].Style.BackColor = ReoGridSttings.白;
-                ws.Ranges[row, 7, 1, 1].Style.BackColor = ReoGridSttings.白;
+                ws[row, (int)計算表列.施工区分] = new CellBody();
+                ws[row, (int)計算表列.単価区分] = new CellBody();
+                ws.Cells[row, (int)計算表列.単価区分].Data = string.Empty;
+                ws.Cells[row, (int)計算表列.施工区分].Data = string.Empty;
+                ws.Ranges[row, (int)計算表列.単価区分, 1, 1].IsReadonly = true;
+                ws.Ranges[row, (int)計算表列.施工区分, 1, 1].IsReadonly = true;
+                ws.Ranges[row, (int)計算表列.単価区分, 1, 1].Style.BackColor = ReoGridSttings.白;
+                ws.Ranges[row, (int)計算表列.施工区分, 1, 1].Style.BackColor = ReoGridSttings.白;
             }
             else
             {
                 var shouko = tag.Data.施工区分;
                 var tanka = tag.Data.単価区分;
-                ws.Ranges[row, 6, 1, 1].IsReadonly = false;
-                ws.Ranges[row, 7, 1, 1].IsReadonly = false;
-                ws[row, 6] = _BaseReoGridHelper.Create単価区分DropdownListCell();
-                ws[row, 7] = _BaseReoGridHelper.Create施工区分DropdownListCell();
-                ws.Cells[row, 6].Data = tanka;
-                ws.Cells[row, 7].Data = shouko;
-                ws.Ranges[row, 6, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
-                ws.Ranges[row, 7, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
+                ws.Ranges[row, (int)計算表列.単価区分, 1, 1].IsReadonly = false;
+                ws.Ranges[row, (int)計算表列.施工区分, 1, 1].IsReadonly = false;
+                ws[row, (int)計算表列.単価区分] = _BaseReoGridHelper.Create単価区分DropdownListCell();
+                ws[row, (int)計算表列.施工区分] = _BaseReoGridHelper.Create施工区分DropdownListCell();
+                ws.Cells[row, (int)計算表列.単価区分].Data = tanka;
+                ws.Cells[row, (int)計算表列.施工区分].Data = shouko;
+                ws.Ranges[row, (int)計算表列.単価区分, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
+                ws.Ranges[row, (int)計算表列.施工区分, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
             }
 
             if (材料開始行番号 <= row)
             {
-                ws.Cells[row, 2].Data = tag.Data.単価名称;
+                ws.Cells[row, (int)計算表列.式].Data = tag.Data.単価名称;
                 tag.Data.式 = tag.Data.単価名称;
                 tag.Data.単価名称 = string.Empty;
             }
             else
             {
-                ws.Cells[row, 9].Data = tag.Data.単価名称;
+                ws.Cells[row, (int)計算表列.単価名称].Data = tag.Data.単価名称;
             }
         }
 
@@ -1136,23 +1136,23 @@ namespace 精算システム_維持補修
                     int start = 材料開始行番号取得(reoGridControl.CurrentWorksheet);
                     int end = 材料終了行番号取得(reoGridControl.CurrentWorksheet, start);
                     if (start.Equals(0) || cellPosi.Row < start) return;
-                    if (reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 0].Tag == null) return;
-                    if (((計算実行GridRowTag)reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 0].Tag).Data.デフォルト材料単価フラグ) return;
+                    if (reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.ヘッダー].Tag == null) return;
+                    if (((計算実行GridRowTag)reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.ヘッダー].Tag).Data.デフォルト材料単価フラグ) return;
 
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 0].Tag = null;
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 2].Data = string.Empty;　//CIVIL用単価論理名称が入る
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 7].Data = string.Empty;
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 6].Data = string.Empty;
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 8].Data = string.Empty;
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 5].Data = string.Empty;
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 3].Data = string.Empty;
-                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, 4].Data = string.Empty;
-                    reoGridControl.CurrentWorksheet[cellPosi.Row, 7] = new CellBody();
-                    reoGridControl.CurrentWorksheet[cellPosi.Row, 6] = new CellBody();
-                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, 4, 1, 1].Style.BackColor = ReoGridSttings.白;
-                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, 7, 1, 1].Style.BackColor = ReoGridSttings.白;
-                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, 6, 1, 1].Style.BackColor = ReoGridSttings.白;
-                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, 8, 1, 1].Style.BackColor = ReoGridSttings.白;
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.ヘッダー].Tag = null;
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.式].Data = string.Empty;　//CIVIL用単価論理名称が入る
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.施工区分].Data = string.Empty;
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.単価区分].Data = string.Empty;
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.単価].Data = string.Empty;
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.単位].Data = string.Empty;
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.計算値].Data = string.Empty;
+                    reoGridControl.CurrentWorksheet.Cells[cellPosi.Row, (int)計算表列.清算値].Data = string.Empty;
+                    reoGridControl.CurrentWorksheet[cellPosi.Row, (int)計算表列.施工区分] = new CellBody();
+                    reoGridControl.CurrentWorksheet[cellPosi.Row, (int)計算表列.単価区分] = new CellBody();
+                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, (int)計算表列.清算値, 1, 1].Style.BackColor = ReoGridSttings.白;
+                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, (int)計算表列.施工区分, 1, 1].Style.BackColor = ReoGridSttings.白;
+                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, (int)計算表列.単価区分, 1, 1].Style.BackColor = ReoGridSttings.白;
+                    reoGridControl.CurrentWorksheet.Ranges[cellPosi.Row, (int)計算表列.単価, 1, 1].Style.BackColor = ReoGridSttings.白;
                     break;
             }
         }
@@ -1166,7 +1166,7 @@ namespace 精算システム_維持補修
         {
             for (int i = 0; i < currentWorksheet.Rows; i++)
             {
-                if (currentWorksheet.Cells[i, 1].Data.ConvertToString() == "材料")
+                if (currentWorksheet.Cells[i, (int)計算表列.タイプ].Data.ConvertToString() == "材料")
                 {
                     return i + 1;
                 }
@@ -1185,7 +1185,7 @@ namespace 精算システム_維持補修
         {
             for (int i = 開始行数; i < currentWorksheet.Rows; i++)
             {
-                if (currentWorksheet.Cells[i, 0].Tag == null)
+                if (currentWorksheet.Cells[i, (int)計算表列.ヘッダー].Tag == null)
                 {
                     return i;
                 }
@@ -1311,41 +1311,41 @@ namespace 精算システム_維持補修
         /// <param name="row">対象行番号</param>
         private void TagToRow_材料追加(計算実行GridRowTag tag, Worksheet ws, int row)
         {
-            ws.Ranges[row, 4, 1, 1].Style.BackColor = ReoGridSttings.薄ピンク;
-            ws.Ranges[row, 7, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
-            ws.Ranges[row, 6, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
-            ws.Ranges[row, 8, 1, 1].Style.BackColor = ReoGridSttings.薄黄;
+            ws.Ranges[row, (int)計算表列.清算値, 1, 1].Style.BackColor = ReoGridSttings.薄ピンク;
+            ws.Ranges[row, (int)計算表列.施工区分, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
+            ws.Ranges[row, (int)計算表列.単価区分, 1, 1].Style.BackColor = ReoGridSttings.薄緑;
+            ws.Ranges[row, (int)計算表列.単価, 1, 1].Style.BackColor = ReoGridSttings.薄黄;
 
-            ws.Ranges[row, 4, 1, 1].IsReadonly = false;
+            ws.Ranges[row, (int)計算表列.清算値, 1, 1].IsReadonly = false;
 
             if (tag.Data.CIVILコード.StartsWith("CIVIL-03"))
             {
-                ws[row, 7] = new CellBody();
-                ws[row, 6] = new CellBody();
-                ws.Ranges[row, 7, 1, 1].Style.BackColor = ReoGridSttings.白;
-                ws.Ranges[row, 6, 1, 1].Style.BackColor = ReoGridSttings.白;
-                ws.Ranges[row, 6, 1, 1].IsReadonly = true;
-                ws.Ranges[row, 7, 1, 1].IsReadonly = true;
+                ws[row, (int)計算表列.施工区分] = new CellBody();
+                ws[row, (int)計算表列.単価区分] = new CellBody();
+                ws.Ranges[row, (int)計算表列.施工区分, 1, 1].Style.BackColor = ReoGridSttings.白;
+                ws.Ranges[row, (int)計算表列.単価区分, 1, 1].Style.BackColor = ReoGridSttings.白;
+                ws.Ranges[row, (int)計算表列.単価区分, 1, 1].IsReadonly = true;
+                ws.Ranges[row, (int)計算表列.施工区分, 1, 1].IsReadonly = true;
             }
             else
             {
-                ws[row, 6] = _BaseReoGridHelper.Create単価区分DropdownListCell();
-                ws[row, 7] = _BaseReoGridHelper.Create施工区分DropdownListCell();
-                ws.Ranges[row, 6, 1, 1].IsReadonly = false;
-                ws.Ranges[row, 7, 1, 1].IsReadonly = false;
+                ws[row, (int)計算表列.単価区分] = _BaseReoGridHelper.Create単価区分DropdownListCell();
+                ws[row, (int)計算表列.施工区分] = _BaseReoGridHelper.Create施工区分DropdownListCell();
+                ws.Ranges[row, (int)計算表列.単価区分, 1, 1].IsReadonly = false;
+                ws.Ranges[row, (int)計算表列.施工区分, 1, 1].IsReadonly = false;
             }
             var shouko = tag.Data.施工区分;
             var tanka = tag.Data.単価区分;
 
             ws.SuspendDataChangedEvents();
-            ws.Cells[row, 0].Tag = tag;
-            ws.Cells[row, 3].Data = tag.Data.計算値;
-            ws.Cells[row, 4].Data = tag.Data.清算値;
-            ws.Cells[row, 5].Data = tag.Data.単位;
-            ws.Cells[row, 6].Data = tanka;
-            ws.Cells[row, 7].Data = shouko;
-            ws.Cells[row, 8].Data = tag.Data.単価;
-            ws.Cells[row, 2].Data = tag.Data.式;
+            ws.Cells[row, (int)計算表列.ヘッダー].Tag = tag;
+            ws.Cells[row, (int)計算表列.計算値].Data = tag.Data.計算値;
+            ws.Cells[row, (int)計算表列.清算値].Data = tag.Data.清算値;
+            ws.Cells[row, (int)計算表列.単位].Data = tag.Data.単位;
+            ws.Cells[row, (int)計算表列.単価区分].Data = tanka;
+            ws.Cells[row, (int)計算表列.施工区分].Data = shouko;
+            ws.Cells[row, (int)計算表列.単価].Data = tag.Data.単価;
+            ws.Cells[row, (int)計算表列.式].Data = tag.Data.式;
             ws.ResumeDataChangedEvents();
         }
 
@@ -1360,8 +1360,8 @@ namespace 精算システム_維持補修
         {
             var gridCell = e.Cell;
             var sheet = (Worksheet)sender;
-            if (sheet.Cells[gridCell.Row, 0].Tag == null) return;
-            var tag = (計算実行GridRowTag)sheet.Cells[gridCell.Row, 0].Tag;
+            if (sheet.Cells[gridCell.Row, (int)計算表列.ヘッダー].Tag == null) return;
+            var tag = (計算実行GridRowTag)sheet.Cells[gridCell.Row, (int)計算表列.ヘッダー].Tag;
             if (tag.Data == null) return;
 
             if (tag.Data.変更不可行フラグ) return;
@@ -1373,20 +1373,20 @@ namespace 精算システム_維持補修
             {
                 var form21 = new Form21計算式の編集(tag);
                 form21.ShowDialog();
-                sheet.Cells[gridCell.Row, 0].Tag = form21.編集対象Tag;
+                sheet.Cells[gridCell.Row, (int)計算表列.ヘッダー].Tag = form21.編集対象Tag;
 
                 if (string.IsNullOrWhiteSpace(tag.Data.計算式_数式))
                 {
-                    sheet.Cells[gridCell.Row, 2].Data = string.Format("{0}", tag.Data.計算式_文字);
+                    sheet.Cells[gridCell.Row, (int)計算表列.式].Data = string.Format("{0}", tag.Data.計算式_文字);
                 }
                 else
                 {
-                    sheet.Cells[gridCell.Row, 2].Data = string.Format("{0}" + Environment.NewLine + "{1}", tag.Data.計算式_文字, tag.Data.計算式_数式);
+                    sheet.Cells[gridCell.Row, (int)計算表列.式].Data = string.Format("{0}" + Environment.NewLine + "{1}", tag.Data.計算式_文字, tag.Data.計算式_数式);
                 }
 
                 if (tag.Data.計算式変更フラグ)
                 {
-                    sheet.Cells[gridCell.Row, 2].Style.TextColor = ReoGridSttings.赤;
+                    sheet.Cells[gridCell.Row, (int)計算表列.式].Style.TextColor = ReoGridSttings.赤;
                     sheet.AutoFitRowHeight(gridCell.Row, true);
                 }
                 return;
@@ -1396,7 +1396,7 @@ namespace 精算システム_維持補修
             if (gridCell.Column.Equals((int)計算表列.単価))
             {
                 string shouko;
-                var shoukoCell = sheet.Cells[gridCell.Row, 7].Data.ConvertToString();
+                var shoukoCell = sheet.Cells[gridCell.Row, (int)計算表列.施工区分].Data.ConvertToString();
                 if (shoukoCell.Equals("昼"))
                 {
                     shouko = "昼";
@@ -1411,7 +1411,7 @@ namespace 精算システム_維持補修
                 }
 
                 string tanka;
-                var tankaCell = sheet.Cells[gridCell.Row, 6].Data.ConvertToString();
+                var tankaCell = sheet.Cells[gridCell.Row, (int)計算表列.単価区分].Data.ConvertToString();
                 if (tankaCell.Equals("緊"))
                 {
                     tanka = "緊急";
