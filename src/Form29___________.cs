@@ -348,7 +348,7 @@ namespace 精算システム_維持補修
                 return;
             }
 
-            var selectCell = sourceControl.CurrentWorksheet.Cells[range.Row, 0];
+            var selectCell = sourceControl.CurrentWorksheet.Cells[range.Row, (int)計算表列.ヘッダー];
             // A row with no tag holds no material, so there is nothing to clear.
             if (selectCell.Tag == null)
             {
@@ -356,7 +356,7 @@ namespace 精算システム_維持補修
             }
 
             // Removing the tag marks the row free again, so the next added material can reuse it.
-            sourceControl.CurrentWorksheet.Cells[range.Row, 0].Tag = null;
+            sourceControl.CurrentWorksheet.Cells[range.Row, (int)計算表列.ヘッダー].Tag = null;
             sourceControl.CurrentWorksheet.Cells[range.Row, 計算表列.式.IntValue()].Data = string.Empty;
             sourceControl.CurrentWorksheet.Cells[range.Row, 計算表列.施工区分.IntValue()].Data = string.Empty;
             sourceControl.CurrentWorksheet.Cells[range.Row, 計算表列.単価区分.IntValue()].Data = string.Empty;
@@ -578,22 +578,22 @@ namespace 精算システム_維持補修
                 ws.Cells[cell.Row, (int)計算表列.ヘッダー].Tag = selectFrom.編集対象Tag;
                 if (string.IsNullOrWhiteSpace(tag.Data.計算式_数式))
                 {
-                    ws.Cells[cell.Row, 2].Data = string.Format("{0}", tag.Data.計算式_文字);
+                    ws.Cells[cell.Row, (int)計算表列.式].Data = string.Format("{0}", tag.Data.計算式_文字);
                 }
                 else
                 {
-                    ws.Cells[cell.Row, 2].Data = string.Format("{0}" + Environment.NewLine + "{1}", tag.Data.計算式_文字, tag.Data.計算式_数式);
+                    ws.Cells[cell.Row, (int)計算表列.式].Data = string.Format("{0}" + Environment.NewLine + "{1}", tag.Data.計算式_文字, tag.Data.計算式_数式);
                 }
 
                 //計算式が変更されているかどうかを色反映
                 if (tag.Data.計算式変更フラグ)
                 {
-                    ws.Cells[cell.Row, 2].Style.TextColor = ReoGridSttings.赤;
+                    ws.Cells[cell.Row, (int)計算表列.式].Style.TextColor = ReoGridSttings.赤;
                     ws.AutoFitRowHeight(cell.Row, true);
                 }
                 else
                 {
-                    ws.Cells[cell.Row, 2].Style.TextColor = ReoGridSttings.黒;
+                    ws.Cells[cell.Row, (int)計算表列.式].Style.TextColor = ReoGridSttings.黒;
 
                     // 行の高さ・幅を自動調整
                     ws.AutoFitRowHeight(cell.Row, true);

@@ -317,10 +317,10 @@ namespace 精算システム_維持補修
             Cell cell = e.Cell;
             Worksheet Worksheet = (Worksheet)sender;
 
-            if (Worksheet.Cells[cell.Row, 0].Tag == null)
+            if (Worksheet.Cells[cell.Row, (int)計算表列.ヘッダー].Tag == null)
                 return;
 
-            計算実行GridRowTag tag = (計算実行GridRowTag)Worksheet.Cells[cell.Row, 0].Tag;
+            計算実行GridRowTag tag = (計算実行GridRowTag)Worksheet.Cells[cell.Row, (int)計算表列.ヘッダー].Tag;
 
             //修正フラグがTrueなら行の情報を利用しない
             if (tag.Data == null) return;
@@ -336,15 +336,15 @@ namespace 精算システム_維持補修
                 form21.ShowDialog();
 
                 //編集後Tagデータを表に反映させる
-                Worksheet.Cells[cell.Row, 0].Tag = form21.編集対象Tag;
+                Worksheet.Cells[cell.Row, (int)計算表列.ヘッダー].Tag = form21.編集対象Tag;
 
                 if (string.IsNullOrWhiteSpace(tag.Data.計算式_数式))
                 {
-                    Worksheet.Cells[cell.Row, 2].Data = string.Format("{0}", tag.Data.計算式_文字);
+                    Worksheet.Cells[cell.Row, (int)計算表列.式].Data = string.Format("{0}", tag.Data.計算式_文字);
                 }
                 else
                 {
-                    Worksheet.Cells[cell.Row, 2].Data = string.Format("{0}" + Environment.NewLine + "{1}", tag.Data.計算式_文字, tag.Data.計算式_数式);
+                    Worksheet.Cells[cell.Row, (int)計算表列.式].Data = string.Format("{0}" + Environment.NewLine + "{1}", tag.Data.計算式_文字, tag.Data.計算式_数式);
 
                 }
 
@@ -467,7 +467,7 @@ namespace 精算システム_維持補修
             var 単価区分 = tag.Data.単価区分;
 
             ws.SuspendDataChangedEvents();
-            ws.Cells[row, 0].Tag = tag;
+            ws.Cells[row, (int)計算表列.ヘッダー].Tag = tag;
             ws.Cells[row, (int)計算表列.計算値].Data = tag.Data.計算値;
             ws.Cells[row, (int)計算表列.清算値].Data = tag.Data.清算値;
             ws.Cells[row, (int)計算表列.単位].Data = tag.Data.単位;
@@ -492,7 +492,7 @@ namespace 精算システム_維持補修
 
             tag.Data.単価変更フラグ = true;
 
-            ws.Cells[row, 0].Tag = tag;
+            ws.Cells[row, (int)計算表列.ヘッダー].Tag = tag;
 
             ws.Cells[row, (int)計算表列.単位].Data = tag.Data.単位;
             ws.Cells[row, (int)計算表列.単価].Data = tag.Data.単価;
@@ -612,7 +612,7 @@ namespace 精算システム_維持補修
             Cell cell = e.Cell;
             Worksheet Worksheet = (Worksheet)sender;
 
-            計算実行GridRowTag tag = (計算実行GridRowTag)Worksheet.Cells[cell.Row, 0].Tag;
+            計算実行GridRowTag tag = (計算実行GridRowTag)Worksheet.Cells[cell.Row, (int)計算表列.ヘッダー].Tag;
 
             if (tag == null)
                 return;
@@ -822,17 +822,17 @@ namespace 精算システム_維持補修
             //ヘッダー以外の行のタイプ列を右寄せ
             for (int row = 1; row < Worksheet.RowCount; row++)
             {
-                計算実行GridRowTag tag = (計算実行GridRowTag)Worksheet.Cells[row, 0].Tag;
+                計算実行GridRowTag tag = (計算実行GridRowTag)Worksheet.Cells[row, (int)計算表列.ヘッダー].Tag;
                 if (tag != null && !tag.IsHeader)
                 {
-                    Worksheet.Ranges[row, 1, 1, 1].Style.HorizontalAlign = ReoGridHorAlign.Right;
+                    Worksheet.Ranges[row, (int)計算表列.タイプ, 1, 1].Style.HorizontalAlign = ReoGridHorAlign.Right;
 
                 }
             }
 
             //文字寄せ方向
-            Worksheet.Ranges[1, 3, Worksheet.RowCount, 6].Style.HorizontalAlign = ReoGridHorAlign.Center;
-            Worksheet.Ranges[1, 3, Worksheet.RowCount, 6].Style.VerticalAlign = ReoGridVerAlign.Middle;
+            Worksheet.Ranges[1, (int)計算表列.計算値, Worksheet.RowCount, 6].Style.HorizontalAlign = ReoGridHorAlign.Center;
+            Worksheet.Ranges[1, (int)計算表列.計算値, Worksheet.RowCount, 6].Style.VerticalAlign = ReoGridVerAlign.Middle;
 
             //小数桁調整
             Worksheet.SetRangeDataFormat(1, 3, Worksheet.RowCount, 1, CellDataFormatFlag.Number, 小数セル用フォーマット);
@@ -1115,7 +1115,7 @@ namespace 精算システム_維持補修
         {
             for (int r = 開始行数; r < currentWorksheet.Rows; r++)
             {
-                if (currentWorksheet.Cells[r, 0].Tag == null)
+                if (currentWorksheet.Cells[r, (int)計算表列.ヘッダー].Tag == null)
                 {
                     return r;
                 }
@@ -1141,24 +1141,24 @@ namespace 精算システム_維持補修
                     if (開始行.Equals(0) || currentFocusPos.Row < 開始行)
                         return;
 
-                    if (rt.CurrentWorksheet.Cells[currentFocusPos.Row, 0].Tag == null)
+                    if (rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.ヘッダー].Tag == null)
                         return;
 
                     //材料に対して、清算値がnullにならないように初期化とかをしてたが、逆に真っ白になるので、赤字のデフォルトデータ行はそのまま変わらないようにする。(見取10ー4)
-                    var tag = (計算実行GridRowTag)rt.CurrentWorksheet.Cells[currentFocusPos.Row, 0].Tag;
+                    var tag = (計算実行GridRowTag)rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.ヘッダー].Tag;
                     if (tag.Data.デフォルト材料単価フラグ)
                         return;
 
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 0].Tag = null;
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 2].Data = string.Empty;
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 7].Data = string.Empty;
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 6].Data = string.Empty;
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 8].Data = string.Empty;
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 5].Data = string.Empty;
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 3].Data = string.Empty;
-                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, 4].Data = string.Empty;
-                    rt.CurrentWorksheet[currentFocusPos.Row, 7] = new CellBody();
-                    rt.CurrentWorksheet[currentFocusPos.Row, 6] = new CellBody();
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.ヘッダー].Tag = null;
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.式].Data = string.Empty;
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.施工区分].Data = string.Empty;
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.単価区分].Data = string.Empty;
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.単価].Data = string.Empty;
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.単位].Data = string.Empty;
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.計算値].Data = string.Empty;
+                    rt.CurrentWorksheet.Cells[currentFocusPos.Row, (int)計算表列.清算値].Data = string.Empty;
+                    rt.CurrentWorksheet[currentFocusPos.Row, (int)計算表列.施工区分] = new CellBody();
+                    rt.CurrentWorksheet[currentFocusPos.Row, (int)計算表列.単価区分] = new CellBody();
                     rt.CurrentWorksheet.Ranges[currentFocusPos.Row, (int)計算表列.清算値, 1, 1].Style.BackColor = 白;
                     rt.CurrentWorksheet.Ranges[currentFocusPos.Row, (int)計算表列.施工区分, 1, 1].Style.BackColor = 白;
                     rt.CurrentWorksheet.Ranges[currentFocusPos.Row, (int)計算表列.単価区分, 1, 1].Style.BackColor = 白;
