@@ -133,9 +133,9 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             decimal 管控除管長 = 共通_路床掘削_管控除List作成(item, is施工単価使用, 既設取付管CODE, 既設本管CODE, 計算諸元, 路床掘削_list, is本管基礎掘削あり);
 
             //管情報の取得
-            var changyongshu = CacheDataStore.管List.FirstOrDefault(a => a.ID == 新設本管CODE);
+            var 本管 = CacheDataStore.管List.FirstOrDefault(a => a.ID == 新設本管CODE);
             //MM→M変換
-            var HKmm = changyongshu == null ? 0 : changyongshu.基礎高Hmm.ConvertMMToM().ConvertTo3DP_計算用();
+            var 管基礎厚 = 本管 == null ? 0 : 本管.基礎高Hmm.ConvertMMToM().ConvertTo3DP_計算用();
 
             // A blank deduction entry contributes through ConvertToDecimal. It is subtracted after
             // the pipe deduction.
@@ -151,9 +151,9 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             // m²×(1.500－0.150)－2.000－0.500＝11.000.
             if (is本管基礎掘削あり)
             {
-                路床掘削量 = 計算Util.体積計算(計算諸元.掘削面積, (計算諸元.平均掘削深 - HKmm)) - 管控除管長 - 掘削控除量;
+                路床掘削量 = 計算Util.体積計算(計算諸元.掘削面積, (計算諸元.平均掘削深 - 管基礎厚)) - 管控除管長 - 掘削控除量;
                 計算式_文字 = "掘削面積×(平均掘削深－管基礎厚)－管控除－掘削控除量";
-                計算式_数式 = $"{計算諸元.掘削面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{HKmm.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{掘削控除量.ConvertTo3DP_Str_計算用()}＝{路床掘削量.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"{計算諸元.掘削面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{管基礎厚.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{掘削控除量.ConvertTo3DP_Str_計算用()}＝{路床掘削量.ConvertTo3DP_Str_計算用()}";
             }
             else
             {
@@ -223,12 +223,12 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             decimal 管控除管長 = 共通_埋戻工_管控除List作成(item, is複数断面, 合計掘削延長, 本管補修延長, is施工単価使用, 新設取付管CODE, 既設本管CODE, 新設本管CODE, 計算諸元, 埋戻工List, is本管基礎掘削あり);
 
             //管情報の取得
-            var changyongshu = CacheDataStore.管List.FirstOrDefault(a => a.ID == 新設本管CODE);
+            var 本管 = CacheDataStore.管List.FirstOrDefault(a => a.ID == 新設本管CODE);
             //MM→M変換
-            var HKmm = changyongshu == null ? 0 : changyongshu.基礎高Hmm.ConvertMMToM().ConvertTo3DP_計算用();
+            var 管基礎厚 = 本管 == null ? 0 : 本管.基礎高Hmm.ConvertMMToM().ConvertTo3DP_計算用();
 
             // This holds the backfill volume. The transport row below reuses it unchanged.
-            decimal 埋戻工ソード;
+            decimal 埋戻量;
             var 単価_埋戻工 = 単価Util.単価情報の取得_本管埋戻工(item.単価区分CODE);
             var 単価_運搬工 = 単価Util.単価情報の取得_改良土運搬工(item.単価区分CODE, item.施工区分CODE, item.改良土運搬方法CODE);
             string 計算式_文字;
@@ -237,15 +237,15 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             {
                 // This mirrors the excavation formula but uses the backfill area and the backfill
                 // deduction. Example: 9.000×(1.500－0.150)－1.800－0.300＝10.050.
-                埋戻工ソード = 計算Util.体積計算(計算諸元.埋戻面積, (計算諸元.平均掘削深 - HKmm)) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
+                埋戻量 = 計算Util.体積計算(計算諸元.埋戻面積, (計算諸元.平均掘削深 - 管基礎厚)) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
                 計算式_文字 = "埋戻面積×(平均掘削深－管基礎厚)－管控除－埋戻控除量";
-                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{HKmm.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻工ソード.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{管基礎厚.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻量.ConvertTo3DP_Str_計算用()}";
             }
             else
             {
-                埋戻工ソード = 計算Util.体積計算(計算諸元.埋戻面積, 計算諸元.平均掘削深) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
+                埋戻量 = 計算Util.体積計算(計算諸元.埋戻面積, 計算諸元.平均掘削深) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
                 計算式_文字 = "埋戻面積×平均掘削深－管控除－埋戻控除量";
-                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×{計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻工ソード.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×{計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻量.ConvertTo3DP_Str_計算用()}";
 
             }
             // Row order matters here too: the backfill row goes at index 0 and its haul row at
@@ -257,7 +257,7 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 計算式_文字 = 計算式_文字,
                 計算式_数式 = 計算式_数式,
                 式 = 計算式_文字 + System.Environment.NewLine + 計算式_数式,
-                計算値 = 埋戻工ソード.ConvertTo3DP_Str_計算用(),
+                計算値 = 埋戻量.ConvertTo3DP_Str_計算用(),
                 単位 = 単価_埋戻工.単位,
                 単価 = 単価_埋戻工.単価コード,
                 単価名称 = 単価Util.単価名称の取得(単価_埋戻工.CIVILコード),
@@ -273,7 +273,7 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 計算式_文字 = "埋戻運搬工＝埋戻工",
                 計算式_数式 = string.Empty,
                 式 = "埋戻運搬工＝埋戻工",
-                計算値 = 埋戻工ソード.ConvertTo3DP_Str_計算用(),
+                計算値 = 埋戻量.ConvertTo3DP_Str_計算用(),
                 単位 = 単価_運搬工.単位,
                 単価 = 単価_運搬工.単価コード,
                 単価名称 = 単価Util.単価名称の取得(単価_運搬工.CIVILコード),
@@ -526,8 +526,8 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 // The lateral is deducted over half the excavation width. Example: a per-metre
                 // deduction of 0.050 × 2.000/2 ＝ 0.050.
                 var m当り控除掘削幅2 = 計算Util.積算(既設取付管_m当り掘削控除量, 計算Util.積算(計算諸元.掘削幅, 0.5m));
-                string caichanliang = $"m当り控除量×掘削幅/2＝{既設取付管_m当り掘削控除量.ConvertTo3DP_Str_計算用()}×{計算諸元.掘削幅.ConvertTo3DP_Str_計算用()}/2＝{m当り控除掘削幅2.ConvertTo3DP_Str_計算用()}";
-                string kongge = string.Empty;
+                string 既設取付管_計算式_文字 = $"m当り控除量×掘削幅/2＝{既設取付管_m当り掘削控除量.ConvertTo3DP_Str_計算用()}×{計算諸元.掘削幅.ConvertTo3DP_Str_計算用()}/2＝{m当り控除掘削幅2.ConvertTo3DP_Str_計算用()}";
+                string 既設取付管_計算式_数式 = string.Empty;
 
                 sbMValue.Append(m当り控除掘削幅2);
                 MValueSum += m当り控除掘削幅2;
@@ -537,9 +537,9 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                     Key = 計算Key.既設取付管_管控除,
                     変更不可行フラグ = true,
                     タイプ = "既設取付管",
-                    計算式_文字 = caichanliang,
-                    計算式_数式 = kongge,
-                    式 = caichanliang,
+                    計算式_文字 = 既設取付管_計算式_文字,
+                    計算式_数式 = 既設取付管_計算式_数式,
+                    式 = 既設取付管_計算式_文字,
                     単位 = 単位.体積
                 });
             }
@@ -797,8 +797,8 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             {
                 var 既設取付管_m当り掘削控除量 = 取付管Util.m当り掘削埋戻控除量の取得(既設取付管CODE, is施工単価使用, false);
                 var m当り控除掘削幅2 = 計算Util.積算(既設取付管_m当り掘削控除量, 計算Util.積算(掘削幅_str, 0.5m));
-                string caichanliang = $"m当り控除量×掘削幅/2＝{既設取付管_m当り掘削控除量.ConvertTo3DP_Str_計算用()}×{計算諸元.掘削幅.ConvertTo3DP_Str_計算用()}/2＝{m当り控除掘削幅2.ConvertTo3DP_Str_計算用()}";
-                string kongge = string.Empty;
+                string 既設取付管_計算式_文字 = $"m当り控除量×掘削幅/2＝{既設取付管_m当り掘削控除量.ConvertTo3DP_Str_計算用()}×{計算諸元.掘削幅.ConvertTo3DP_Str_計算用()}/2＝{m当り控除掘削幅2.ConvertTo3DP_Str_計算用()}";
+                string 既設取付管_計算式_数式 = string.Empty;
 
                 sbMValue.Append(m当り控除掘削幅2);
                 MValueSum += m当り控除掘削幅2;
@@ -808,9 +808,9 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                     Key = 計算Key.既設取付管_管控除,
                     変更不可行フラグ = true,
                     タイプ = "既設取付管",
-                    計算式_文字 = caichanliang,
-                    計算式_数式 = kongge,
-                    式 = caichanliang,
+                    計算式_文字 = 既設取付管_計算式_文字,
+                    計算式_数式 = 既設取付管_計算式_数式,
+                    式 = 既設取付管_計算式_文字,
                     単位 = 単位.体積
                 });
             }
@@ -1354,7 +1354,7 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             var 本管 = CacheDataStore.管List.FirstOrDefault(a => a.ID == 新設本管CODE);
             decimal 管基礎厚 = 本管 == null ? 0 : 本管.基礎高Hmm.ConvertMMToM().ConvertTo3DP_計算用();
 
-            decimal 埋戻工ソード;
+            decimal 埋戻量;
             var 単価_埋戻工 = 単価Util.単価情報の取得_本管埋戻工(item.単価区分CODE);
             var 単価_運搬工 = 単価Util.単価情報の取得_改良土運搬工(item.単価区分CODE, item.施工区分CODE, item.改良土運搬方法CODE);
             string 計算式_文字;
@@ -1363,15 +1363,15 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             {
                 // The backfill likewise excludes the surface thickness and, when the base is
                 // excavated separately, the base thickness.
-                埋戻工ソード = 計算Util.体積計算(計算諸元.埋戻面積, (計算諸元.平均掘削深 - 計算諸元.総厚 - 管基礎厚)) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
+                埋戻量 = 計算Util.体積計算(計算諸元.埋戻面積, (計算諸元.平均掘削深 - 計算諸元.総厚 - 管基礎厚)) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
                 計算式_文字 = $"埋戻面積×(平均掘削深－{工種名の取得(item.路面状況CODE)}総厚－管基礎厚)－管控除－埋戻控除量";
-                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{計算諸元.総厚.ConvertTo3DP_Str_計算用()}－{管基礎厚.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻工ソード.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{計算諸元.総厚.ConvertTo3DP_Str_計算用()}－{管基礎厚.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻量.ConvertTo3DP_Str_計算用()}";
             }
             else
             {
-                埋戻工ソード = 計算Util.体積計算(計算諸元.埋戻面積, (計算諸元.平均掘削深 - 計算諸元.総厚)) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
+                埋戻量 = 計算Util.体積計算(計算諸元.埋戻面積, (計算諸元.平均掘削深 - 計算諸元.総厚)) - 管控除管長 - StringExtension.ConvertToDecimal(item.共通_掘削埋戻_埋戻控除量);
                 計算式_文字 = $"埋戻面積×(平均掘削深－{工種名の取得(item.路面状況CODE)}総厚)－管控除－埋戻控除量";
-                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{計算諸元.総厚.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻工ソード.ConvertTo3DP_Str_計算用()}";
+                計算式_数式 = $"{計算諸元.埋戻面積.ConvertTo3DP_Str_計算用()}×({計算諸元.平均掘削深.ConvertTo3DP_Str_計算用()}－{計算諸元.総厚.ConvertTo3DP_Str_計算用()})－{管控除管長.ConvertTo3DP_Str_計算用()}－{item.共通_掘削埋戻_埋戻控除量.StrConvertTo3DP_Str()}＝{埋戻量.ConvertTo3DP_Str_計算用()}";
 
             }
             埋戻工List.Add(new 埋戻工()
@@ -1381,7 +1381,7 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 計算式_文字 = 計算式_文字,
                 計算式_数式 = 計算式_数式,
                 式 = 計算式_文字 + System.Environment.NewLine + 計算式_数式,
-                計算値 = 埋戻工ソード.ConvertTo3DP_Str_計算用(),
+                計算値 = 埋戻量.ConvertTo3DP_Str_計算用(),
                 単位 = 単価_埋戻工.単位,
                 単価 = 単価_埋戻工.単価コード,
                 単価名称 = 単価Util.単価名称の取得(単価_埋戻工.CIVILコード),
@@ -1395,7 +1395,7 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 計算式_文字 = "埋戻運搬工＝埋戻工",
                 計算式_数式 = string.Empty,
                 式 = "埋戻運搬工＝埋戻工",
-                計算値 = 埋戻工ソード.ConvertTo3DP_Str_計算用(),
+                計算値 = 埋戻量.ConvertTo3DP_Str_計算用(),
                 単位 = 単価_運搬工.単位,
                 単価 = 単価_運搬工.単価コード,
                 単価名称 = 単価Util.単価名称の取得(単価_運搬工.CIVILコード),
