@@ -1424,17 +1424,17 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
             // give an empty string, which leaves formulas reading "…－総厚" with no name before it.
             switch (路面状況Code)
             {
-                case 0: return "舗装(歩)";
-                case 1: return "舗装(車)";
-                case 2: return "街渠";
-                case 3: return "L形側溝";
-                case 4: return "境界ブロック";
-                case 5: return "歩道止石";
-                case 6: return "植栽ブロック";
-                case 7: return "U字溝";
-                case 8: return "植樹帯";
-                case 9: return "土砂堀";
-                case 10: return "特殊堀";
+                case (int)本管_路面状況.舗装_歩: return "舗装(歩)";
+                case (int)本管_路面状況.舗装_車: return "舗装(車)";
+                case (int)本管_路面状況.街渠: return "街渠";
+                case (int)本管_路面状況.L形側溝: return "L形側溝";
+                case (int)本管_路面状況.境界ブロック: return "境界ブロック";
+                case (int)本管_路面状況.歩道止石: return "歩道止石";
+                case (int)本管_路面状況.植栽ブロック: return "植栽ブロック";
+                case (int)本管_路面状況.U字溝: return "U字溝";
+                case (int)本管_路面状況.植樹帯: return "植樹帯";
+                case (int)本管_路面状況.土砂堀: return "土砂堀";
+                case (int)本管_路面状況.特殊堀: return "特殊堀";
                 default: return string.Empty;
             }
         }
