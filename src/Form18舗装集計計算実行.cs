@@ -454,18 +454,18 @@ namespace 精算システム_維持補修
                 // overwritten next.
                 string oldCivilCode = vm.CIVILコード;
                 var dropDownSelect = 単価Util.計算実行用_区分の変更(vm.CIVILコード, 単価区分DropDown選択文字, 施工区分DropDown選択文字);
-                var costivilManager = dropDownSelect.Item3;
-                vm.CIVILコード = costivilManager.CIVILコード;
-                vm.単価 = costivilManager.単価コード;
+                var 選択単価 = dropDownSelect.Item3;
+                vm.CIVILコード = 選択単価.CIVILコード;
+                vm.単価 = 選択単価.単価コード;
                 vm.単価区分 = dropDownSelect.Item1;
                 vm.施工区分 = dropDownSelect.施工区分;
                 if (追加工種開始行 > cell.Row)
                 {
-                    vm.単価名称 = 単価Util.単価名称の取得(costivilManager.CIVILコード);
+                    vm.単価名称 = 単価Util.単価名称の取得(選択単価.CIVILコード);
                 }
                 else
                 {
-                    vm.式 = 単価Util.単価名称の取得(costivilManager.CIVILコード);
+                    vm.式 = 単価Util.単価名称の取得(選択単価.CIVILコード);
                 }
 
                 //項目：単価区分、施工区分、単価、名称　　更新
@@ -477,8 +477,8 @@ namespace 精算システム_維持補修
                 var addDataModel = this._data.舗装集計入力DataModelList[selectTab].舗装集計_追加工種DataModelList.FirstOrDefault(a => a.CIVILコード == oldCivilCode);
                 if (addDataModel != null)
                 {
-                    addDataModel.CIVILコード = costivilManager.CIVILコード;
-                    addDataModel.単価コード = costivilManager.単価コード;
+                    addDataModel.CIVILコード = 選択単価.CIVILコード;
+                    addDataModel.単価コード = 選択単価.単価コード;
                 }
                 sheet.ResumeDataChangedEvents();
             }
