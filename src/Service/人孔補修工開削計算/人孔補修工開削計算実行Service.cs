@@ -163,33 +163,33 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                 // value.
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
                                     // The settlement value is always overwritten when a key
                                     // matches, even when neither change flag is set.
-                                    item.清算値 = jiDataModel.清算値;
+                                    item.清算値 = 保存値.清算値;
                                     // Formula fields are copied only when the saved record marks
                                     // the formula as changed. Otherwise the freshly computed
                                     // formula stays, so changes to the calculation logic still
                                     // reach unedited items.
-                                    if (jiDataModel.計算式変更フラグ)
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
                                     // Unit-price fields, including the CIVILコード, are copied only
                                     // when the saved price was changed. Otherwise current prices
                                     // from the fresh calculation stay in effect.
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -204,24 +204,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -237,24 +237,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -269,24 +269,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -299,24 +299,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -329,24 +329,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -359,24 +359,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -389,24 +389,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -419,24 +419,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -449,24 +449,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -479,24 +479,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -514,24 +514,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                 {
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -550,24 +550,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                 {
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -585,24 +585,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                             {
                                 if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, item.CIVILコード)))
                                 {
-                                    var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, item.CIVILコード)];
-                                    item.清算値 = jiDataModel.清算値;
-                                    if (jiDataModel.計算式変更フラグ)
+                                    var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, item.CIVILコード)];
+                                    item.清算値 = 保存値.清算値;
+                                    if (保存値.計算式変更フラグ)
                                     {
-                                        item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                        item.計算式_文字 = jiDataModel.計算式_文字;
-                                        item.計算式_数式 = jiDataModel.計算式_数式;
-                                        item.式 = jiDataModel.式;
+                                        item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                        item.計算式_文字 = 保存値.計算式_文字;
+                                        item.計算式_数式 = 保存値.計算式_数式;
+                                        item.式 = 保存値.式;
                                     }
-                                    if (jiDataModel.単価変更フラグ)
+                                    if (保存値.単価変更フラグ)
                                     {
-                                        item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                        item.CIVILコード = jiDataModel.CIVILコード;
-                                        item.単位 = jiDataModel.単位;
-                                        item.単価 = jiDataModel.単価;
-                                        item.単価名称 = jiDataModel.単価名称;
-                                        item.施工区分 = jiDataModel.施工区分;
-                                        item.単価区分 = jiDataModel.単価区分;
+                                        item.単価変更フラグ = 保存値.単価変更フラグ;
+                                        item.CIVILコード = 保存値.CIVILコード;
+                                        item.単位 = 保存値.単位;
+                                        item.単価 = 保存値.単価;
+                                        item.単価名称 = 保存値.単価名称;
+                                        item.施工区分 = 保存値.施工区分;
+                                        item.単価区分 = 保存値.単価区分;
                                     }
                                 }
                             }
@@ -623,24 +623,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                 {
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -660,24 +660,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                 {
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -697,24 +697,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                     // TypeName and Key are the same.
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "仮復旧部")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "仮復旧部")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "仮復旧部")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -733,24 +733,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                 {
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -769,24 +769,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                     // values were saved.
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "影響範囲部")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "影響範囲部")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "影響範囲部")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -803,24 +803,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                 {
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, "")))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, "")];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
@@ -839,24 +839,24 @@ namespace 精算システム_維持補修.Service.人孔補修工開削計算
                                     // way as excavation materials.
                                     if (人孔補修工開削清算値.ContainsKey((data.人孔補修工開削ID, type, item.TypeName, item.Key, item.CIVILコード)))
                                     {
-                                        var jiDataModel = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, item.CIVILコード)];
-                                        item.清算値 = jiDataModel.清算値;
-                                        if (jiDataModel.計算式変更フラグ)
+                                        var 保存値 = 人孔補修工開削清算値[(data.人孔補修工開削ID, type, item.TypeName, item.Key, item.CIVILコード)];
+                                        item.清算値 = 保存値.清算値;
+                                        if (保存値.計算式変更フラグ)
                                         {
-                                            item.計算式変更フラグ = jiDataModel.計算式変更フラグ;
-                                            item.計算式_文字 = jiDataModel.計算式_文字;
-                                            item.計算式_数式 = jiDataModel.計算式_数式;
-                                            item.式 = jiDataModel.式;
+                                            item.計算式変更フラグ = 保存値.計算式変更フラグ;
+                                            item.計算式_文字 = 保存値.計算式_文字;
+                                            item.計算式_数式 = 保存値.計算式_数式;
+                                            item.式 = 保存値.式;
                                         }
-                                        if (jiDataModel.単価変更フラグ)
+                                        if (保存値.単価変更フラグ)
                                         {
-                                            item.単価変更フラグ = jiDataModel.単価変更フラグ;
-                                            item.CIVILコード = jiDataModel.CIVILコード;
-                                            item.単位 = jiDataModel.単位;
-                                            item.単価 = jiDataModel.単価;
-                                            item.単価名称 = jiDataModel.単価名称;
-                                            item.施工区分 = jiDataModel.施工区分;
-                                            item.単価区分 = jiDataModel.単価区分;
+                                            item.単価変更フラグ = 保存値.単価変更フラグ;
+                                            item.CIVILコード = 保存値.CIVILコード;
+                                            item.単位 = 保存値.単位;
+                                            item.単価 = 保存値.単価;
+                                            item.単価名称 = 保存値.単価名称;
+                                            item.施工区分 = 保存値.施工区分;
+                                            item.単価区分 = 保存値.単価区分;
                                         }
                                     }
                                 }
