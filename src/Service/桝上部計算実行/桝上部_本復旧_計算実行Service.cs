@@ -1131,7 +1131,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 //本復旧計算
                 decimal 舗装厚 = 舗装Util.舗装厚の取得(本復旧_舗装構成.表層1_厚);
-                var kvm = Create舗装復旧(
+                var 舗装復旧 = Create舗装復旧(
                     "表層"
                      , 本復旧_舗装構成.表層1_名称CODE
                      , 舗装厚
@@ -1142,16 +1142,16 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 );
                 // A layer whose price lookup returns "no price set" is left out rather than shown
                 // with an empty price.
-                if (kvm.CIVILコード != 単価Util.単価設定なし)
+                if (舗装復旧.CIVILコード != 単価Util.単価設定なし)
                 {
-                    returnList.Add(kvm);
+                    returnList.Add(舗装復旧);
                 }
             }
             if (!string.IsNullOrEmpty(本復旧_舗装構成.表層2_名称CODE))
             {
                 //本復旧計算
                 decimal 舗装厚 = 舗装Util.舗装厚の取得(本復旧_舗装構成.表層2_厚);
-                var kvm = Create舗装復旧(
+                var 舗装復旧 = Create舗装復旧(
                    "表層"
                         , 本復旧_舗装構成.表層2_名称CODE
                         , 舗装厚
@@ -1160,16 +1160,16 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                         , 計算諸元.本復旧面積
                        , CommonConst.計算Key.舗装復旧_表層2
                    );
-                if (kvm.CIVILコード != 単価Util.単価設定なし)
+                if (舗装復旧.CIVILコード != 単価Util.単価設定なし)
                 {
-                    returnList.Add(kvm);
+                    returnList.Add(舗装復旧);
                 }
             }
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層1_名称CODE))
             {
                 //本復旧計算
                 decimal 舗装厚 = 舗装Util.舗装厚の取得(本復旧_舗装構成.基層1_厚);
-                var kvm = Create舗装復旧(
+                var 舗装復旧 = Create舗装復旧(
                     "基層"
                      , 本復旧_舗装構成.基層1_名称CODE
                      , 舗装厚
@@ -1178,16 +1178,16 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     , 計算諸元.本復旧面積
                     , CommonConst.計算Key.舗装復旧_基層1
                 );
-                if (kvm.CIVILコード != 単価Util.単価設定なし)
+                if (舗装復旧.CIVILコード != 単価Util.単価設定なし)
                 {
-                    returnList.Add(kvm);
+                    returnList.Add(舗装復旧);
                 }
             }
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層2_名称CODE))
             {
                 //本復旧計算
                 decimal 舗装厚 = 舗装Util.舗装厚の取得(本復旧_舗装構成.基層2_厚);
-                var kvm = Create舗装復旧(
+                var 舗装復旧 = Create舗装復旧(
                    "基層"
                         , 本復旧_舗装構成.基層2_名称CODE
                         , 舗装厚
@@ -1196,16 +1196,16 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                         , 計算諸元.本復旧面積
                        , CommonConst.計算Key.舗装復旧_基層2
                    );
-                if (kvm.CIVILコード != 単価Util.単価設定なし)
+                if (舗装復旧.CIVILコード != 単価Util.単価設定なし)
                 {
-                    returnList.Add(kvm);
+                    returnList.Add(舗装復旧);
                 }
             }
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層3_名称CODE))
             {
                 //本復旧計算
                 decimal 舗装厚 = 舗装Util.舗装厚の取得(本復旧_舗装構成.基層3_厚);
-                var kvm = Create舗装復旧(
+                var 舗装復旧 = Create舗装復旧(
                     "基層"
                      , 本復旧_舗装構成.基層3_名称CODE
                      , 舗装厚
@@ -1214,16 +1214,16 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     , 計算諸元.本復旧面積
                     , CommonConst.計算Key.舗装復旧_基層3
                 );
-                if (kvm.CIVILコード != 単価Util.単価設定なし)
+                if (舗装復旧.CIVILコード != 単価Util.単価設定なし)
                 {
-                    returnList.Add(kvm);
+                    returnList.Add(舗装復旧);
                 }
             }
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層4_名称CODE))
             {
                 //本復旧計算
                 decimal 舗装厚 = 舗装Util.舗装厚の取得(本復旧_舗装構成.基層4_厚);
-                var kvm = Create舗装復旧(
+                var 舗装復旧 = Create舗装復旧(
                    "基層"
                         , 本復旧_舗装構成.基層4_名称CODE
                         , 舗装厚
@@ -1232,9 +1232,9 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                         , 計算諸元.本復旧面積
                        , CommonConst.計算Key.舗装復旧_基層4
                    );
-                if (kvm.CIVILコード != 単価Util.単価設定なし)
+                if (舗装復旧.CIVILコード != 単価Util.単価設定なし)
                 {
-                    returnList.Add(kvm);
+                    returnList.Add(舗装復旧);
                 }
             }
             // Each spray row quantity is simply the permanent area. The spray slots have fixed
@@ -1242,7 +1242,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.表層1_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.表層1_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.表層1_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.表層1_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1250,7 +1250,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工1,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     式 = 計算式_文字,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
@@ -1266,7 +1266,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.表層2_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.表層2_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.表層2_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.表層2_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1274,7 +1274,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工2,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1290,7 +1290,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層1_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層1_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層1_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層1_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1298,7 +1298,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工3,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1314,7 +1314,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層2_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層2_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層2_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層2_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1322,7 +1322,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工4,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1338,7 +1338,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層3_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層3_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層3_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層3_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1346,7 +1346,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工5,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1362,7 +1362,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層4_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層4_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層4_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層4_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1370,7 +1370,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工6,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1386,7 +1386,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤1_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤1_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤1_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤1_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1394,7 +1394,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工7,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1410,7 +1410,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤2_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤2_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤2_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤2_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1418,7 +1418,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工8,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1434,7 +1434,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤3_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤3_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤3_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤3_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1442,7 +1442,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工9,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
@@ -1458,7 +1458,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤4_瀝青材CODE))
             {
                 //本復旧計算
-                var strataType = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤4_瀝青材CODE);
+                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤4_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤4_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1466,7 +1466,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 returnList.Add(new Model.ViewModel.計算実行.タイプ.断面.復旧
                 {
                     Key = CommonConst.計算Key.瀝青材散布工10,
-                    タイプ = strataType,
+                    タイプ = 瀝青材タイプ,
                     計算式_文字 = 計算式_文字,
                     計算式_数式 = 計算式_数式,
                     式 = 計算式_文字,
