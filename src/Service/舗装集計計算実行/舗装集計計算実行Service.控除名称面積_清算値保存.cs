@@ -236,8 +236,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 {
                     // An item is kept if it has a settled value or a changed formula or unit
                     // price. Items whose key is Min are always left out.
-                    foreach (var custObj in calc.仮復旧部_掘削工_路盤_砕石_掘削List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, "仮復旧部", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.仮復旧部_掘削工_路盤_砕石_掘削List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, "仮復旧部", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch(Exception)
                 {
@@ -245,8 +245,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 }
                 try
                 {
-                    foreach (var custObj in calc.仮復旧部_舗装版破砕工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, "仮復旧部", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.仮復旧部_舗装版破砕工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, "仮復旧部", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -254,8 +254,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 }
                 try
                 {
-                    foreach (var custObj in calc.影響範囲部_掘削工_路盤_砕石List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.影響範囲部_掘削工_路盤_砕石List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -263,8 +263,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 }
                 try
                 {
-                    foreach (var custObj in calc.影響範囲部_掘削工_路盤_遮断砂List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.影響範囲部_掘削工_路盤_遮断砂List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -272,8 +272,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 }
                 try
                 {
-                    foreach (var custObj in calc.影響範囲部_舗装版破砕工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.影響範囲部_舗装版破砕工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, "影響範囲部", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -283,8 +283,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 {
                     // The index from Select is not used in the key, so two restoration items with
                     // equal Key and TypeName under one input ID still collide.
-                    foreach (var (custObj, DataNo) in calc.舗装復旧List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min).Select((value, index) => (value, index)))
-                        calcs.Add((calc.舗装集計入力ID, "舗装復旧", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var (工種, DataNo) in calc.舗装復旧List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min).Select((value, index) => (value, index)))
+                        calcs.Add((calc.舗装集計入力ID, "舗装復旧", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -292,8 +292,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 }
                 try
                 {
-                    foreach (var custObj in calc.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, "舗装版切断工", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.舗装版切断工List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, "舗装版切断工", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -303,8 +303,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 {
                     // DataNo is part of the section name here, so gutter rows that share a key and
                     // type stay distinct. For example, rows 1 and 2 become "街きょ面積1" and "街きょ面積2".
-                    foreach (var custObj in calc.街きょ面積List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, $@"街きょ面積{custObj.DataNo}", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.街きょ面積List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, $@"街きょ面積{工種.DataNo}", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -312,8 +312,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 }
                 try
                 {
-                    foreach (var custObj in calc.関連補修工事List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
-                        calcs.Add((calc.舗装集計入力ID, "関連補修工事", custObj.Key, custObj.TypeName), custObj);
+                    foreach (var 工種 in calc.関連補修工事List.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ == true || a.単価変更フラグ == true) && a.Key != CommonConst.計算Key.Min))
+                        calcs.Add((calc.舗装集計入力ID, "関連補修工事", 工種.Key, 工種.TypeName), 工種);
                 }
                 catch (Exception)
                 {
@@ -324,8 +324,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     // Added work types are kept only when they have a settled value. The change
                     // flags and the Min exclusion do not apply here, and the CIVIL code takes the
                     // place of the type name in the key.
-                    foreach (var custObj in calc.追加工種List.Where(a => !string.IsNullOrWhiteSpace(a.清算値)))
-                        calcs.Add((calc.舗装集計入力ID, "追加工種", custObj.Key, custObj.CIVILコード), custObj);
+                    foreach (var 工種 in calc.追加工種List.Where(a => !string.IsNullOrWhiteSpace(a.清算値)))
+                        calcs.Add((calc.舗装集計入力ID, "追加工種", 工種.Key, 工種.CIVILコード), 工種);
                 }
                 catch (Exception)
                 {
