@@ -25,24 +25,25 @@ namespace 精算システム_維持補修.Service.計算実行
             断面の連番調整(data.桝断面List, data.取付管断面List, data.本管断面List);
 
 
-            //即日復旧（表層舗装）
-            List<桝断面ViewModel> 即日復旧list_桝 = data.桝断面List.Where(a => a.舗装構成 != null).Where(a => !a.復旧タイプCODE.Equals(2)).ToList();
-            List<取付管断面ViewModel> 即日復旧list_取 = data.取付管断面List.Where(a => a.舗装構成 != null).Where(a => !a.復旧タイプCODE.Equals(2)).ToList();
-            List<本管断面ViewModel> 即日復旧list_本 = data.本管断面List.Where(a => a.舗装構成 != null).Where(a => !a.復旧タイプCODE.Equals(2)).ToList();
+            //仮復旧
+            List<桝断面ViewModel> 仮復旧list_桝 = data.桝断面List.Where(a => a.舗装構成 != null).Where(a => !a.復旧タイプCODE.Equals(2)).ToList();
+            List<取付管断面ViewModel> 仮復旧list_取 = data.取付管断面List.Where(a => a.舗装構成 != null).Where(a => !a.復旧タイプCODE.Equals(2)).ToList();
+            List<本管断面ViewModel> 仮復旧list_本 = data.本管断面List.Where(a => a.舗装構成 != null).Where(a => !a.復旧タイプCODE.Equals(2)).ToList();
             // Sections without a pavement makeup fall into neither group; restoration type code 2
             // goes to one group and every other code to the other.
-            List<桝断面ViewModel> 仮復旧list_桝 = data.桝断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).ToList();
+            //即日復旧（表層舗装）
+            List<桝断面ViewModel> 即日復旧list_桝 = data.桝断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).ToList();
             // Lateral and main pipe sections with road condition code 2 are left out here, while
             // chamber sections are not.
-            List<取付管断面ViewModel> 仮復旧list_取 = data.取付管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != 2).ToList();
-            List<本管断面ViewModel> 仮復旧list_本 = data.本管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != 2).ToList();
+            List<取付管断面ViewModel> 即日復旧list_取 = data.取付管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != 2).ToList();
+            List<本管断面ViewModel> 即日復旧list_本 = data.本管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != 2).ToList();
 
 
             //断面　ViewModel→Repositoryデータ
             復旧計算ViewModel model = new 復旧計算ViewModel()
             {
-                仮復旧List = 仮復旧List作成_集計あり(即日復旧list_桝, 即日復旧list_取, 即日復旧list_本, data.桝_新設桝CODE, data.桝_掘削幅),
-                即日復旧List = 即日復旧List作成_集計あり(仮復旧list_桝, 仮復旧list_取, 仮復旧list_本, data.桝_新設桝CODE, data.桝_掘削幅),
+                仮復旧List = 仮復旧List作成_集計あり(仮復旧list_桝, 仮復旧list_取, 仮復旧list_本, data.桝_新設桝CODE, data.桝_掘削幅),
+                即日復旧List = 即日復旧List作成_集計あり(即日復旧list_桝, 即日復旧list_取, 即日復旧list_本, data.桝_新設桝CODE, data.桝_掘削幅),
                 材料List=材料List作成(data),
             };
 
