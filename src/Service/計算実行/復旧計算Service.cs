@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using Dapper;
@@ -35,8 +36,8 @@ namespace 精算システム_維持補修.Service.計算実行
             List<桝断面ViewModel> 即日復旧list_桝 = data.桝断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).ToList();
             // Lateral and main pipe sections with road condition code 2 are left out here, while
             // chamber sections are not.
-            List<取付管断面ViewModel> 即日復旧list_取 = data.取付管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != 2).ToList();
-            List<本管断面ViewModel> 即日復旧list_本 = data.本管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != 2).ToList();
+            List<取付管断面ViewModel> 即日復旧list_取 = data.取付管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != (int)CommonConst.取付管_路面状況.街渠).ToList();
+            List<本管断面ViewModel> 即日復旧list_本 = data.本管断面List.Where(a => a.舗装構成 != null).Where(a => a.復旧タイプCODE.Equals(2)).Where(a => a.路面状況CODE != (int)CommonConst.本管_路面状況.街渠).ToList();
 
 
             //断面　ViewModel→Repositoryデータ

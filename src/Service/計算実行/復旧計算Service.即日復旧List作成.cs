@@ -57,7 +57,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
             // 集計処理
             // ハイフン付き舗装を集計
-            foreach (取付管断面ViewModel 取付管断面 in 取付管断面List.Where(a => !a.路面状況CODE.Equals(2))) // ハイフン付き舗装
+            foreach (取付管断面ViewModel 取付管断面 in 取付管断面List.Where(a => !a.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.街渠))) // ハイフン付き舗装
             {
 
                 // Connections use the same five-field key as inlets, so an inlet and a connection
@@ -78,7 +78,7 @@ namespace 精算システム_維持補修.Service.計算実行
             }
 
             // ハイフン無し舗装を集計
-            foreach (取付管断面ViewModel 取付管断面 in 取付管断面List.Where(a => a.路面状況CODE.Equals(2))) // ハイフン無し舗装 取付管
+            foreach (取付管断面ViewModel 取付管断面 in 取付管断面List.Where(a => a.路面状況CODE.Equals((int)CommonConst.取付管_路面状況.街渠))) // ハイフン無し舗装 取付管
             {
 
                 // Full-replacement connections go to group 2 and never mix with group 1, even when
@@ -99,7 +99,7 @@ namespace 精算システム_維持補修.Service.計算実行
             }
 
             // ハイフン付き舗装を集計
-            foreach (本管断面ViewModel 本管断面 in 本管断面List.Where(a => !a.路面状況CODE.Equals(2))) // ハイフン付き舗装 本管
+            foreach (本管断面ViewModel 本管断面 in 本管断面List.Where(a => !a.路面状況CODE.Equals((int)CommonConst.本管_路面状況.街渠))) // ハイフン付き舗装 本管
             {
                 // The key is built in two steps, but the result has the same five-field layout as
                 // the inlet and connection keys.
@@ -118,7 +118,7 @@ namespace 精算システム_維持補修.Service.計算実行
             }
 
             // ハイフン無し舗装を集計
-            foreach (本管断面ViewModel 本管断面 in 本管断面List.Where(a => a.路面状況CODE.Equals(2))) // ハイフン無し舗装 本管
+            foreach (本管断面ViewModel 本管断面 in 本管断面List.Where(a => a.路面状況CODE.Equals((int)CommonConst.本管_路面状況.街渠))) // ハイフン無し舗装 本管
             {
                 // Same layout as the group 1 main key, but stored in group 2.
                 string keyTag = $"{本管断面.舗装構成.舗装識別番号}{デリミタ}{本管断面.舗装構成.舗装名称}{デリミタ}{本管断面.施工区分CODE}";
