@@ -7,7 +7,6 @@ using 精算システム_維持補修.Model.ViewModel.桝取本入力;
 using 精算システム_維持補修.Model.ViewModel.舗装構成;
 using 精算システム_維持補修.Model.ViewModel.計算実行;
 using 精算システム_維持補修.Util;
-using inArgunment = System.Collections.Generic.Dictionary<int, object>;
 using 精算システム_維持補修.Util.Extension;
 
 namespace 精算システム_維持補修.Service.計算実行
