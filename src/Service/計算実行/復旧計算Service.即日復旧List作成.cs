@@ -209,7 +209,7 @@ namespace 精算システム_維持補修.Service.計算実行
                 });
                 // Counts the detail rows actually added. Sections whose rounded area is zero are
                 // skipped and not counted.
-                int addi = 0;
+                int 追加行数 = 0;
                 foreach (var 桝断面ViewModel in グループ.Value.List桝断面)
                 {
                     // Rounding happens before the zero test, so an area that rounds to 0.000 at
@@ -224,7 +224,7 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 復旧面積str,
                         単位 = 単位.面積
                     });
-                    addi++;
+                    追加行数++;
                 }
 
                 foreach (var 取付管断面ViewModel in グループ.Value.List取付管断面)
@@ -239,7 +239,7 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 復旧面積str,
                         単位 = 単位.面積
                     });
-                    addi++;
+                    追加行数++;
                 }
 
                 foreach (var 本管断面ViewModel in グループ.Value.List本管断面)
@@ -254,10 +254,10 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算値 = 復旧面積str,
                         単位 = 単位.面積
                     });
-                    addi++;
+                    追加行数++;
                 }
                 // A separate total row is added only when two or more detail rows were written.
-                if (addi > 1)
+                if (追加行数 > 1)
                 {
                     ret.Add(new 即日復旧()
                     {
