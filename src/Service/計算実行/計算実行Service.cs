@@ -117,11 +117,11 @@ namespace 精算システム_維持補修.Service.計算実行
                     }
                 }
                 //三角定規を使って複数選択対象を除く
-                foreach (var mat in 桝全体材料_対象外材料list)
+                foreach (var 対象外材料 in 桝全体材料_対象外材料list)
                 {
                     // Removal happens after the scan because removing from a List while
                     // enumerating it throws InvalidOperationException.
-                    vm.桝全体計算vm.材料List.Remove(mat);
+                    vm.桝全体計算vm.材料List.Remove(対象外材料);
                 }
 
                 //取付管全体
@@ -151,13 +151,13 @@ namespace 精算システム_維持補修.Service.計算実行
                 }
 
                 //三角定規を使って複数選択対象を除く
-                foreach (var mat in 取付管全体材料_対象外材料list)
+                foreach (var 対象外材料 in 取付管全体材料_対象外材料list)
                 {
-                    vm.取付管全体計算vm.材料List.Remove(mat);
+                    vm.取付管全体計算vm.材料List.Remove(対象外材料);
                 }
-                foreach (var mat in 本管全体材料_対象外材料list)
+                foreach (var 対象外材料 in 本管全体材料_対象外材料list)
                 {
-                    vm.本管全体計算vm.材料List.Remove(mat);
+                    vm.本管全体計算vm.材料List.Remove(対象外材料);
                 }
 
                 var 桝全体材料_truelist = new List<材料>();
@@ -173,17 +173,17 @@ namespace 精算システム_維持補修.Service.計算実行
                 foreach (var (a, i) in input.計算実行vm.桝全体計算vm.材料List.Select((v, i) => (v, i)))
                 {
                     //キーの入れ替えを行っている場合
-                    foreach (var mat in vm.桝全体計算vm.材料List.Where(x => x.CIVILコード != a.CIVILコード && x.CIVILコード == a.デフォルト材料CIVILコード && a.デフォルト材料単価フラグ))
+                    foreach (var 対象外材料 in vm.桝全体計算vm.材料List.Where(x => x.CIVILコード != a.CIVILコード && x.CIVILコード == a.デフォルト材料CIVILコード && a.デフォルト材料単価フラグ))
                     {
-                        桝全体材料_delete_detaultlist.Add(mat);
+                        桝全体材料_delete_detaultlist.Add(対象外材料);
                     }
 
                     // This list keeps growing across saved entries, so earlier items are removed
                     // again. List.Remove returns false for an item already gone, so repeating it
                     // has no effect.
-                    foreach (var mat in 桝全体材料_delete_detaultlist)
+                    foreach (var 対象外材料 in 桝全体材料_delete_detaultlist)
                     {
-                        vm.桝全体計算vm.材料List.Remove(mat);
+                        vm.桝全体計算vm.材料List.Remove(対象外材料);
                     }
                     if (!a.デフォルト材料単価フラグ)
                     {
@@ -216,16 +216,16 @@ namespace 精算システム_維持補修.Service.計算実行
                 foreach (var (a1, i) in input.計算実行vm.取付管全体計算vm.材料List.Select((v, i) => (v, i)))
                 {
                     //キーの入れ替えを行っている場合
-                    foreach (var mat in vm.取付管全体計算vm.材料List.Where(x => x.CIVILコード != a1.CIVILコード && x.CIVILコード == a1.デフォルト材料CIVILコード && a1.デフォルト材料単価フラグ))
+                    foreach (var 対象外材料 in vm.取付管全体計算vm.材料List.Where(x => x.CIVILコード != a1.CIVILコード && x.CIVILコード == a1.デフォルト材料CIVILコード && a1.デフォルト材料単価フラグ))
                     {
-                        取付管全体材料_delete_detaultlist.Add(mat);
+                        取付管全体材料_delete_detaultlist.Add(対象外材料);
                     }
 
-                    foreach (var mat in 取付管全体材料_delete_detaultlist)
+                    foreach (var 対象外材料 in 取付管全体材料_delete_detaultlist)
                     {
                         // The same key-swap handling as for the basin materials, applied to
                         // lateral pipe materials.
-                        vm.取付管全体計算vm.材料List.Remove(mat);
+                        vm.取付管全体計算vm.材料List.Remove(対象外材料);
                     }
                     if (!a1.デフォルト材料単価フラグ)
                     {
@@ -250,15 +250,15 @@ namespace 精算システム_維持補修.Service.計算実行
                 foreach (var (a2, i) in input.計算実行vm.本管全体計算vm.材料List.Select((v, i) => (v, i)))
                 {
                     //キーの入れ替えを行っている場合
-                    foreach (var mat in vm.本管全体計算vm.材料List.Where(x => x.CIVILコード != a2.CIVILコード && x.CIVILコード == a2.デフォルト材料CIVILコード && a2.デフォルト材料単価フラグ))
+                    foreach (var 対象外材料 in vm.本管全体計算vm.材料List.Where(x => x.CIVILコード != a2.CIVILコード && x.CIVILコード == a2.デフォルト材料CIVILコード && a2.デフォルト材料単価フラグ))
                     {
-                        本管全体材料_delete_detaultlist.Add(mat);
+                        本管全体材料_delete_detaultlist.Add(対象外材料);
                     }
 
-                    foreach (var mat in 本管全体材料_delete_detaultlist)
+                    foreach (var 対象外材料 in 本管全体材料_delete_detaultlist)
                     {
                         // The same key-swap handling, applied to main pipe materials.
-                        vm.本管全体計算vm.材料List.Remove(mat);
+                        vm.本管全体計算vm.材料List.Remove(対象外材料);
                     }
 
                     if (!a2.デフォルト材料単価フラグ)
