@@ -634,10 +634,10 @@ namespace 精算システム_維持補修.Service.添付ファイル作成
             foreach (var item in 陥没調査入力.陥没調査入力DataModel)
             {
                 var 掘削幅 = item.陥没調査_掘削幅.ConvertToDecimal();
-                foreach (var elem in item.断面List)
+                foreach (var 断面 in item.断面List)
                 {
                     decimal 計算掘削幅 = 0;
-                    if (string.IsNullOrWhiteSpace(elem.掘削幅))
+                    if (string.IsNullOrWhiteSpace(断面.掘削幅))
                     {
                         計算掘削幅 = 掘削幅.ConvertTo3DP_計算用();
                     }
@@ -646,10 +646,10 @@ namespace 精算システム_維持補修.Service.添付ファイル作成
                         // A section with a blank width uses the last non-blank width seen for this
                         // item, starting from the item's own width. Later blank sections inherit
                         // the override.
-                        計算掘削幅 = elem.掘削幅.ConvertTo3DP_計算用();
-                        掘削幅 = elem.掘削幅.ConvertTo3DP_計算用();
+                        計算掘削幅 = 断面.掘削幅.ConvertTo3DP_計算用();
+                        掘削幅 = 断面.掘削幅.ConvertTo3DP_計算用();
                     }
-                    掘削面積 += 計算Util.面積計算(計算掘削幅, elem.掘削延長.ConvertTo3DP_計算用());
+                    掘削面積 += 計算Util.面積計算(計算掘削幅, 断面.掘削延長.ConvertTo3DP_計算用());
                 }
             }
             return 掘削面積.ConvertTo3DP_Str(ApplicationSettings.小数の扱い.小数点第4位四捨五入);
