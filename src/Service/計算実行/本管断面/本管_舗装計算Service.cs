@@ -557,14 +557,14 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
 
                     // An As surface takes the As cut key and price. Plain or reinforced Co takes
                     // the Co ones.
-                    var ac_factor = isAs ? 計算Key.舗装版切断工_As切断舗装版切断工 : 計算Key.舗装版切断工_Co切断舗装版切断工;
+                    var 切断Key = isAs ? 計算Key.舗装版切断工_As切断舗装版切断工 : 計算Key.舗装版切断工_Co切断舗装版切断工;
                     var text = isAs ? "As" : "Co";
 
                     var 単価_舗装切断工 = 単価Util.単価情報の取得_舗装切断工(text, 砕石_表基層厚, item.単価区分CODE);
 
                     舗装版破砕工List.Add(new 舗装版破砕工()
                     {
-                        Key = ac_factor
+                        Key = 切断Key
                     , タイプ = text + "切断" + Environment.NewLine + "舗装版切断工"
                     , 計算式_文字 = 施工方法_添加
                     , 計算式_数式 = 数式_添加
@@ -830,15 +830,15 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
 
                 var 施工方法_添加 = $"舗装版破砕面積×特殊ブロック厚";
 
-                var ope = $"{計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()}×{厚.ConvertTo3DP_Str_計算用()}＝{計算Util.体積計算(計算諸元.舗装版破砕面積, 厚).ConvertTo3DP_Str_計算用()}"; ;
+                var 数式_添加 = $"{計算諸元.舗装版破砕面積.ConvertTo3DP_Str_計算用()}×{厚.ConvertTo3DP_Str_計算用()}＝{計算Util.体積計算(計算諸元.舗装版破砕面積, 厚).ConvertTo3DP_Str_計算用()}"; ;
 
                 舗装版破砕工List.Add(new 舗装版破砕工()
                 {
                     Key = 計算Key.舗装版破砕工_特B_Coこわしコンクリートこわし工,
                     タイプ = "Coこわし" + Environment.NewLine + "コンクリートこわし工",
                     計算式_文字 = 施工方法_添加,
-                    計算式_数式 = ope,
-                    式 = $"{施工方法_添加}" + Environment.NewLine + $"{ope}",
+                    計算式_数式 = 数式_添加,
+                    式 = $"{施工方法_添加}" + Environment.NewLine + $"{数式_添加}",
                     計算値 = 計算Util.体積計算(計算諸元.舗装版破砕面積, 厚).ConvertTo3DP_Str_計算用(),
                     単価区分 = 単価区分判定(item.単価区分CODE),
                     施工区分 = 施工区分判定(item.施工区分CODE),
