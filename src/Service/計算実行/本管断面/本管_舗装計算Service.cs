@@ -398,15 +398,13 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 斜め切断厚 = item.斜め切断厚.ConvertToDecimal();
             }
 
-            var ac_t = 斜め切断厚;
             // This reuses the cut length from the branch above, so the disposal follows the same
             // section-position rule.
-            var ac_L = 切断延長;
             // The oblique cut takes out a triangular wedge: thickness × thickness × cut length /
             // 2. For example, 0.100 × 0.100 × 21.100 / 2 = 0.106 after 3-place rounding.
-            var 容量 = 計算Util.体積計算(ac_t, ac_t, ac_L) / 2;
+            var 容量 = 計算Util.体積計算(斜め切断厚, 斜め切断厚, 切断延長) / 2;
             var 施工方法_添加 = $"As厚×As厚×切断延長/2";
-            var 数式_添加 = $"{ac_t.ConvertTo3DP_Str_計算用()}×{ac_t.ConvertTo3DP_Str_計算用()}×{ac_L.ConvertTo3DP_Str_計算用()}/2＝{容量.ConvertTo3DP_Str_計算用()}"; ;
+            var 数式_添加 = $"{斜め切断厚.ConvertTo3DP_Str_計算用()}×{斜め切断厚.ConvertTo3DP_Str_計算用()}×{切断延長.ConvertTo3DP_Str_計算用()}/2＝{容量.ConvertTo3DP_Str_計算用()}"; ;
 
             // A second row is added for disposal. The list therefore holds the cut row and then
             // the disposal row, in that order.
