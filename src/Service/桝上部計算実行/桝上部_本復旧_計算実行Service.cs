@@ -38,7 +38,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
 
             // Only restoration method 1 is calculated. For any other code the returned view model
             // keeps whatever lists its constructor gives, and no quantities are produced.
-            if (item.舗装_復旧方法CODE.Equals(1))
+            if (item.舗装_復旧方法CODE.Equals((int)CommonConst.舗装_復旧方法.仮復旧_As路))
             {
                 // The dimension set is built once and shared by every list below, so all rows
                 // agree on the same widths, lengths and areas.
@@ -1735,7 +1735,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             List<string> 保有しているコードList = new List<string>();
             // Category 0 picks the initial-material codes; every other value picks the emergency
             // codes.
-            if (item.舗装_施工区分CODE == 0)
+            if (item.舗装_施工区分CODE == (int)CommonConst.施工区分.昼間)
             {
                 保有しているコードList = 初期材料コードList;
             }
