@@ -147,7 +147,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     List.Add(new 掘削工_路床掘削 { 式 = "舗装部", 変更不可行フラグ = true });
                     // For restoration method 2 the displayed area is the subgrade pavement
                     // excavation area, and the computed volume uses the same area.
-                    if (item.舗装_復旧方法CODE == 2)
+                    if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                     {
                         舗装部掘削面積 = 計算Util.体積計算(計算諸元.舗装部掘削面積_路床, 計算諸元.掘削深 - 既設舗装厚);
                         計算式_文字 = "舗装部掘削面積(路床)×（掘削深－既設舗装厚）";

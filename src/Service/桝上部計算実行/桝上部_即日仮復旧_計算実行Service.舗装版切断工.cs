@@ -79,7 +79,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 // Restoration method 2 measures from the permanent-restoration excavation sizes
                 // and uses the 舗装_ deduction field instead of the plain one.
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     数量 = 計算諸元.本復旧_掘削幅 + (計算諸元.舗装部延長 * 2.0M) - 舗装_舗装切断控除_数値;
                     // The displayed formula shows the deduction term only when the field has text;
@@ -186,7 +186,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             }
             else
             {
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // Full perimeter: (width + length) × 2 minus the deduction. Example: (1.000 +
                     // 1.500) × 2 − 0.500 = 4.500.
@@ -301,7 +301,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             // The slanted-cut unit price depends only on the slanted-cut type and price class, not
             // on the cut thickness worked out above.
             var tani_data = 単価Util.単価情報の取得_舗装切断工_斜め(item.斜め切断タイプCODE, item.単価区分CODE);
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 切断延長 = 計算諸元.本復旧_掘削幅 + 計算諸元.舗装部延長 * 2.0M - item.舗装_舗装切断控除.ConvertToDecimal();
                 if (string.IsNullOrWhiteSpace(item.舗装_舗装切断控除))

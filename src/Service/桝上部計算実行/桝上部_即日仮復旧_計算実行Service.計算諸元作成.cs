@@ -27,7 +27,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
         {
             var rt = new List<計算諸元>();
 
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 rt.Add(new 計算諸元
                 {
                     タイプ = "",
@@ -43,7 +43,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     単位 = Const.単位.長さm
                 });
 
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 rt.Add(new 計算諸元
                 {
@@ -71,7 +71,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             //L形判定L形幅を入力してなかったら表示しない
             if (!String.IsNullOrWhiteSpace(item.L形側溝_幅) && 計算諸元.L形幅 > 0)
             {
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     rt.Add(new 計算諸元
                     {
@@ -91,7 +91,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 }
             }
 
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 // The 本復旧 pavement deduction is printed alongside the ordinary pavement deduction
                 // in brackets, because the calculation subtracts both.
@@ -114,7 +114,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 });
             }
 
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 // For 舗装_復旧方法CODE 2 the subbase line subtracts the pavement deduction and the
                 // subgrade line does not. Both use the excavation size, not the 本復旧 size.
@@ -152,7 +152,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 単位 = 単位.面積
             });
 
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 rt.Add(new 計算諸元
                 {
@@ -297,7 +297,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             // 舗装_復旧方法CODE 2 sizes pavement work from the 本復旧 width and length. Every other code
             // uses the excavation width and length. The same test chooses the matching formula
             // text, so a new code value has to be handled in both methods.
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 舗装部延長 = 本復旧_掘削延長 - L形幅;
             }
@@ -314,11 +314,11 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             {
                 L形面積 = 0;
             }
-            else if (item.舗装_復旧方法CODE == 2)
+            else if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 L形面積 = (本復旧_掘削幅 - L桝蓋幅) * L形幅;
             }
-            else if (item.舗装_復旧方法CODE != 2)
+            else if (item.舗装_復旧方法CODE != (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 L形面積 = (掘削幅 - L桝蓋幅) * L形幅;
             }
@@ -374,7 +374,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (item.補修範囲CODE <= 1)
             {
                 掘削面積 = 掘削幅 * 掘削延長 - 蓋控除面積;
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     掘削面積_路盤 = 掘削幅 * 掘削延長 - 蓋控除面積 - 舗装面積控除;
                 }
@@ -383,7 +383,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             else if (item.補修範囲CODE == 2)
             {
                 掘削面積 = 掘削幅 * 掘削延長 - 異形塊控除面積;
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     掘削面積_路盤 = 掘削幅 * 掘削延長 - 異形塊控除面積 - 舗装面積控除;
                 }
@@ -396,7 +396,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             //桝の種類判定
             if (item.桝の種類CODE == 1 || item.桝の種類CODE == 2 || item.桝の種類CODE == 8 || item.桝の種類CODE == 9)
             {
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // Both deductions are subtracted here. Example: 1.2×1.5 − 0.2 − 0.3 − (0.1 +
                     // 0.05) = 1.15.
@@ -409,7 +409,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             }
             else
             {
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     舗装版破砕面積 = 本復旧_掘削幅 * 本復旧_掘削延長 - 蓋控除面積 - 舗装面積控除 - 本復旧_舗装面積控除;
                 }

@@ -32,7 +32,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             decimal 計算用面積 = default(decimal);
             string 計算用面積名 = "舗装版破砕面積";
             //本復旧の場合は旧舗装体積、仮線は掘削工をかける体積。
-            if (item.舗装_復旧方法CODE == 2)
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 // Kinds 1, 2, 8 and 9 with the L-shaped gutter broken take the pavement-part base
                 // area, as the sand method does. The subgrade and backfill methods below test only
@@ -95,7 +95,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 //舗装部行追加
                 List.Add(new 掘削工_路盤掘削_砕石() { 式 = "舗装部", 変更不可行フラグ = true });
 
-                if (item.舗装_復旧方法CODE == 2)
+                if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                 {
                     // When there is no sand layer, the simpler formula without the subtraction is
                     // shown. The computed quantity is the same either way.
@@ -138,7 +138,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     }
                 }
             }
-            else if (item.舗装_復旧方法CODE == 2)
+            else if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
             {
                 if (遮断砂厚.Equals(0))
                 {
@@ -354,7 +354,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     string 適用 = "";
                     // Recovery method 2 uses the pavement excavation area for the subgrade. Any
                     // other method uses the plain pavement excavation area.
-                    if (item.舗装_復旧方法CODE == 2)
+                    if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                     {
                         計算用面積 = 計算諸元.舗装部掘削面積_路床;
                         適用 = "舗装部掘削面積(路床)×(掘削深－既設舗装厚)";
@@ -435,7 +435,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 {
                     decimal 計算用面積 = default(decimal);
                     string 適用 = "";
-                    if (item.舗装_復旧方法CODE == 2)
+                    if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧)
                     {
                         計算用面積 = 計算諸元.舗装部掘削面積_路床;
                         適用 = "舗装部掘削面積(路床)×(掘削深－既設舗装厚)";
@@ -514,7 +514,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
 
             decimal 計算用面積 = default(decimal);
             //本復旧の場合は体積、仮線は舗装版破砕体積。
-            if (item.舗装_復旧方法CODE == 2 )
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 )
             {
                 if (item.桝の種類CODE == 1 || item.桝の種類CODE == 2 || item.桝の種類CODE == 8 || item.桝の種類CODE == 9) //長方形桝の場合
                 {
@@ -545,7 +545,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
 
             string l = "";
             string r = "";
-            if (item.舗装_復旧方法CODE == 2 )
+            if (item.舗装_復旧方法CODE == (int)CommonConst.舗装_復旧方法.完全復旧 )
             {
                 if (item.桝の種類CODE == 1 || item.桝の種類CODE == 2 || item.桝の種類CODE == 8 || item.桝の種類CODE == 9) //長方形桝の場合
                 {
