@@ -6,7 +6,6 @@ using 精算システム_維持補修.Model.ViewModel.桝上部入力;
 using 精算システム_維持補修.Service.Log;
 using 精算システム_維持補修.Util;
 using 精算システム_維持補修.Util.Extension;
-using PFUtil = 精算システム_維持補修.Util.舗装Util;
 
 namespace 精算システム_維持補修.Service.桝上部計算実行
 
@@ -482,21 +481,21 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             CommonConst.計算Key 計算Key = CommonConst.計算Key.本復旧_As_舗装版切断工;
 
             //表層1にインターロッキングまたは特Bブロックが含まれているか確認
-            if (PFUtil.Is表層1にILBまたは特B含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表層1にILBまたは特B含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 strataPrefix = "Co";
                 // A non-blank settlement value also makes this row pass the save filter in
                 // 清算値保存データ作成, so the zero is stored.
                 清算値 = "0";
 
-                if (PFUtil.Is表層1にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
+                if (舗装Util.Is表層1にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
                 {
-                    表基層厚 = PFUtil.表基層からILB厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層からILB厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                     備考 = "※インターロッキングの為計上しない。";
                 }
                 else
                 {
-                    表基層厚 = PFUtil.表基層から特B厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層から特B厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                     備考 = "※特殊ブロックの為計上しない。";
                 }
             }
@@ -504,16 +503,16 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             else
             {
                 //表層にAsまたはCoを含むか確認
-                strataPrefix = PFUtil.表層にAsOrCoを含むPrefix(item.舗装構成, item.舗装_復旧方法CODE);
+                strataPrefix = 舗装Util.表層にAsOrCoを含むPrefix(item.舗装構成, item.舗装_復旧方法CODE);
 
                 //AsならAs厚、それ以外はCo厚
                 if (strataPrefix.Equals("As"))
                 {
-                    表基層厚 = PFUtil.表基層のAs厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層のAs厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                 }
                 else
                 {
-                    表基層厚 = PFUtil.表基層のCo厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層のCo厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                 }
             }
 
@@ -570,7 +569,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
         public List<Model.ViewModel.計算実行.タイプ.断面.舗装版切断工_斜め切断> 舗装版切断工_斜め切断List作成(Model.ViewModel.桝上部計算実行.桝上部計算_計算諸元 計算諸元, 桝上部入力DataModel item)
         {
             //表基層にAsが無い場合は何も保存しない。
-            if (!PFUtil.Is表基層にAs含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (!舗装Util.Is表基層にAs含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 return null;
             }
@@ -593,19 +592,19 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
 
             // Block surfaces use the As diagonal key but the "Co" label. The cutting length is
             // still computed and priced by the diagonal type.
-            if (PFUtil.Is表層1にILBまたは特B含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表層1にILBまたは特B含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 strataPrefix = "Co";
 
                 計算Key = CommonConst.計算Key.舗装版切断工_As斜め切断工;
-                if (PFUtil.Is表層1にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
+                if (舗装Util.Is表層1にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
                 {
-                    表基層厚 = PFUtil.表基層からILB厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層からILB厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                     備考式 = $"※インターロッキングの為計上しない。";
                 }
                 else
                 {
-                    表基層厚 = PFUtil.表基層から特B厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層から特B厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                     備考式 = $"※特殊ブロックの為計上しない。";
                 }
             }
@@ -613,17 +612,17 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             else
             {
                 //表層にAsまたはCoを含むか確認
-                strataPrefix = PFUtil.表層にAsOrCoを含むPrefix(item.舗装構成, item.舗装_復旧方法CODE);
+                strataPrefix = 舗装Util.表層にAsOrCoを含むPrefix(item.舗装構成, item.舗装_復旧方法CODE);
 
                 //AsならAs厚、それ以外はCo厚
                 if (strataPrefix.Equals("As"))
                 {
-                    表基層厚 = PFUtil.表基層のAs厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層のAs厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                     計算Key = CommonConst.計算Key.舗装版切断工_As切断舗装版切断工;
                 }
                 else
                 {
-                    表基層厚 = PFUtil.表基層のCo厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
+                    表基層厚 = 舗装Util.表基層のCo厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
                     計算Key = CommonConst.計算Key.舗装版切断工_Co切断舗装版切断工;
                 }
             }
@@ -719,7 +718,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
 
             // Asphalt is broken by area and disposed of by volume. Example: 1.96 m² × 0.05 = 0.098
             // m³.
-            if (PFUtil.Is表基層にAs含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層にAs含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 var item_ = 単価Util.単価情報の取得_舗装版破砕工("As", as厚, item.舗装_単価区分CODE, item.舗装_施工区分CODE, CommonConst.計算タイプ.本復旧単独, false);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("As", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -756,10 +755,10 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 });
 
             }
-            if (PFUtil.Is表基層にCo含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層にCo含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 // Reinforced concrete is priced and disposed under the separate "Co有筋" grade.
-                string 規格 = PFUtil.Is表基層に有筋Co含む(item.舗装構成, item.舗装_復旧方法CODE) ? "Co有筋" : "Co";
+                string 規格 = 舗装Util.Is表基層に有筋Co含む(item.舗装構成, item.舗装_復旧方法CODE) ? "Co有筋" : "Co";
 
                 var item_ = 単価Util.単価情報の取得_舗装版破砕工(規格, Co厚, item.舗装_単価区分CODE, item.舗装_施工区分CODE, CommonConst.計算タイプ.本復旧単独, false);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工(規格, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -798,7 +797,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             }
             // Special blocks are priced as concrete demolition by volume, area × block thickness.
             // The disposal row repeats that same volume.
-            if (PFUtil.Is表基層に特B含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層に特B含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 var item_ = 単価Util.単価情報の取得_コンクリートこわし工(item.舗装_単価区分CODE, item.舗装_施工区分CODE);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -839,7 +838,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             }
             // Interlocking blocks follow the same volume rule as special blocks, with the
             // interlocking thickness.
-            if (PFUtil.Is表基層にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 var item_ = 単価Util.単価情報の取得_コンクリートこわし工(item.舗装_単価区分CODE, item.舗装_施工区分CODE);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -952,7 +951,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             string 数量値 = DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積 - 計算諸元.仮復旧面積);
             string 式 = $"舗装版破砕工＝舗装復旧面積－仮復旧面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}－{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.仮復旧面積)}＝{数量値}";
             string 式_数式 = "";
-            if (PFUtil.Is表基層にAs含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層にAs含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 var item_ = 単価Util.単価情報の取得_舗装版破砕工("As", As厚, item.舗装_単価区分CODE, item.舗装_施工区分CODE, CommonConst.計算タイプ.本復旧単独, false);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("As", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -991,9 +990,9 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     CIVILコード = item処分.CIVILコード
                 });
             }
-            if (PFUtil.Is表基層にCo含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層にCo含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
-                string 規格 = PFUtil.Is表基層に有筋Co含む(item.舗装構成, item.舗装_復旧方法CODE) ? "Co有筋" : "Co";
+                string 規格 = 舗装Util.Is表基層に有筋Co含む(item.舗装構成, item.舗装_復旧方法CODE) ? "Co有筋" : "Co";
 
                 var item_ = 単価Util.単価情報の取得_舗装版破砕工(規格, Co厚, item.舗装_単価区分CODE, item.舗装_施工区分CODE, CommonConst.計算タイプ.本復旧単独, false);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工(規格, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1029,7 +1028,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     CIVILコード = item処分.CIVILコード
                 });
             }
-            if (PFUtil.Is表基層に特B含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層に特B含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 var item_ = 単価Util.単価情報の取得_コンクリートこわし工(item.舗装_単価区分CODE, item.舗装_施工区分CODE);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1068,7 +1067,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     CIVILコード = item処分.CIVILコード
                 });
             }
-            if (PFUtil.Is表基層にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
+            if (舗装Util.Is表基層にILB含む(item.舗装構成, item.舗装_復旧方法CODE))
             {
                 var item_ = 単価Util.単価情報の取得_コンクリートこわし工(item.舗装_単価区分CODE, item.舗装_施工区分CODE);
                 var item処分 = 単価Util.単価情報の取得_アスコン等処分工("Co", item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1242,7 +1241,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.表層1_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.表層1_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.表層1_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.表層1_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1266,7 +1265,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.表層2_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.表層2_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.表層2_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.表層2_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1290,7 +1289,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層1_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層1_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.基層1_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層1_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1314,7 +1313,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層2_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層2_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.基層2_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層2_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1338,7 +1337,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層3_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層3_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.基層3_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層3_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1362,7 +1361,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.基層4_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.基層4_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.基層4_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝舗装面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.基層4_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1386,7 +1385,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤1_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤1_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.路盤1_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤1_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1410,7 +1409,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤2_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤2_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.路盤2_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤2_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1434,7 +1433,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤3_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤3_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.路盤3_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤3_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1458,7 +1457,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             if (!string.IsNullOrEmpty(本復旧_舗装構成.路盤4_瀝青材CODE))
             {
                 //本復旧計算
-                var 瀝青材タイプ = PFUtil.瀝青材料タイプの取得(本復旧_舗装構成.路盤4_瀝青材CODE);
+                var 瀝青材タイプ = 舗装Util.瀝青材料タイプの取得(本復旧_舗装構成.路盤4_瀝青材CODE);
                 string 計算式_文字 = $"瀝青材散布工＝路盤面積＝{DecimalExtension.ConvertTo3DP_Str_計算用(計算諸元.本復旧面積)}";
                 string 計算式_数式 = "";
                 var item_ = 単価Util.単価情報の取得_舗装コード(本復旧_舗装構成.路盤4_瀝青材CODE, item.舗装_単価区分CODE, item.舗装_施工区分CODE);
@@ -1667,8 +1666,8 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
         /// <param name="key"></param>
         private Model.ViewModel.計算実行.タイプ.断面.復旧 Create舗装復旧(string 表基層名, string 舗装名称CODE, decimal 舗装厚, int 単価区分CODE, int 施工区分CODE, decimal 舗装_自己負担面積合計, CommonConst.計算Key key)
         {
-            bool IsILB = PFUtil.IsILB(舗装名称CODE);
-            bool Is特B = PFUtil.Is特B(舗装名称CODE);
+            bool IsILB = 舗装Util.IsILB(舗装名称CODE);
+            bool Is特B = 舗装Util.Is特B(舗装名称CODE);
             decimal より銭複合体積計算式の値;
             string 計算式_文字;
             string 計算式_数式;
