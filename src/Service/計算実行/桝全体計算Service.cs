@@ -54,7 +54,7 @@ namespace 精算システム_維持補修.Service.計算実行
             try
             {
                 // 桝なし断面の掘削深は計算に含めない
-                return 桝断面List.Where(a => a.路面状況CODE.Equals(0)).Select(a => a.掘削深.ConvertToDecimal()).Max();
+                return 桝断面List.Where(a => a.路面状況CODE.Equals((int)CommonConst.桝_路面状況.桝)).Select(a => a.掘削深.ConvertToDecimal()).Max();
             }
             catch (InvalidOperationException)
             {
@@ -459,7 +459,7 @@ namespace 精算システム_維持補修.Service.計算実行
             {
                 data.単位 = 単位.長さm;
                 // Only 施工区分CODE 0 maps to "昼". Every other value maps to "夜".
-                data.施工区分 = 桝取本入力Data.桝_施工区分CODE == 0 ? "昼" : "夜";
+                data.施工区分 = 桝取本入力Data.桝_施工区分CODE == (int)CommonConst.施工区分.昼間 ? "昼" : "夜";
                 data.単価区分 = 桝情報_単価区分(桝取本入力Data);
                 // 単価 and CIVILコード are re-resolved from the row's own CIVILコード together with the
                 // 単価区分 and 施工区分 set just above. The lines above it must therefore run first.
