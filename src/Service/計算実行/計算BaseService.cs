@@ -245,7 +245,7 @@ namespace 精算システム_維持補修.Service.計算実行
                         // When the next section's 路面状況CODE is 2, its 段差 is added to its upstream
                         // depth and rounded half-up at the fourth decimal. For example, 1.200 +
                         // 0.050 gives 1.250.
-                        if (dataList[index + 1].路面状況CODE.Equals(2)) // ガタの可能性があるため、段差を調整する
+                        if (dataList[index + 1].路面状況CODE.Equals((int)CommonConst.路面状況.街渠)) // ガタの可能性があるため、段差を調整する
                         {
                             data.Cal_下流側掘削深 = (dataList[index + 1].Cal_上流側掘削深.ConvertToDecimal() + dataList[index + 1].段差.ConvertToDecimal()).ConvertTo3DP_Str(ApplicationSettings.小数の扱い.小数点第4位四捨五入);
                         }
