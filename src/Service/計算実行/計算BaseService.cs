@@ -345,12 +345,12 @@ namespace 精算システム_維持補修.Service.計算実行
             List<山留工> list山留工 = new List<山留工>();
 
             string lowStrengthCivilCode = "CIVIL-16-001";
-            string forThe150To20CivilCode = "CIVIL-16-002";
-            string forThe200To20CivilCode = "CIVIL-16-003";
+            string forThe150To200CivilCode = "CIVIL-16-002";
+            string forThe200To250CivilCode = "CIVIL-16-003";
             string forThe250OverCivilCode = "CIVIL-16-003";
 
-            string forThe150To20CivilCode_two = "CIVIL-16-004";
-            string forThe200To20CivilCode_two = "CIVIL-16-005";
+            string forThe150To200CivilCode_two = "CIVIL-16-004";
+            string forThe200To250CivilCode_two = "CIVIL-16-005";
             string forThe250OverCivilCode_two = "CIVIL-16-006";
             string forThe300OverCivilCode_two = "CIVIL-16-006";
 
@@ -361,24 +361,24 @@ namespace 精算システム_維持補修.Service.計算実行
                 if (単価区分CODE == CommonConst.単価区分.迅速工事.GetHashCode())
                 {
                     lowStrengthCivilCode = lowStrengthCivilCode.Replace(山留工_CIVIL_CD, "CIVIL-31");
-                    forThe150To20CivilCode = forThe150To20CivilCode.Replace(山留工_CIVIL_CD, "CIVIL-31");
-                    forThe200To20CivilCode = forThe200To20CivilCode.Replace(山留工_CIVIL_CD, "CIVIL-31");
+                    forThe150To200CivilCode = forThe150To200CivilCode.Replace(山留工_CIVIL_CD, "CIVIL-31");
+                    forThe200To250CivilCode = forThe200To250CivilCode.Replace(山留工_CIVIL_CD, "CIVIL-31");
                     forThe250OverCivilCode = forThe250OverCivilCode.Replace(山留工_CIVIL_CD, "CIVIL-31");
 
-                    forThe150To20CivilCode_two = forThe150To20CivilCode_two.Replace(山留工_CIVIL_CD, "CIVIL-31");
-                    forThe200To20CivilCode_two = forThe200To20CivilCode_two.Replace(山留工_CIVIL_CD, "CIVIL-31");
+                    forThe150To200CivilCode_two = forThe150To200CivilCode_two.Replace(山留工_CIVIL_CD, "CIVIL-31");
+                    forThe200To250CivilCode_two = forThe200To250CivilCode_two.Replace(山留工_CIVIL_CD, "CIVIL-31");
                     forThe250OverCivilCode_two = forThe250OverCivilCode_two.Replace(山留工_CIVIL_CD, "CIVIL-31");
                     forThe300OverCivilCode_two = forThe300OverCivilCode_two.Replace(山留工_CIVIL_CD, "CIVIL-31");
                 }
                 else if (単価区分CODE == CommonConst.単価区分.本復旧単独.GetHashCode())
                 {
                     lowStrengthCivilCode = lowStrengthCivilCode.Replace(山留工_CIVIL_CD, "");
-                    forThe150To20CivilCode = forThe150To20CivilCode.Replace(山留工_CIVIL_CD, "");
-                    forThe200To20CivilCode = forThe200To20CivilCode.Replace(山留工_CIVIL_CD, "");
+                    forThe150To200CivilCode = forThe150To200CivilCode.Replace(山留工_CIVIL_CD, "");
+                    forThe200To250CivilCode = forThe200To250CivilCode.Replace(山留工_CIVIL_CD, "");
                     forThe250OverCivilCode = forThe250OverCivilCode.Replace(山留工_CIVIL_CD, "");
 
-                    forThe150To20CivilCode_two = forThe150To20CivilCode_two.Replace(山留工_CIVIL_CD, "");
-                    forThe200To20CivilCode_two = forThe200To20CivilCode_two.Replace(山留工_CIVIL_CD, "");
+                    forThe150To200CivilCode_two = forThe150To200CivilCode_two.Replace(山留工_CIVIL_CD, "");
+                    forThe200To250CivilCode_two = forThe200To250CivilCode_two.Replace(山留工_CIVIL_CD, "");
                     forThe250OverCivilCode_two = forThe250OverCivilCode_two.Replace(山留工_CIVIL_CD, "");
                     forThe300OverCivilCode_two = forThe300OverCivilCode_two.Replace(山留工_CIVIL_CD, "");
                 }
@@ -412,9 +412,9 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算式_数式 = string.Empty,
                         式 = "軽量鋼矢板建込工(掘削深 2.0m)",
                         単位 = Const.単位.長さm,
-                        単価 = 単価Util.単価コードの取得(forThe150To20CivilCode),
-                        単価名称 = 単価Util.単価名称の取得(forThe150To20CivilCode),
-                        CIVILコード = forThe150To20CivilCode
+                        単価 = 単価Util.単価コードの取得(forThe150To200CivilCode),
+                        単価名称 = 単価Util.単価名称の取得(forThe150To200CivilCode),
+                        CIVILコード = forThe150To200CivilCode
                     });
                     list山留工.Add(new 山留工
                     {
@@ -423,9 +423,9 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算式_数式 = string.Empty,
                         式 = "軽量鋼矢板建込工(掘削深 2.5m)",
                         単位 = Const.単位.長さm,
-                        単価 = 単価Util.単価コードの取得(forThe200To20CivilCode),
-                        単価名称 = 単価Util.単価名称の取得(forThe200To20CivilCode),
-                        CIVILコード = forThe200To20CivilCode
+                        単価 = 単価Util.単価コードの取得(forThe200To250CivilCode),
+                        単価名称 = 単価Util.単価名称の取得(forThe200To250CivilCode),
+                        CIVILコード = forThe200To250CivilCode
                     });
                     list山留工.Add(new 山留工
                     {
@@ -447,9 +447,9 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算式_数式 = string.Empty,
                         式 = "軽量鋼矢板圧入工(Ⅱ型)1段(掘削深 1.5m)",
                         単位 = Const.単位.長さm,
-                        単価 = 単価Util.単価コードの取得(forThe150To20CivilCode_two),
-                        単価名称 = 単価Util.単価名称の取得(forThe150To20CivilCode_two),
-                        CIVILコード = forThe150To20CivilCode_two
+                        単価 = 単価Util.単価コードの取得(forThe150To200CivilCode_two),
+                        単価名称 = 単価Util.単価名称の取得(forThe150To200CivilCode_two),
+                        CIVILコード = forThe150To200CivilCode_two
                     });
                     list山留工.Add(new 山留工
                     {
@@ -458,9 +458,9 @@ namespace 精算システム_維持補修.Service.計算実行
                         計算式_数式 = string.Empty,
                         式 = "軽量鋼矢板圧入工(Ⅱ型)1段(掘削深 2.0m)",
                         単位 = Const.単位.長さm,
-                        単価 = 単価Util.単価コードの取得(forThe200To20CivilCode_two),
-                        単価名称 = 単価Util.単価名称の取得(forThe200To20CivilCode_two),
-                        CIVILコード = forThe200To20CivilCode_two
+                        単価 = 単価Util.単価コードの取得(forThe200To250CivilCode_two),
+                        単価名称 = 単価Util.単価名称の取得(forThe200To250CivilCode_two),
+                        CIVILコード = forThe200To250CivilCode_two
                     });
                     list山留工.Add(new 山留工
                     {
