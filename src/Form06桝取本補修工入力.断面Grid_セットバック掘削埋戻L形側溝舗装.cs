@@ -27,7 +27,7 @@ namespace 精算システム_維持補修
             ReoGridControl reoGrid = new ReoGridControl()
             {
                 // 背景色
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 // 列ヘッダの右クリックメニュー
                 ColumnHeaderContextMenuStrip = null,
                 // 左上ヘッダの右クリックメニュー
@@ -153,7 +153,7 @@ namespace 精算システム_維持補修
             ReoGridControl reoGrid = new ReoGridControl()
             {
                 // 背景色
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 // 列ヘッダの右クリックメニュー
                 ColumnHeaderContextMenuStrip = null,
                 // 左上ヘッダの右クリックメニュー
@@ -305,7 +305,7 @@ namespace 精算システム_維持補修
             ReoGridControl reoGrid = new ReoGridControl()
             {
                 // 背景色
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 // 列ヘッダの右クリックメニュー
                 ColumnHeaderContextMenuStrip = null,
                 // 左上ヘッダの右クリックメニュー
@@ -471,7 +471,7 @@ namespace 精算システム_維持補修
             ReoGridControl reoGrid = new ReoGridControl()
             {
                 // 背景色
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 // 列ヘッダの右クリックメニュー
                 ColumnHeaderContextMenuStrip = null,
                 // 左上ヘッダの右クリックメニュー
@@ -685,7 +685,7 @@ namespace 精算システム_維持補修
             ReoGridControl reoGrid = new ReoGridControl()
             {
                 // 背景色
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 // 列ヘッダの右クリックメニュー
                 ColumnHeaderContextMenuStrip = null,
                 // 左上ヘッダの右クリックメニュー
@@ -808,7 +808,7 @@ namespace 精算システム_維持補修
             ReoGridControl reoGrid = new ReoGridControl()
             {
                 // 背景色
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 // 列ヘッダの右クリックメニュー
                 ColumnHeaderContextMenuStrip = null,
                 // 左上ヘッダの右クリックメニュー

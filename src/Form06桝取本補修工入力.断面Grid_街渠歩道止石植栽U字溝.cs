@@ -62,7 +62,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl _ReoGridControl = new ReoGridControl();
 
-            _ReoGridControl.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            _ReoGridControl.BackColor = ReoGridSttings.白;
             _ReoGridControl.ColumnHeaderContextMenuStrip = null;
             _ReoGridControl.LeadHeaderContextMenuStrip = null;
             _ReoGridControl.Location = new System.Drawing.Point(15, 39);
@@ -216,7 +216,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl _ReoGridControl = new ReoGridControl();
 
-            _ReoGridControl.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            _ReoGridControl.BackColor = ReoGridSttings.白;
             _ReoGridControl.ColumnHeaderContextMenuStrip = null;
             _ReoGridControl.LeadHeaderContextMenuStrip = null;
             _ReoGridControl.Location = new System.Drawing.Point(15, 39);
@@ -360,7 +360,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl _ReoGridControl = new ReoGridControl();
 
-            _ReoGridControl.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            _ReoGridControl.BackColor = ReoGridSttings.白;
             _ReoGridControl.ColumnHeaderContextMenuStrip = null;
             _ReoGridControl.LeadHeaderContextMenuStrip = null;
             _ReoGridControl.Location = new System.Drawing.Point(15, 39);
@@ -506,7 +506,7 @@ namespace 精算システム_維持補修
         {
             ReoGridControl _ReoGridControl = new ReoGridControl();
 
-            _ReoGridControl.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            _ReoGridControl.BackColor = ReoGridSttings.白;
             _ReoGridControl.ColumnHeaderContextMenuStrip = null;
             _ReoGridControl.LeadHeaderContextMenuStrip = null;
             _ReoGridControl.Location = new System.Drawing.Point(15, 39);

@@ -397,7 +397,7 @@ namespace 精算システム_維持補修
             var rg仮復旧面積 = new ReoGridControl
             {
                 Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right,
-                BackColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))))
+                BackColor = ReoGridSttings.白
                 ,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
@@ -618,7 +618,7 @@ namespace 精算システム_維持補修
         {
             var rg路盤復旧 = new ReoGridControl
             {
-                BackColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))))
+                BackColor = ReoGridSttings.白
                 ,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
@@ -805,7 +805,7 @@ namespace 精算システム_維持補修
             var rg舗装復旧 = new ReoGridControl
             {
                 Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right,
-                BackColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))))
+                BackColor = ReoGridSttings.白
                 ,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
@@ -1029,7 +1029,7 @@ namespace 精算システム_維持補修
             var rg街きょ面積 = new ReoGridControl
             {
                 Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right,
-                BackColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))))
+                BackColor = ReoGridSttings.白
                 ,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
@@ -1196,7 +1196,7 @@ namespace 精算システム_維持補修
         {
             var rg関連補修工事 = new ReoGridControl
             {
-                BackColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))))
+                BackColor = ReoGridSttings.白
                 ,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
@@ -1279,7 +1279,7 @@ namespace 精算システム_維持補修
         {
             var rg追加工種 = new ReoGridControl
             {
-                BackColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))))
+                BackColor = ReoGridSttings.白
                 ,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,

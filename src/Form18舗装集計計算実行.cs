@@ -126,7 +126,7 @@ namespace 精算システム_維持補修
                 Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom)
                             | AnchorStyles.Left)
                             | AnchorStyles.Right)),
-                BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                BackColor = ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 LeadHeaderContextMenuStrip = null,
                 Location = new System.Drawing.Point(7, 4),

@@ -508,7 +508,7 @@ namespace 精算システム_維持補修
         {
             var property = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
+                BackColor = Const.ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new System.Drawing.Font("MS UI Gothic", 9.0f),
                 LeadHeaderContextMenuStrip = null,
@@ -534,7 +534,7 @@ namespace 精算システム_維持補修
         {
             var property = new ReoGridControl
             {
-                BackColor = System.Drawing.Color.FromArgb(255, 255, 255),
+                BackColor = Const.ReoGridSttings.白,
                 ColumnHeaderContextMenuStrip = null,
                 Font = new System.Drawing.Font("MS UI Gothic", 9.0f),
                 LeadHeaderContextMenuStrip = null,
