@@ -261,31 +261,31 @@ namespace 精算システム_維持補修
 
                 switch (value.路面状況CODE)
                 {
-                    case 3: //L形側溝
+                    case (int)CommonConst.本管_路面状況.L形側溝: //L形側溝
                         tabpage.Controls.Add(CreateControll_L形側溝_ReoGrid(添字, _Name本管));
                         break;
-                    case 4: //境界ブロック
+                    case (int)CommonConst.本管_路面状況.境界ブロック: //境界ブロック
                         tabpage.Controls.Add(CreateControll_境界ブロック_ReoGrid(添字, _Name本管));
                         break;
-                    case 9: //土砂堀
+                    case (int)CommonConst.本管_路面状況.土砂堀: //土砂堀
                         tabpage.Controls.Add(CreateControll_土砂堀_ReoGrid(添字, _Name本管));
                         break;
-                    case 10: //特殊堀
+                    case (int)CommonConst.本管_路面状況.特殊堀: //特殊堀
                         tabpage.Controls.Add(CreateControll_特殊堀_ReoGrid(添字, _Name本管));
                         break;
-                    case 7: //U字溝
+                    case (int)CommonConst.本管_路面状況.U字溝: //U字溝
                         tabpage.Controls.Add(CreateControll_U字溝_ReoGrid(添字, _Name本管));
                         break;
-                    case 6: //植栽ブロック
+                    case (int)CommonConst.本管_路面状況.植栽ブロック: //植栽ブロック
                         tabpage.Controls.Add(CreateControll_植栽ブロック_ReoGrid(添字, _Name本管));
                         break;
-                    case 8: //植樹帯
+                    case (int)CommonConst.本管_路面状況.植樹帯: //植樹帯
                         tabpage.Controls.Add(CreateControll_植樹帯_ReoGrid(添字, _Name本管));
                         break;
-                    case 5: //歩道止石
+                    case (int)CommonConst.本管_路面状況.歩道止石: //歩道止石
                         tabpage.Controls.Add(CreateControll_歩道止石_ReoGrid(添字, _Name本管));
                         break;
-                    case 0:
+                    case (int)CommonConst.本管_路面状況.舗装_歩:
                         //舗装歩
                         tabpage.Controls.Add(CreateControll_舗装歩_ReoGrid(添字, _Name本管));
                         tabpage.Controls.Add(CreateControll_舗装構成Label(添字, _Name本管, "舗装構成番号"));
@@ -293,7 +293,7 @@ namespace 精算システム_維持補修
                         tabpage.Controls.Add(CreateControll_舗装構成Button(添字, _Name本管));
                         break;
 
-                    case 1:
+                    case (int)CommonConst.本管_路面状況.舗装_車:
                         //舗装車
                         tabpage.Controls.Add(CreateControll_舗装車_ReoGrid(添字, _Name本管));
                         tabpage.Controls.Add(CreateControll_舗装構成Label(添字, _Name本管, "舗装構成番号"));
@@ -301,7 +301,7 @@ namespace 精算システム_維持補修
                         tabpage.Controls.Add(CreateControll_舗装構成Button(添字, _Name本管));
                         break;
 
-                    case 2:
+                    case (int)CommonConst.本管_路面状況.街渠:
                         //街渠
                         tabpage.Controls.Add(CreateControll_街渠_ReoGrid(添字, _Name本管));
                         tabpage.Controls.Add(CreateControll_舗装構成Label(添字, _Name本管, "仮復旧舗装構成番号"));
