@@ -604,21 +604,21 @@ namespace 精算システム_維持補修
             // Builds both dropdowns only after the whole sheet has been set to read-only and B2:B6
             // reopened. The cells placed into B2 and B6 sit inside that editable range, so the
             // user can pick from them.
-            DropdownListCell sokkoroBlockCell = new DropdownListCell(
+            DropdownListCell L形側溝ブロックCell = new DropdownListCell(
                 _桝取本入力Service.ComboBoxListData作成(_L形側溝ブロックComboBoxData)
             );
 
             // The construction type list comes from its own ComboBox data and is independent of
             // the block choice. Changing B6 does not trigger the thickness fill-in.
-            DropdownListCell sokkoroBlockKoujiTypeCell = new DropdownListCell(
+            DropdownListCell L形側溝ブロック施工タイプCell = new DropdownListCell(
                 _桝取本入力Service.ComboBoxListData作成(_L形側溝ブロック施工タイプComboBoxData)
             );
 
             // The B2 dropdown must be in place before the CellDataChanged handler below is
             // attached, so that only user selections refill B3 to B5.
-            sheet["B2"] = sokkoroBlockCell;
+            sheet["B2"] = L形側溝ブロックCell;
             // B6 is not watched by the change handler. A selection here is kept as entered.
-            sheet["B6"] = sokkoroBlockKoujiTypeCell;
+            sheet["B6"] = L形側溝ブロック施工タイプCell;
 
             // Fills the three thickness cells whenever the block cell changes. Writing to B3 to B5
             // from inside this handler raises CellDataChanged again for those cells, but the
