@@ -1491,19 +1491,19 @@ namespace 精算システム_維持補修
         {
             var select桝上部ID = this.tb桝上部.SelectedTab.Tag.ToString();
 
-            Form15舗装構成 量子舗装構成;
+            Form15舗装構成 form;
 
             //初回　前回値として保存されていない場合
             if (_data.桝上部入力.桝上部入力DataModel.First(a => a.桝上部ID.Equals(select桝上部ID)).舗装構成 == null)
             {
-                量子舗装構成 = new Form15舗装構成();
-                量子舗装構成.ShowDialog();
+                form = new Form15舗装構成();
+                form.ShowDialog();
 
             }
             else
             {
-                量子舗装構成 = new Form15舗装構成(_data.桝上部入力.桝上部入力DataModel.First(a => a.桝上部ID.Equals(select桝上部ID)).舗装構成);
-                量子舗装構成.ShowDialog();
+                form = new Form15舗装構成(_data.桝上部入力.桝上部入力DataModel.First(a => a.桝上部ID.Equals(select桝上部ID)).舗装構成);
+                form.ShowDialog();
 
             }
 
@@ -1513,8 +1513,8 @@ namespace 精算システム_維持補修
             var willBindData = BindToViewModel();
             // Whatever the dialog returns, including null, replaces the stored composition. The
             // flag is then set on that object.
-            _data.桝上部入力.桝上部入力DataModel.First(a => a.桝上部ID.Equals(select桝上部ID)).舗装構成 = 量子舗装構成.選択舗装構成ViewModel;
-            _data.桝上部入力.桝上部入力DataModel.First(a => a.桝上部ID.Equals(select桝上部ID)).舗装構成.舗装構成_今回データフラグ = 量子舗装構成.is今回データ;
+            _data.桝上部入力.桝上部入力DataModel.First(a => a.桝上部ID.Equals(select桝上部ID)).舗装構成 = form.選択舗装構成ViewModel;
+            _data.桝上部入力.桝上部入力DataModel.First(a => a.桝上部ID.Equals(select桝上部ID)).舗装構成.舗装構成_今回データフラグ = form.is今回データ;
 
             // BindToViewModel returns the same 桝上部入力 object it updated, so this assignment keeps
             // the composition set just above.
@@ -2042,10 +2042,10 @@ namespace 精算システム_維持補修
             // passed to the calculation screen.
             bool 入力チェック結果 = 入力チェック(ViewModel);
 
-            Form32桝上部計算実行 form32格上部計算実行 = new Form32桝上部計算実行(_tag, 入力チェック結果);
-            form32格上部計算実行.ShowDialog();
+            Form32桝上部計算実行 form32桝上部計算実行 = new Form32桝上部計算実行(_tag, 入力チェック結果);
+            form32桝上部計算実行.ShowDialog();
             // This form closes if the calculation screen asks for it. Otherwise it reappears.
-            if (form32格上部計算実行.CloseFlag)
+            if (form32桝上部計算実行.CloseFlag)
             {
                 this.Close();
             }
@@ -2084,9 +2084,9 @@ namespace 精算システム_維持補修
             _桝上部入力Service.データ保存(_tag, BindToViewModel());
             // The calculation screen is opened with false, the same value a failed input check
             // produces.
-            Form32桝上部計算実行 form32格上部計算実行 = new Form32桝上部計算実行(_tag, false);
-            form32格上部計算実行.ShowDialog();
-            if (form32格上部計算実行.CloseFlag)
+            Form32桝上部計算実行 form32桝上部計算実行 = new Form32桝上部計算実行(_tag, false);
+            form32桝上部計算実行.ShowDialog();
+            if (form32桝上部計算実行.CloseFlag)
             {
                 this.Close();
             }
