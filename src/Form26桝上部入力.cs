@@ -1391,7 +1391,7 @@ namespace 精算システム_維持補修
             if (モルタル型枠高 != "―" && モルタル型枠高 != String.Empty)
             {
                 // Non-numeric text entered in this cell is treated like a height of zero.
-                if (decimal.TryParse(モルタル型枠高, out var 型枠高) && 型枠高 > (decimal)0)
+                if (decimal.TryParse(モルタル型枠高, out var 型枠高) && 型枠高 > 0)
                 {
                     状態変更(sheet, _モルタル型枠工_code_pos, false, "×", Const.ReoGridSttings.薄黄);
                 }
