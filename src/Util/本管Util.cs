@@ -61,7 +61,7 @@ namespace 精算システム_維持補修.Util
         /// <summary>
         /// Returns 呼び径 as stored, or "0" when the ID is not found.
         /// </summary>
-        public static string 管経の取得(int 本管_新設本管CODE)
+        public static string 管径の取得(int 本管_新設本管CODE)
         {
             try
             {

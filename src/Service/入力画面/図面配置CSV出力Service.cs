@@ -441,7 +441,7 @@ namespace 精算システム_維持補修.Service.入力画面 {
             // After the section rows, the record carries the foundation thickness, pipe diameter,
             // and pipe wall thickness for the new main pipe code.
             list.Add(本管Util.基礎厚の取得(vm桝取本入力.本管_新設本管CODE));
-            list.Add(本管Util.管経の取得(vm桝取本入力.本管_新設本管CODE));
+            list.Add(本管Util.管径の取得(vm桝取本入力.本管_新設本管CODE));
             list.Add(本管Util.管厚の取得(vm桝取本入力.本管_新設本管CODE));
 
             // The overrun is half the difference between the summed section excavation lengths and
