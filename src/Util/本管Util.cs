@@ -14,8 +14,7 @@ namespace 精算システム_維持補修.Util
         {
             try
             {
-                string name = CacheDataStore.管List.First(a => a.ID == 本管CODE).名称;
-                return name;
+                return CacheDataStore.管List.First(a => a.ID == 本管CODE).名称;
             }
             catch (Exception)
             {
@@ -31,8 +30,7 @@ namespace 精算システム_維持補修.Util
         {
             try
             {
-                string name = CacheDataStore.管List.First(a => a.ID == 本管_新設本管CODE).基礎高h1mm;
-                return name;
+                return CacheDataStore.管List.First(a => a.ID == 本管_新設本管CODE).基礎高h1mm;
             }
             catch (Exception)
             {
@@ -65,8 +63,7 @@ namespace 精算システム_維持補修.Util
         {
             try
             {
-                string name = CacheDataStore.管List.First(a => a.ID == 本管_新設本管CODE).呼び径;
-                return name;
+                return CacheDataStore.管List.First(a => a.ID == 本管_新設本管CODE).呼び径;
             }
             catch (Exception)
             {
