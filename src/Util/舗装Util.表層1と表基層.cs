@@ -112,7 +112,7 @@ namespace 精算システム_維持補修.Util
         /// <param name="舗装構成vm"></param>
         /// <param name="復旧タイプコード"></param>
         /// <param name="is本復旧の舗装構成を参照する"></param>
-        /// <returns>true:Cоが含まれている／false:Asが含まれている</returns>
+        /// <returns>true:Coが含まれている／false:Asが含まれている</returns>
         public static bool Is表基層にCo含む(舗装構成ViewModel 舗装構成vm, int 復旧タイプコード, bool is本復旧の舗装構成を参照する = false)
         {
             return Is表基層にCo含む(復旧タイプ別の舗装構成詳細の取得(舗装構成vm, 復旧タイプコード, is本復旧の舗装構成を参照する));
