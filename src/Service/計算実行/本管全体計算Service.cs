@@ -436,8 +436,8 @@ namespace 精算システム_維持補修.Service.計算実行
                     // that attachment, and it contributes no material.
                     var 本管 = CacheDataStore.管List.Where(a => a.ID.Equals(item.Id)).First();
 
-                    var hinizei = CacheDataStore.管List.Where(a => a.タイプ == "塩ﾋﾞ" && a.呼び径 == 本管.呼び径).First();
-                    List.Add(hinizei.材料);
+                    var 塩ビ管 = CacheDataStore.管List.Where(a => a.タイプ == "塩ﾋﾞ" && a.呼び径 == 本管.呼び径).First();
+                    List.Add(塩ビ管.材料);
                 }
                 catch (Exception)
                 {
