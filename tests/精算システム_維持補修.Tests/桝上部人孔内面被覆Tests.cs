@@ -81,6 +81,16 @@ namespace 精算システム_維持補修.Tests
 
         private static 舗装構成DataModel 層(string 表層厚) => new 舗装構成DataModel { 表層1_名称CODE = "1", 表層1_厚 = 表層厚, 路盤1_名称CODE = "7", 路盤1_厚 = "150" };
 
+        /// <summary>Every structure of the row's pavement gets a 表層 of Co (名称 3), 200 mm.</summary>
+        private static void 表層をCo200にする(桝上部入力DataModel dm)
+        {
+            foreach (var 層 in new[] { dm.舗装構成.舗装構成_本復旧, dm.舗装構成.舗装構成_仮復旧_路盤先行なし, dm.舗装構成.舗装構成_仮復旧_路盤先行あり, dm.舗装構成.舗装構成_委託復旧, dm.舗装構成.舗装構成_現況舗装 })
+            {
+                層.表層1_名称CODE = "3";
+                層.表層1_厚 = "200";
+            }
+        }
+
         /// <summary>L30 (L-lid 0.400×0.500 from M_24), repair range 1, dug 1.000×1.000×1.000; 本復旧 opening the same.</summary>
         private static 入力ListViewTag 桝上部(Action<桝上部入力DataModel> set = null)
         {
@@ -444,11 +454,7 @@ namespace 精算システム_維持補修.Tests
             var tag = 桝上部(dm =>
             {
                 dm.舗装_復旧方法CODE = 1;
-                foreach (var 層 in new[] { dm.舗装構成.舗装構成_本復旧, dm.舗装構成.舗装構成_仮復旧_路盤先行なし, dm.舗装構成.舗装構成_仮復旧_路盤先行あり, dm.舗装構成.舗装構成_委託復旧, dm.舗装構成.舗装構成_現況舗装 })
-                {
-                    層.表層1_名称CODE = "3";
-                    層.表層1_厚 = "200";
-                }
+                表層をCo200にする(dm);
             });
 
             using (var form = new Form32桝上部計算実行(tag, true)) { form.Show(); form.Close(); }
@@ -485,11 +491,7 @@ namespace 精算システム_維持補修.Tests
             var tag = 桝上部(dm =>
             {
                 dm.施工区分CODE = (int)CommonConst.施工区分.夜間;
-                foreach (var 構成 in new[] { dm.舗装構成.舗装構成_本復旧, dm.舗装構成.舗装構成_仮復旧_路盤先行なし, dm.舗装構成.舗装構成_仮復旧_路盤先行あり, dm.舗装構成.舗装構成_委託復旧, dm.舗装構成.舗装構成_現況舗装 })
-                {
-                    構成.表層1_名称CODE = "3";
-                    構成.表層1_厚 = "200";
-                }
+                表層をCo200にする(dm);
             });
 
             using (var form = new Form32桝上部計算実行(tag, true)) { form.Show(); form.Close(); }

@@ -490,12 +490,7 @@ namespace 精算システム_維持補修.Tests
         public void 復旧の清算値は保存して再計算しても残る()
         {
             var 舗装 = 断面<取付管断面ViewModel>(0);
-            舗装.舗装構成 = new Model.ViewModel.舗装構成.舗装構成ViewModel { 舗装識別番号 = "1", 舗装名称 = "As" };
-            foreach (var dm in new[] { 舗装.舗装構成.舗装構成_仮復旧_路盤先行なし, 舗装.舗装構成.舗装構成_仮復旧_路盤先行あり, 舗装.舗装構成.舗装構成_本復旧 })
-            {
-                dm.表層1_名称CODE = "1";
-                dm.表層1_厚 = "0.050";
-            }
+            舗装.舗装構成 = 舗装As();
             var tag = 追加(入力(舗装));
             var service = new 計算実行Service();
             var vm = service.CreateViewModel(tag);
