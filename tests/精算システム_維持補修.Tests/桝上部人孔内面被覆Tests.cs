@@ -467,7 +467,7 @@ namespace 精算システム_維持補修.Tests
         /// <summary>
         /// 完全復旧 (舗装_復旧方法 2) of an L桝 whose L形 is broken (L形幅 0.200): the 即日 路床掘削 of the
         /// 舗装部 is 舗装部掘削面積(路床) (1.000×1.000－L桝蓋 0.200－L形 0.120 = 0.680) × (掘削深－既設舗装厚),
-        /// and the 計 adds the L形部 0.120×0.800 = 0.096.
+        /// and the 計 adds the L形部 0.120×(1.000－L形側溝総厚 0, none entered) = 0.120.
         /// </summary>
         [Fact]
         public void 桝上部の完全復旧は舗装部の路床掘削を舗装部掘削面積路床から出す()
@@ -478,7 +478,7 @@ namespace 精算システム_維持補修.Tests
 
             var 路床 = 保存データ(tag).桝上部入力.計算実行vm.計算DataList.Single().掘削埋戻_即日仮復旧計算.掘削工_路床掘削List;
             Assert.Equal("0.680×(1.000－0.200)＝0.544", 路床[1].計算式_数式);
-            Assert.Equal("0.640", 行(路床, CommonConst.計算Key.路床掘削工_路床掘削掘削工).計算値);
+            Assert.Equal("0.664", 行(路床, CommonConst.計算Key.路床掘削工_路床掘削掘削工).計算値);
         }
 
         /// <summary>
@@ -498,6 +498,30 @@ namespace 精算システム_維持補修.Tests
 
             var 即日 = 保存データ(tag).桝上部入力.計算実行vm.計算DataList.Single().掘削埋戻_即日仮復旧計算;
             Assert.Equal("CIVIL-10-109", 行(即日.舗装版破砕工List, CommonConst.計算Key.舗装版破砕工_Coこわしコンクリートこわし工).CIVILコード);
+        }
+
+        /// <summary>
+        /// 即日 路床掘削 of an L桝 whose L形 is broken (L形幅 0.200, L形側溝 150＋100＋100 mm): the L形部 is dug
+        /// below the L形側溝 (0.120×(1.000－総厚 0.350) = 0.078), not below the existing pavement, so the 計
+        /// is 0.544＋0.078 = 0.622 and the 発生土処分 carries the same.
+        /// </summary>
+        [Fact]
+        public void 桝上部のL形部の路床掘削はL形側溝総厚の下を掘る()
+        {
+            var tag = 桝上部(dm =>
+            {
+                dm.L形側溝_L形こわしCODE = 1;
+                dm.L形側溝_幅 = "0.200";
+                dm.L形側溝_ブロック厚 = "0.150";
+                dm.L形側溝_基礎Co厚 = dm.L形側溝_砕石厚 = "0.100";
+            });
+
+            using (var form = new Form32桝上部計算実行(tag, true)) { form.Show(); form.Close(); }
+
+            var 路床 = 保存データ(tag).桝上部入力.計算実行vm.計算DataList.Single().掘削埋戻_即日仮復旧計算.掘削工_路床掘削List;
+            Assert.Equal("0.120×(1.000－0.350)＝0.078", 路床[3].計算式_数式);
+            Assert.Equal("0.622", 行(路床, CommonConst.計算Key.路床掘削工_路床掘削掘削工).計算値);
+            Assert.Equal("0.622", 行(路床, CommonConst.計算Key.路床掘削工_土砂処分).計算値);
         }
     }
 }

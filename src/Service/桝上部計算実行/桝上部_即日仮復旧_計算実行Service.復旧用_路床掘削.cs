@@ -123,8 +123,8 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
             var 既設舗装厚 = 舗装Util.既設舗装厚の取得(item.舗装構成, item.舗装_復旧方法CODE);
 
 
-            // The depth below the existing pavement is used for every volume. For example, depth
-            // 1.000 with pavement 0.250 over 2.000 m² gives 1.500 m³.
+            // The depth below the existing pavement is used for every volume but the L part. For
+            // example, depth 1.000 with pavement 0.250 over 2.000 m² gives 1.500 m³.
             var 掘削面積 = 計算Util.体積計算(計算諸元.掘削面積, 計算諸元.掘削深 - 既設舗装厚);
 
             var 舗装部掘削面積 = 計算Util.体積計算(計算諸元.舗装部掘削面積, 計算諸元.掘削深 - 既設舗装厚);
@@ -180,12 +180,11 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                     掘削量型済 += 舗装部掘削面積;
                     List.Add(new 掘削工_路床掘削 { 式 = "L形部", 変更不可行フラグ = true });
 
-                    // The L part subtracts the existing pavement thickness even though the text
-                    // calls it the L gutter total thickness. The text and the numbers are built
-                    // separately.
-                    var 掘削量L = 計算Util.体積計算(計算諸元.L形面積, 計算諸元.掘削深 - 既設舗装厚);
+                    // The L part is dug below the L gutter, so it subtracts the L gutter total
+                    // thickness, as the L part of the backfill does.
+                    var 掘削量L = 計算Util.体積計算(計算諸元.L形面積, 計算諸元.掘削深 - 計算諸元.L形側溝_総厚);
                     計算式_文字 = "L形部掘削面積×(掘削深－L形側溝総厚)";
-                    計算式_数式 = $"{計算諸元.L形面積.ConvertTo3DP_Str_計算用()}×({計算諸元.掘削深.ConvertTo3DP_Str_計算用()}－{既設舗装厚.ConvertTo3DP_Str_計算用()})＝{掘削量L.ConvertTo3DP_Str_計算用()}";
+                    計算式_数式 = $"{計算諸元.L形面積.ConvertTo3DP_Str_計算用()}×({計算諸元.掘削深.ConvertTo3DP_Str_計算用()}－{計算諸元.L形側溝_総厚.ConvertTo3DP_Str_計算用()})＝{掘削量L.ConvertTo3DP_Str_計算用()}";
                     List.Add(new 掘削工_路床掘削
                     {
                         タイプ = "路床掘削" + Environment.NewLine + "掘削工",
