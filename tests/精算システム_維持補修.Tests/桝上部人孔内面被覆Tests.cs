@@ -523,5 +523,22 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal("0.622", 行(路床, CommonConst.計算Key.路床掘削工_路床掘削掘削工).計算値);
             Assert.Equal("0.622", 行(路床, CommonConst.計算Key.路床掘削工_土砂処分).計算値);
         }
+
+        /// <summary>
+        /// Coこわし of the 鉄蓋 round kinds (丸50・鉄蓋 4, 丸70・鉄蓋 6) repaired to 異形塊 (range 2) is, as for the
+        /// Co蓋 kinds, 蓋＋縁塊＋異形塊 (each 0.010 in M_28), and its formula names all three.
+        /// </summary>
+        [Theory]
+        [InlineData(4, 2, "0.010＋0.010＋0.010＝0.030", "0.030")]
+        [InlineData(6, 2, "0.010＋0.010＋0.010＝0.030", "0.030")]
+        public void 桝上部の鉄蓋丸桝のCoこわしは式に書いた部分を足す(int 桝の種類, int 補修範囲, string 数式, string 量)
+        {
+            var tag = 桝上部(dm => { dm.桝の種類CODE = 桝の種類; dm.補修範囲CODE = 補修範囲; dm.鉄枠種類CODE = 1; dm.モルタル型枠高 = ""; });
+
+            using (var form = new Form32桝上部計算実行(tag, true)) { form.Show(); form.Close(); }
+
+            var こわし = 行(行(保存データ(tag).桝上部入力.計算実行vm.計算DataList.Single().掘削埋戻_即日仮復旧計算), CommonConst.計算Key.桝こわし_Co処分);
+            Assert.Equal((数式, 量), (こわし.計算式_数式, こわし.計算値));
+        }
     }
 }

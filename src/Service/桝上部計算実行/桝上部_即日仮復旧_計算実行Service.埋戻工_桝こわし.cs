@@ -302,8 +302,8 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 if (item.補修範囲CODE == 2)
                 {
                     Co量 = 計算諸元.蓋Coこわし量 + 計算諸元.縁塊_口環Coこわし量 + 計算諸元.異形塊Coこわし量;
-                    工式 = "Coこわし量＝異形塊＝{0}".F(計算諸元.異形塊Coこわし量.ConvertTo3DP_Str_計算用());
-                    工数式 = string.Empty;
+                    工式 = "Coこわし量＝Co蓋＋縁塊＋異形塊";
+                    工数式 = "{0}＋{1}＋{2}＝{3}".F(計算諸元.蓋Coこわし量.ConvertTo3DP_Str_計算用(), 計算諸元.縁塊_口環Coこわし量.ConvertTo3DP_Str_計算用(), 計算諸元.異形塊Coこわし量.ConvertTo3DP_Str_計算用(), Co量.ConvertTo3DP_Str_計算用());
                 }
                 else
                 {
