@@ -525,12 +525,15 @@ namespace 精算システム_維持補修.Tests
         }
 
         /// <summary>
-        /// Coこわし of the 鉄蓋 round kinds (丸50・鉄蓋 4, 丸70・鉄蓋 6) repaired to 異形塊 (range 2) is, as for the
-        /// Co蓋 kinds, 蓋＋縁塊＋異形塊 (each 0.010 in M_28), and its formula names all three.
+        /// Coこわし of the 鉄蓋 round kinds (丸50・鉄蓋 4, 丸70・鉄蓋 6) is, as for the Co蓋 kinds, 蓋＋縁塊＋異形塊
+        /// repaired to 異形塊 (range 2) and 蓋＋縁塊 repaired to 縁塊 (range 1), each part 0.010 in M_28, and its
+        /// formula names the parts it sums.
         /// </summary>
         [Theory]
         [InlineData(4, 2, "0.010＋0.010＋0.010＝0.030", "0.030")]
         [InlineData(6, 2, "0.010＋0.010＋0.010＝0.030", "0.030")]
+        [InlineData(4, 1, "0.010＋0.010＝0.020", "0.020")]
+        [InlineData(6, 1, "0.010＋0.010＝0.020", "0.020")]
         public void 桝上部の鉄蓋丸桝のCoこわしは式に書いた部分を足す(int 桝の種類, int 補修範囲, string 数式, string 量)
         {
             var tag = 桝上部(dm => { dm.桝の種類CODE = 桝の種類; dm.補修範囲CODE = 補修範囲; dm.鉄枠種類CODE = 1; dm.モルタル型枠高 = ""; });

@@ -307,7 +307,7 @@ namespace 精算システム_維持補修.Service.桝上部計算実行
                 }
                 else
                 {
-                    Co量 = 計算諸元.蓋Coこわし量 + 計算諸元.縁塊_口環Coこわし量 + 計算諸元.底板Coこわし量;
+                    Co量 = 計算諸元.蓋Coこわし量 + 計算諸元.縁塊_口環Coこわし量;
                     工式 = "Coこわし量＝Co蓋＋縁塊";
                     工数式 = "{0}＋{1}＝{2}".F(計算諸元.蓋Coこわし量.ConvertTo3DP_Str_計算用(), 計算諸元.縁塊_口環Coこわし量.ConvertTo3DP_Str_計算用(), Co量.ConvertTo3DP_Str_計算用());
 
