@@ -279,15 +279,15 @@ namespace 精算システム_維持補修
             tb桝断面.TabPages[index].Text = indexnum.ToString() + ")" + 選択路面状況;
 
             //②タグ用途のコントロールを全て削除
-            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg舗装_歩_{0}_{1}", "桝", indexnum));
+            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg舗装_歩_{0}_{1}", "", indexnum));
             tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg桝_{0}_{1}", "桝", indexnum));
-            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg境界ブロック_{0}_{1}", "桝", indexnum));
+            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg境界ブロック_{0}_{1}", "", indexnum));
             tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg土砂堀_{0}_{1}", "桝", indexnum));
-            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg特殊堀_{0}_{1}", "桝", indexnum));
-            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rgセットバック舗装_{0}_{1}", "桝", indexnum));
+            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rg特殊堀_{0}_{1}", "", indexnum));
+            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("rgセットバック舗装_{0}_{1}", "", indexnum));
             tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("lb舗装構成番号_{0}_{1}", "桝", indexnum));
-            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("bt舗装構成番号_{0}_{1}", "桝", indexnum));
-            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("tb舗装構成番号_{0}_{1}", "桝", indexnum));
+            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("bt舗装構成番号_{0}_{1}", "", indexnum));
+            tb桝断面.TabPages[index].Controls.RemoveByKey(string.Format("tb舗装構成番号_{0}_{1}", "", indexnum));
 
             //舗装構成リストを空に
             this._data.桝取本入力.桝断面List[index].舗装構成 = null;

@@ -703,5 +703,37 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(new[] { "1.000", "1.000" }, vm.桝全体計算vm.材料List.Where(a => a.CIVILコード == 材料).Select(a => a.計算値));
             Assert.Equal(3, vm.本管断面計算vmList[0].管撤去List.Count(a => a.Key == CommonConst.計算Key.管撤去_Coこわし工));
         }
+
+        /// <summary>Picks text from the dropdown at (row, col) as the user does: the cell takes it, then SelectedItemChanged.</summary>
+        private static void 選ぶ(unvell.ReoGrid.Worksheet sheet, int row, int col, string text)
+        {
+            var cell = sheet.Cells[row, col];
+            var body = cell.GetType().GetField("Body", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cell);
+            cell.Data = text;
+            body.GetType().GetMethod("RaiseSelectedItemChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(body, null);
+        }
+
+        /// <summary>
+        /// Form06: a 桝 section's 路面状況 changed twice (桝 → 境界ブロック → 特殊堀) leaves only the 特殊堀 grid
+        /// with the section's own 掘削埋戻 and 布設替取付管 grids on its tab.
+        /// </summary>
+        [Fact]
+        public void 桝断面の路面状況を変えると前の路面状況のコントロールは消える()
+        {
+            var input = 入力();
+            input.桝断面List.Add(new 桝断面ViewModel { 路面状況CODE = 0, 掘削延長 = "1.000" });
+            var tag = 追加(input);
+
+            using (var form = new Form06桝取本補修工入力(tag))
+            {
+                form.Show();
+                var sheet = Field<unvell.ReoGrid.ReoGridControl>(form, "rg桝断面").CurrentWorksheet;
+                選ぶ(sheet, 1, 1, "境界ブロック");
+                選ぶ(sheet, 1, 1, "特殊堀");
+                var tp = Field<System.Windows.Forms.TabControl>(form, "tb桝断面").TabPages[0];
+                Assert.Equal(new[] { "rg掘削埋戻__1", "rg布設替取付管__1", "rg特殊堀__1" }, tp.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Name));
+                form.Close();
+            }
+        }
     }
 }
