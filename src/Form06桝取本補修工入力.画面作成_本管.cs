@@ -153,14 +153,13 @@ namespace 精算システム_維持補修
             var dataCount = _data.桝取本入力.本管断面List.Count();
             if (dataCount > 0)
             {
-                // With sections present the sheet has 17 label rows plus one column per section;
-                // with none it keeps 15 rows and just the label column, so the A16–A17 labels fall
-                // outside the sheet.
+                // The sheet has the 17 label rows plus one column per section; with none it has
+                // just the label column.
                 sheet.Resize(17, dataCount + 1);
             }
             else
             {
-                sheet.Resize(15, 1);
+                sheet.Resize(17, 1);
             }
             sheet.SetSettings(WorksheetSettings.View_ShowHeaders, false);
 

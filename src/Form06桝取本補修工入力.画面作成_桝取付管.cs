@@ -45,7 +45,7 @@ namespace 精算システム_維持補修
             if (cnt > 0)
                 s.Resize(14, cnt + 1);
             else
-                s.Resize(13, 1);
+                s.Resize(14, 1);
 
             // ラベル列
             s["A1"] = string.Empty;
