@@ -457,9 +457,9 @@ namespace 精算システム_維持補修
                     var tb本管_舗装構成base = ((System.Windows.Forms.TextBox)tb本管断面.TabPages[index - 1].Controls[("tb" + "舗装構成番号" + "_" + _Name本管 + "_" + index.ToString())]);
                     var lb本管_舗装構成base = ((System.Windows.Forms.Label)tb本管断面.TabPages[index - 1].Controls[("lb" + "舗装構成番号" + "_" + _Name本管 + "_" + index.ToString())]);
 
-                    // Row 10 of this column is read here as the restoration-type cell. Only the
-                    // literal text 即日復旧 hides the controls, and any other value shows them.
-                    if (sheet.Cells[10, index].Data.ComboBoxConvertToString() == "即日復旧")
+                    // Only the literal text 即日復旧 in the restoration-type cell hides the controls,
+                    // and any other value shows them.
+                    if (sheet.Cells[(int)本管_断面_RowNo.復旧タイプ, index].Data.ComboBoxConvertToString() == "即日復旧")
                     {
                         //即日復旧の場合は舗装構成のコントロールを非表示にする
                         _data.桝取本入力.本管断面List[index - 1].舗装構成 = null;
@@ -488,7 +488,7 @@ namespace 精算システム_維持補修
                 case 9:
                 case 10:
                     //復旧タイプに即日復旧を設定
-                    sheet.Ranges[10, index, 1, 1].Data = "即日復旧";
+                    sheet.Ranges[(int)本管_断面_RowNo.復旧タイプ, index, 1, 1].Data = "即日復旧";
                     break;
 
                 default:

@@ -735,5 +735,30 @@ namespace 精算システム_維持補修.Tests
                 form.Close();
             }
         }
+
+        /// <summary>
+        /// Form06: a restoration type chosen for an L形側溝 本管 section is set back to 即日復旧 in its own
+        /// row, and the section's 斜め切断厚 is left as typed.
+        /// </summary>
+        [Fact]
+        public void 本管断面の復旧タイプを変えると復旧タイプの行が即日復旧に戻る()
+        {
+            var input = 入力();
+            var 本管 = 断面<本管断面ViewModel>(3);
+            本管.斜め切断厚 = "0.100";
+            input.本管断面List.Add(本管);
+            var tag = 追加(input);
+
+            using (var form = new Form06桝取本補修工入力(tag))
+            {
+                form.Show();
+                選ぶ(Field<unvell.ReoGrid.ReoGridControl>(form, "rg本管断面").CurrentWorksheet, 12, 1, "仮復旧+本復旧");
+                form.Close();
+            }
+
+            var 保存 = DataStore.入力情報_保存データ呼出()[tag.Key].桝取本入力.本管断面List[0];
+            Assert.Equal("0.100", 保存.斜め切断厚);
+            Assert.Equal(2, 保存.復旧タイプCODE);
+        }
     }
 }
