@@ -348,5 +348,24 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal("4.000", 街きょ.Single(a => a.Key == CommonConst.計算Key.本復旧_街きょ_街きょ復旧).計算値);
             }
         }
+
+        /// <summary>
+        /// 上書き of a 舗装集計 holding two 桝 sections puts each section's changed row in place of its
+        /// own row; the other section's row stays.
+        /// </summary>
+        [Fact]
+        public void 上書きは断面ごとに自分の行を差し替え他の断面の行を残す()
+        {
+            var 断面 = 桝(1);
+            var tag = 桝取本を登録(桝(0), 断面);
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            断面.掘削延長 = "3.0";
+            Assert.True(Form17(tag, "bt上書き_Click"));
+
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList.Single();
+            Assert.Equal(new[] { ("桝取本 桝-1:舗(歩)", "1.5"), ("桝取本 桝-2:舗(歩)", "3.0") },
+                集計.舗装集計_仮復旧面積DataModelList.Select(a => (a.施工箇所, a.延長)));
+        }
     }
 }

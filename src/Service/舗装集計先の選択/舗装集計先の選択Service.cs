@@ -1238,9 +1238,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
         /// <summary>
         /// Rebuilds the rows of the totals already linked to each selected section. Sections with
-        /// no linked total are skipped. New rows overwrite from index 0, so they replace the
-        /// total's first rows, not the rows this section added earlier. If the total has fewer rows
-        /// than the new list, the indexer throws ArgumentOutOfRangeException.
+        /// no linked total are skipped. Each new row takes the place of the row this section added
+        /// earlier (see 断面の行を差し替え), so the rows of the other sections in the total stay.
         /// </summary>
         public void 全て上書き(入力ListViewModel data, ListView.ListViewItemCollection items)
         {
@@ -1289,9 +1288,9 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<桝断面ViewModel> vmList = new List<桝断面ViewModel>() { vm桝断面 };
                         var vmlist = CreateInit_桝_仮復旧面積DataList(vmList, data, data.タイトル);
 
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                     else if (item.SubItems[0].Text.StartsWith("取"))
@@ -1300,16 +1299,16 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<取付管断面ViewModel> vmList = new List<取付管断面ViewModel>() { vm取付管断面 };
                         var vmlist = CreateInit_取付管_仮復旧面積DataList(vmList, data.桝取本入力.取付管_掘削幅, data.タイトル);
 
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
 
                         //街きょ面積
                         var vmlist2 = CreateInit_取付管_街きょ面積DataList(vmList, data.タイトル);
-                        foreach (var (value, index) in vmlist2.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist2)
                         {
-                            結果の舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_街きょ面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                     else if (item.SubItems[0].Text.StartsWith("本"))
@@ -1317,16 +1316,16 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<本管断面ViewModel> vmList = new List<本管断面ViewModel>() { vm本管断面 };
                         //仮復旧
                         var vmlist = CreateInit_本管_仮復旧面積DataList(vmList, data.桝取本入力.本管_掘削幅, data.タイトル);
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
 
                         //街きょ面積
                         var vmlist2 = CreateInit_本管_街きょ面積DataList(vmList, data.タイトル);
-                        foreach (var (value, index) in vmlist2.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist2)
                         {
-                            結果の舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_街きょ面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                     else
@@ -1338,19 +1337,33 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<陥没調査断面ViewModel> vmList = new List<陥没調査断面ViewModel>() { vm陥没調査断面 };
                         var vmlist = CreateInit_陥没調査_仮復旧面積DataList(vmList, data.陥没調査入力.陥没調査入力DataModel);
 
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
 
                         var vmlist2 = CreateInit_陥没調査_街きょ面積DataList(vmList);
-                        foreach (var (value, index) in vmlist2.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist2)
                         {
-                            結果の舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_街きょ面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Puts a section's new row in place of the row the section added to the total before. That
+        /// row is found by its 施工箇所 up to the last ':' (title, section kind and number), so a
+        /// changed road surface after the ':' still finds it. With no such row the new row is
+        /// appended. Gutter rows are made without a 施工箇所, so among them the first unnamed row is
+        /// the one replaced.
+        /// </summary>
+        private static void 断面の行を差し替え<T>(List<T> rows, T value, Func<T, string> 施工箇所)
+        {
+            string 断面名(T row) => 施工箇所(row)?.Substring(0, 施工箇所(row).LastIndexOf(':') + 1);
+            var index = rows.FindIndex(a => 断面名(a) == 断面名(value));
+            if (index < 0) rows.Add(value); else rows[index] = value;
         }
     }
 }
