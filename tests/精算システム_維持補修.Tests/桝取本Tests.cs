@@ -703,5 +703,28 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(new[] { "1.000", "1.000" }, vm.桝全体計算vm.材料List.Where(a => a.CIVILコード == 材料).Select(a => a.計算値));
             Assert.Equal(3, vm.本管断面計算vmList[0].管撤去List.Count(a => a.Key == CommonConst.計算Key.管撤去_Coこわし工));
         }
+
+        /// <summary>
+        /// When the 清算値 cannot be collected (here two 復旧 rows of one 桝断面 share a Key), the save
+        /// tells its caller so instead of returning as if the values were kept.
+        /// </summary>
+        [Fact]
+        public void 清算値を集められない保存は呼出元に失敗を返す()
+        {
+            var input = 入力();
+            input.桝断面List.Add(new 桝断面ViewModel
+            {
+                路面状況CODE = 1, 掘削延長 = "1.000", 掘削深 = "1.000",
+                境界ブロック_ブロックCODE = 1, 境界ブロック_ブロック厚 = "0.150", 境界ブロック_基礎Co厚 = "0.100", 境界ブロック_砕石厚 = "0.050", 境界ブロック_ブロック施工タイプCODE = 1,
+            });
+            var service = new 計算実行Service();
+            var vm = service.CreateViewModel(追加(input));
+            var 復旧List = vm.桝断面計算vmList.Single().復旧List;
+            var 行 = 復旧List.First(a => a.Key != 0);
+            行.清算値 = "1.000";
+            復旧List.Add(new 復旧 { Key = 行.Key, 清算値 = "2.000" });
+
+            Assert.Throws<ArgumentException>(() => service.清算値保存データ作成(vm));
+        }
     }
 }

@@ -17,7 +17,8 @@ namespace 精算システム_維持補修.Service.計算実行
         /// Builds the set of work items whose settlement value must be saved. An item qualifies
         /// when it has a non-blank 清算値, or its formula or unit price was changed, and its Key is
         /// not 0. Rows with Key 0 are never collected. A null view model returns at once and
-        /// changes nothing.
+        /// changes nothing. A failure while collecting (a repeated key, a missing list) is passed
+        /// on to the caller, and the view model keeps its previous 清算値.
         /// </summary>
         public void 清算値保存データ作成(計算実行ViewModel 計算実行vm) {
             if ( 計算実行vm == null ) {
@@ -39,8 +40,8 @@ namespace 精算システム_維持補修.Service.計算実行
                 //桝全体計算
                 foreach(桝設置工 項目 in 計算実行vm?.桝全体計算vm?.桝設置工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<桝設置工>()) {
                     // Non-material lists use plain Add. A second row with the same Key and
-                    // TypeName in the same section throws, and the catch then discards everything
-                    // collected.
+                    // TypeName in the same section throws, and the catch passes that on to the
+                    // caller with nothing saved.
                     清算値.Add(("桝全体", 項目.Key, 項目.TypeName), 項目);
                 }
                 foreach(山留工 項目 in 計算実行vm?.桝全体計算vm?.山留工List?.Where(a => (!string.IsNullOrWhiteSpace(a.清算値) || a.計算式変更フラグ || a.単価変更フラグ) && a.Key != 0 ) ?? Enumerable.Empty<山留工>()) {
@@ -251,7 +252,7 @@ namespace 精算システム_維持補修.Service.計算実行
 
 
             } catch(Exception ) {
-                return;
+                throw;
             }
 
             // The dictionary is assigned only once every loop has finished, so the view model's
