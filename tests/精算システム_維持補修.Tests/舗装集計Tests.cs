@@ -367,5 +367,22 @@ namespace 精算システム_維持補修.Tests
             Assert.Equal(new[] { ("桝取本 桝-1:舗(歩)", "1.5"), ("桝取本 桝-2:舗(歩)", "3.0") },
                 集計.舗装集計_仮復旧面積DataModelList.Select(a => (a.施工箇所, a.延長)));
         }
+
+        /// <summary>
+        /// 既存に追加 puts a section whose 単価区分 differs from the chosen 舗装集計's total into a
+        /// total of its own 単価区分, as 新規追加 keeps them apart.
+        /// </summary>
+        [Fact]
+        public void 既存に追加は単価区分の違う断面を別の集計にする()
+        {
+            var 既存 = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            var 断面 = 桝(0, 単価区分: 1);
+            var tag = 桝取本を登録(断面);
+
+            Assert.True(Form17(tag, "bt既存に追加_Click", f => Field<ListView>(f, "lv舗装集計").Items[0].Selected = true));
+
+            var 集計ID = DataStore.断面舗装集計_断面紐付舗装集計ID取得(断面.桝断面ID);
+            Assert.Equal(1, DataStore.入力情報_保存データ呼出()[既存.Key].舗装集計入力.舗装集計入力DataModelList.Single(a => a.舗装集計入力ID == 集計ID).単価区分CODE);
+        }
     }
 }

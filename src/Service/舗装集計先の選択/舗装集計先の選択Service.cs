@@ -683,8 +683,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
             var 工事情報 = DataStore.工事情報_保存データ呼出();
 
             // Merges each unlinked selected section into the chosen pavement total entry. The
-            // section goes into an existing total with matching type, category and structure if
-            // there is one, otherwise into a new total under that entry.
+            // section goes into an existing total with matching type, work and price categories and
+            // structure if there is one, otherwise into a new total under that entry.
             foreach (ListViewItem item in items)
             {
                 if (string.IsNullOrWhiteSpace(item.SubItems[4].Text))
@@ -892,13 +892,14 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
         /// <summary>
         /// Overload that searches every entry for a total with the same restoration type, work
-        /// category and structure. Price category is not compared, unlike the grouping key in 新規追加.
+        /// and price categories and structure, the parts 新規追加 groups by.
         /// </summary>
         public bool 桝_舗装が舗装集計に作成されているか(Dictionary<string, 入力ListViewModel> 入力ListData, 桝断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var itemdata in 入力ListData)
             {
@@ -906,7 +907,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 {
                     if (復旧タイプ == data.復旧タイプCODE)
                     {
-                        if (施工区分 == data.施工区分CODE)
+                        if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                         {
                             if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                             {
@@ -921,20 +922,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// Returns the first total in one entry that matches restoration type, work category and
-        /// structure, or null if none does. Price category is not checked.
+        /// Returns the first total in one entry that matches restoration type, work and price
+        /// categories and structure, or null if none does.
         /// </summary>
         public 舗装集計入力DataModel 桝_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 桝断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
@@ -956,6 +958,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var itemdata in 入力ListData)
             {
@@ -963,7 +966,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 {
                     if (復旧タイプ == data.復旧タイプCODE)
                     {
-                        if (施工区分 == data.施工区分CODE)
+                        if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                         {
                             if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                             {
@@ -978,20 +981,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// First total in the entry with matching restoration type, work category and structure, or
-        /// null.
+        /// First total in the entry with matching restoration type, work and price categories and
+        /// structure, or null.
         /// </summary>
         public 舗装集計入力DataModel 取付管_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 取付管断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
@@ -1005,20 +1009,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// First total in the entry matching the survey section's restoration type, work category
-        /// and structure, or null.
+        /// First total in the entry matching the survey section's restoration type, work and price
+        /// categories and structure, or null.
         /// </summary>
         public 舗装集計入力DataModel 陥没調査_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 陥没調査断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
@@ -1032,14 +1037,15 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// Main pipe variant of the any-entry search: true on the first total matching type,
-        /// category and structure.
+        /// Main pipe variant of the any-entry search: true on the first total matching type, work
+        /// and price categories and structure.
         /// </summary>
         public bool 本管_舗装が舗装集計に作成されているか(Dictionary<string, 入力ListViewModel> 入力ListData, 本管断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var itemdata in 入力ListData)
             {
@@ -1047,7 +1053,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 {
                     if (復旧タイプ == data.復旧タイプCODE)
                     {
-                        if (施工区分 == data.施工区分CODE)
+                        if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                         {
                             if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                             {
@@ -1062,20 +1068,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// First total in the entry matching the main pipe section's restoration type, work
-        /// category and structure, or null.
+        /// First total in the entry matching the main pipe section's restoration type, work and
+        /// price categories and structure, or null.
         /// </summary>
         public 舗装集計入力DataModel 本管_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 本管断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
