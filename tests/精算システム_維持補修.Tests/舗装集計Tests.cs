@@ -384,5 +384,23 @@ namespace 精算システム_維持補修.Tests
             var 集計ID = DataStore.断面舗装集計_断面紐付舗装集計ID取得(断面.桝断面ID);
             Assert.Equal(1, DataStore.入力情報_保存データ呼出()[既存.Key].舗装集計入力.舗装集計入力DataModelList.Single(a => a.舗装集計入力ID == 集計ID).単価区分CODE);
         }
+
+        /// <summary>
+        /// 新規追加 with 桝 sections of one key, the first with 50 mm and two with 40 mm of surface: the
+        /// two 40 mm sections go into one total of their own.
+        /// </summary>
+        [Fact]
+        public void 新規追加は同じキーで舗装構成の違う桝断面を構成ごとにまとめる()
+        {
+            var 断面 = new[] { 桝(0), 桝(1), 桝(2) };
+            断面[1].舗装構成.舗装構成_本復旧.表層1_厚 = "40";
+            断面[2].舗装構成.舗装構成_本復旧.表層1_厚 = "40";
+            var tag = 桝取本を登録(断面);
+
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList;
+            Assert.Equal(new[] { ("50", 1), ("40", 2) }, 集計.Select(a => (a.舗装構成.舗装構成_本復旧.表層1_厚, a.舗装集計_仮復旧面積DataModelList.Count)));
+        }
     }
 }

@@ -91,18 +91,19 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                                 // foreach would throw InvalidOperationException.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    // This test compares 分類Dic[key] against the section, which was
-                                    // just found unequal, so it is false for every entry and the
-                                    // first pass always drops into the else branch. Only district
-                                    // and identifier can differ from the current key; the other
-                                    // three parts are copied from the section.
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm桝断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    // A group made earlier for a section with this key and the
+                                    // same structure as this one takes it. The structure
+                                    // comparison includes district and identifier, so only such
+                                    // GUID-keyed groups can match; the other three parts are
+                                    // copied from the section.
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm桝断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!桝Dic.ContainsKey(newkey)) 桝Dic.Add(newkey, new List<桝断面ViewModel>());
                                         桝Dic[newkey].Add(vm桝断面);
                                         break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         // 地区名、施工区分、復旧タイプが違う
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
@@ -114,8 +115,9 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                                         if (桝Dic.ContainsKey(newkey))
                                         {
                                             桝Dic[newkey].Add(vm桝断面);
-                                            // The break ends the scan after the first entry, so
-                                            // exactly one new group is made per section.
+                                            // This branch is reached only at the last entry, when
+                                            // no group matched, so at most one new group is made
+                                            // per section.
                                             break;
                                         }
                                         else
