@@ -402,5 +402,35 @@ namespace 精算システム_維持補修.Tests
             var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList;
             Assert.Equal(new[] { ("50", 1), ("40", 2) }, 集計.Select(a => (a.舗装構成.舗装構成_本復旧.表層1_厚, a.舗装集計_仮復旧面積DataModelList.Count)));
         }
+
+        /// <summary>
+        /// 新規追加 with one key: a 桝 with 50 mm of surface, then a 桝 and two 取付管 with 40 mm. The
+        /// two 取付管 join the 40 mm 桝's total rather than each starting one.
+        /// </summary>
+        [Fact]
+        public void 新規追加は同じキーで舗装構成の違う取付管断面を構成ごとにまとめる()
+        {
+            var 桝断面 = 桝(1);
+            桝断面.舗装構成.舗装構成_本復旧.表層1_厚 = "40";
+            var tag = 桝取本を登録(桝(0), 桝断面);
+            for (int i = 0; i < 2; i++)
+            {
+                var 舗装40 = 舗装();
+                舗装40.舗装構成_本復旧.表層1_厚 = "40";
+                DataStore.入力情報_保存データ呼出()[tag.Key].桝取本入力.取付管断面List.Add(new 取付管断面ViewModel
+                {
+                    取付管断面ID = Guid.NewGuid().ToString(),
+                    Index = i,
+                    路面状況CODE = (int)CommonConst.取付管_路面状況.舗装_歩,
+                    掘削延長 = "1.5",
+                    舗装構成 = 舗装40,
+                });
+            }
+
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList;
+            Assert.Equal(new[] { ("50", 1), ("40", 3) }, 集計.Select(a => (a.舗装構成.舗装構成_本復旧.表層1_厚, a.舗装集計_仮復旧面積DataModelList.Count)));
+        }
     }
 }

@@ -164,20 +164,22 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             }
                             else
                             {
-                                // Same snapshot scan as for catch basins. Unlike that branch, the
-                                // matching side has no break, but its condition can never be true
-                                // here, as explained there.
+                                // Same snapshot scan as for catch basins: an earlier group of the
+                                // same structure takes the lateral, as explained there.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm取付管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm取付管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!取Dic.ContainsKey(newkey)) 取Dic.Add(newkey, new List<取付管断面ViewModel>());
                                         取Dic[newkey].Add(vm取付管断面);
+                                        break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         // Laterals whose structure differs from the keyed group
-                                        // get their own GUID-keyed group.
+                                        // and from every earlier group get their own GUID-keyed
+                                        // group.
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
                                         分類Dic.Add(newkey, vm取付管断面.舗装構成);
                                         if (取Dic.ContainsKey(newkey))
@@ -225,16 +227,18 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             }
                             else
                             {
-                                // Same split as for laterals: a differing structure falls through
-                                // to a new GUID-keyed group.
+                                // Same split as for laterals: a differing structure joins an
+                                // earlier group of that structure or starts a GUID-keyed group.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm本管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm本管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!本Dic.ContainsKey(newkey)) 本Dic.Add(newkey, new List<本管断面ViewModel>());
                                         本Dic[newkey].Add(vm本管断面);
+                                        break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         // 地区名、施工区分、復旧タイプが違う
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
@@ -289,12 +293,14 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                                 // Same snapshot scan and GUID split as the other section kinds.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm陥没調査断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm陥没調査断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!調査Dic.ContainsKey(newkey)) 調査Dic.Add(newkey, new List<陥没調査断面ViewModel>());
                                         調査Dic[newkey].Add(vm陥没調査断面);
+                                        break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
                                         分類Dic.Add(newkey, vm陥没調査断面.舗装構成);
