@@ -432,5 +432,27 @@ namespace 精算システム_維持補修.Tests
             var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList;
             Assert.Equal(new[] { ("50", 1), ("40", 3) }, 集計.Select(a => (a.舗装構成.舗装構成_本復旧.表層1_厚, a.舗装集計_仮復旧面積DataModelList.Count)));
         }
+
+        /// <summary>
+        /// Two 桝 sections at an L形 ます (新設 L30) with L形側溝 0.300 and 0.500 wide: each 仮復旧 row
+        /// deducts its own section's L形面積 from the 計算実行.
+        /// </summary>
+        [Fact]
+        public void 新規追加のL形面積控除は断面ごとの計算値を使う()
+        {
+            var 断面 = new[] { 桝(0), 桝(1) };
+            断面[0].桝_L型側溝_幅 = "0.300";
+            断面[1].桝_L型側溝_幅 = "0.500";
+            foreach (var a in 断面) { a.路面状況CODE = (int)CommonConst.桝_路面状況.桝; a.掘削深 = "1.000"; }
+            var tag = 桝取本を登録(断面);
+            var input = DataStore.入力情報_保存データ呼出()[tag.Key].桝取本入力;
+            input.計算実行vm = new 精算システム_維持補修.Service.計算実行.計算実行Service().CreateViewModel(tag);
+
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            var L形面積 = input.計算実行vm.桝断面計算vmList.Select(a => a.計算諸元List.Single(b => b.Key == CommonConst.計算Key.計算諸元_L形面積).計算諸元用_計算値);
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList.Single();
+            Assert.Equal(L形面積, 集計.舗装集計_仮復旧面積DataModelList.Select(a => a.舗装控除_面積1));
+        }
     }
 }

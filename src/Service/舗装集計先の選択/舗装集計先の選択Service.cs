@@ -1230,8 +1230,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
         /// <summary>
         /// L-shape area text for surface code 0 with a new catch basin chosen. It takes the first
-        /// L-shape value across all calculated catch basin sections, not the one for this item, and
-        /// can return null when none is found.
+        /// L-shape value calculated for this item's section, and can return null when none is
+        /// found.
         /// </summary>
         public string L形部面積作成(桝取本入力ViewModel data, 桝断面ViewModel item)
         {
@@ -1248,7 +1248,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 return result;
             }
 
-            return data.計算実行vm.桝断面計算vmList.SelectMany(a => a.計算諸元List.Where(b => b.Key == CommonConst.計算Key.計算諸元_L形面積)).Select(a => a.計算諸元用_計算値).FirstOrDefault();
+            return data.計算実行vm.桝断面計算vmList.Where(a => a.桝断面ID == item.桝断面ID).SelectMany(a => a.計算諸元List.Where(b => b.Key == CommonConst.計算Key.計算諸元_L形面積)).Select(a => a.計算諸元用_計算値).FirstOrDefault();
         }
 
         /// <summary>
