@@ -348,5 +348,111 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal("4.000", 街きょ.Single(a => a.Key == CommonConst.計算Key.本復旧_街きょ_街きょ復旧).計算値);
             }
         }
+
+        /// <summary>
+        /// 上書き of a 舗装集計 holding two 桝 sections puts each section's changed row in place of its
+        /// own row; the other section's row stays.
+        /// </summary>
+        [Fact]
+        public void 上書きは断面ごとに自分の行を差し替え他の断面の行を残す()
+        {
+            var 断面 = 桝(1);
+            var tag = 桝取本を登録(桝(0), 断面);
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            断面.掘削延長 = "3.0";
+            Assert.True(Form17(tag, "bt上書き_Click"));
+
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList.Single();
+            Assert.Equal(new[] { ("桝取本 桝-1:舗(歩)", "1.5"), ("桝取本 桝-2:舗(歩)", "3.0") },
+                集計.舗装集計_仮復旧面積DataModelList.Select(a => (a.施工箇所, a.延長)));
+        }
+
+        /// <summary>
+        /// 既存に追加 puts a section whose 単価区分 differs from the chosen 舗装集計's total into a
+        /// total of its own 単価区分, as 新規追加 keeps them apart.
+        /// </summary>
+        [Fact]
+        public void 既存に追加は単価区分の違う断面を別の集計にする()
+        {
+            var 既存 = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            var 断面 = 桝(0, 単価区分: 1);
+            var tag = 桝取本を登録(断面);
+
+            Assert.True(Form17(tag, "bt既存に追加_Click", f => Field<ListView>(f, "lv舗装集計").Items[0].Selected = true));
+
+            var 集計ID = DataStore.断面舗装集計_断面紐付舗装集計ID取得(断面.桝断面ID);
+            Assert.Equal(1, DataStore.入力情報_保存データ呼出()[既存.Key].舗装集計入力.舗装集計入力DataModelList.Single(a => a.舗装集計入力ID == 集計ID).単価区分CODE);
+        }
+
+        /// <summary>
+        /// 新規追加 with 桝 sections of one key, the first with 50 mm and two with 40 mm of surface: the
+        /// two 40 mm sections go into one total of their own.
+        /// </summary>
+        [Fact]
+        public void 新規追加は同じキーで舗装構成の違う桝断面を構成ごとにまとめる()
+        {
+            var 断面 = new[] { 桝(0), 桝(1), 桝(2) };
+            断面[1].舗装構成.舗装構成_本復旧.表層1_厚 = "40";
+            断面[2].舗装構成.舗装構成_本復旧.表層1_厚 = "40";
+            var tag = 桝取本を登録(断面);
+
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList;
+            Assert.Equal(new[] { ("50", 1), ("40", 2) }, 集計.Select(a => (a.舗装構成.舗装構成_本復旧.表層1_厚, a.舗装集計_仮復旧面積DataModelList.Count)));
+        }
+
+        /// <summary>
+        /// 新規追加 with one key: a 桝 with 50 mm of surface, then a 桝 and two 取付管 with 40 mm. The
+        /// two 取付管 join the 40 mm 桝's total rather than each starting one.
+        /// </summary>
+        [Fact]
+        public void 新規追加は同じキーで舗装構成の違う取付管断面を構成ごとにまとめる()
+        {
+            var 桝断面 = 桝(1);
+            桝断面.舗装構成.舗装構成_本復旧.表層1_厚 = "40";
+            var tag = 桝取本を登録(桝(0), 桝断面);
+            for (int i = 0; i < 2; i++)
+            {
+                var 舗装40 = 舗装();
+                舗装40.舗装構成_本復旧.表層1_厚 = "40";
+                DataStore.入力情報_保存データ呼出()[tag.Key].桝取本入力.取付管断面List.Add(new 取付管断面ViewModel
+                {
+                    取付管断面ID = Guid.NewGuid().ToString(),
+                    Index = i,
+                    路面状況CODE = (int)CommonConst.取付管_路面状況.舗装_歩,
+                    掘削延長 = "1.5",
+                    舗装構成 = 舗装40,
+                });
+            }
+
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList;
+            Assert.Equal(new[] { ("50", 1), ("40", 3) }, 集計.Select(a => (a.舗装構成.舗装構成_本復旧.表層1_厚, a.舗装集計_仮復旧面積DataModelList.Count)));
+        }
+
+        /// <summary>
+        /// Two 桝 sections at an L形 ます (新設 L30) with L形側溝 0.300 and 0.500 wide: each 仮復旧 row
+        /// deducts its own section's L形面積 from the 計算実行.
+        /// </summary>
+        [Fact]
+        public void 新規追加のL形面積控除は断面ごとの計算値を使う()
+        {
+            var 断面 = new[] { 桝(0), 桝(1) };
+            断面[0].桝_L型側溝_幅 = "0.300";
+            断面[1].桝_L型側溝_幅 = "0.500";
+            foreach (var a in 断面) { a.路面状況CODE = (int)CommonConst.桝_路面状況.桝; a.掘削深 = "1.000"; }
+            var tag = 桝取本を登録(断面);
+            var input = DataStore.入力情報_保存データ呼出()[tag.Key].桝取本入力;
+            input.計算実行vm = new 精算システム_維持補修.Service.計算実行.計算実行Service().CreateViewModel(tag);
+
+            Assert.True(Form17(tag, "bt新規追加_Click"));
+
+            var L形面積 = input.計算実行vm.桝断面計算vmList.Select(a => a.計算諸元List.Single(b => b.Key == CommonConst.計算Key.計算諸元_L形面積).計算諸元用_計算値);
+            var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList.Single();
+            Assert.Equal(L形面積, 集計.舗装集計_仮復旧面積DataModelList.Select(a => a.舗装控除_面積1));
+        }
     }
 }

@@ -91,18 +91,19 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                                 // foreach would throw InvalidOperationException.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    // This test compares 分類Dic[key] against the section, which was
-                                    // just found unequal, so it is false for every entry and the
-                                    // first pass always drops into the else branch. Only district
-                                    // and identifier can differ from the current key; the other
-                                    // three parts are copied from the section.
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm桝断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    // A group made earlier for a section with this key and the
+                                    // same structure as this one takes it. The structure
+                                    // comparison includes district and identifier, so only such
+                                    // GUID-keyed groups can match; the other three parts are
+                                    // copied from the section.
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm桝断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!桝Dic.ContainsKey(newkey)) 桝Dic.Add(newkey, new List<桝断面ViewModel>());
                                         桝Dic[newkey].Add(vm桝断面);
                                         break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         // 地区名、施工区分、復旧タイプが違う
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
@@ -114,8 +115,9 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                                         if (桝Dic.ContainsKey(newkey))
                                         {
                                             桝Dic[newkey].Add(vm桝断面);
-                                            // The break ends the scan after the first entry, so
-                                            // exactly one new group is made per section.
+                                            // This branch is reached only at the last entry, when
+                                            // no group matched, so at most one new group is made
+                                            // per section.
                                             break;
                                         }
                                         else
@@ -162,20 +164,22 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             }
                             else
                             {
-                                // Same snapshot scan as for catch basins. Unlike that branch, the
-                                // matching side has no break, but its condition can never be true
-                                // here, as explained there.
+                                // Same snapshot scan as for catch basins: an earlier group of the
+                                // same structure takes the lateral, as explained there.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm取付管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm取付管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!取Dic.ContainsKey(newkey)) 取Dic.Add(newkey, new List<取付管断面ViewModel>());
                                         取Dic[newkey].Add(vm取付管断面);
+                                        break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         // Laterals whose structure differs from the keyed group
-                                        // get their own GUID-keyed group.
+                                        // and from every earlier group get their own GUID-keyed
+                                        // group.
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
                                         分類Dic.Add(newkey, vm取付管断面.舗装構成);
                                         if (取Dic.ContainsKey(newkey))
@@ -223,16 +227,18 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                             }
                             else
                             {
-                                // Same split as for laterals: a differing structure falls through
-                                // to a new GUID-keyed group.
+                                // Same split as for laterals: a differing structure joins an
+                                // earlier group of that structure or starts a GUID-keyed group.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm本管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm本管断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!本Dic.ContainsKey(newkey)) 本Dic.Add(newkey, new List<本管断面ViewModel>());
                                         本Dic[newkey].Add(vm本管断面);
+                                        break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         // 地区名、施工区分、復旧タイプが違う
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
@@ -287,12 +293,14 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                                 // Same snapshot scan and GUID split as the other section kinds.
                                 foreach (var vmdata in 分類Dic.ToDictionary(a => a.Key, a => a.Value))
                                 {
-                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(分類Dic[key], vm陥没調査断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
+                                    if (vmdata.Key.施工区分 == 施工区分CODE && vmdata.Key.復旧タイプCODE == 復旧タイプCODE && 舗装Util.舗装構成の比較(vmdata.Value, vm陥没調査断面.舗装構成) == true && vmdata.Key.単価区分 == 単価区分CODE)
                                     {
                                         var newkey = (vmdata.Key.地区名舗装識別番号, 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
+                                        if (!調査Dic.ContainsKey(newkey)) 調査Dic.Add(newkey, new List<陥没調査断面ViewModel>());
                                         調査Dic[newkey].Add(vm陥没調査断面);
+                                        break;
                                     }
-                                    else
+                                    else if (vmdata.Key.Equals(分類Dic.Keys.Last()))
                                     {
                                         var newkey = (Guid.NewGuid().ToString(), 施工区分CODE, 復旧タイプCODE, 単価区分CODE);
                                         分類Dic.Add(newkey, vm陥没調査断面.舗装構成);
@@ -683,8 +691,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
             var 工事情報 = DataStore.工事情報_保存データ呼出();
 
             // Merges each unlinked selected section into the chosen pavement total entry. The
-            // section goes into an existing total with matching type, category and structure if
-            // there is one, otherwise into a new total under that entry.
+            // section goes into an existing total with matching type, work and price categories and
+            // structure if there is one, otherwise into a new total under that entry.
             foreach (ListViewItem item in items)
             {
                 if (string.IsNullOrWhiteSpace(item.SubItems[4].Text))
@@ -892,13 +900,14 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
         /// <summary>
         /// Overload that searches every entry for a total with the same restoration type, work
-        /// category and structure. Price category is not compared, unlike the grouping key in 新規追加.
+        /// and price categories and structure, the parts 新規追加 groups by.
         /// </summary>
         public bool 桝_舗装が舗装集計に作成されているか(Dictionary<string, 入力ListViewModel> 入力ListData, 桝断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var itemdata in 入力ListData)
             {
@@ -906,7 +915,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 {
                     if (復旧タイプ == data.復旧タイプCODE)
                     {
-                        if (施工区分 == data.施工区分CODE)
+                        if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                         {
                             if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                             {
@@ -921,20 +930,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// Returns the first total in one entry that matches restoration type, work category and
-        /// structure, or null if none does. Price category is not checked.
+        /// Returns the first total in one entry that matches restoration type, work and price
+        /// categories and structure, or null if none does.
         /// </summary>
         public 舗装集計入力DataModel 桝_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 桝断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
@@ -956,6 +966,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var itemdata in 入力ListData)
             {
@@ -963,7 +974,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 {
                     if (復旧タイプ == data.復旧タイプCODE)
                     {
-                        if (施工区分 == data.施工区分CODE)
+                        if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                         {
                             if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                             {
@@ -978,20 +989,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// First total in the entry with matching restoration type, work category and structure, or
-        /// null.
+        /// First total in the entry with matching restoration type, work and price categories and
+        /// structure, or null.
         /// </summary>
         public 舗装集計入力DataModel 取付管_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 取付管断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
@@ -1005,20 +1017,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// First total in the entry matching the survey section's restoration type, work category
-        /// and structure, or null.
+        /// First total in the entry matching the survey section's restoration type, work and price
+        /// categories and structure, or null.
         /// </summary>
         public 舗装集計入力DataModel 陥没調査_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 陥没調査断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
@@ -1032,14 +1045,15 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// Main pipe variant of the any-entry search: true on the first total matching type,
-        /// category and structure.
+        /// Main pipe variant of the any-entry search: true on the first total matching type, work
+        /// and price categories and structure.
         /// </summary>
         public bool 本管_舗装が舗装集計に作成されているか(Dictionary<string, 入力ListViewModel> 入力ListData, 本管断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var itemdata in 入力ListData)
             {
@@ -1047,7 +1061,7 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 {
                     if (復旧タイプ == data.復旧タイプCODE)
                     {
-                        if (施工区分 == data.施工区分CODE)
+                        if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                         {
                             if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                             {
@@ -1062,20 +1076,21 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
         }
 
         /// <summary>
-        /// First total in the entry matching the main pipe section's restoration type, work
-        /// category and structure, or null.
+        /// First total in the entry matching the main pipe section's restoration type, work and
+        /// price categories and structure, or null.
         /// </summary>
         public 舗装集計入力DataModel 本管_舗装が舗装集計に作成されているか(入力ListViewModel 入力ListData, 本管断面ViewModel vm断面)
         {
             var 舗装集計 = vm断面.舗装構成;
             var 復旧タイプ = vm断面.復旧タイプCODE;
             var 施工区分 = vm断面.施工区分CODE;
+            var 単価区分 = vm断面.単価区分CODE;
 
             foreach (var data in 入力ListData.舗装集計入力.舗装集計入力DataModelList)
             {
                 if (復旧タイプ == data.復旧タイプCODE)
                 {
-                    if (施工区分 == data.施工区分CODE)
+                    if (施工区分 == data.施工区分CODE && 単価区分 == data.単価区分CODE)
                     {
                         if (舗装Util.舗装構成の比較(舗装集計, data.舗装構成))
                         {
@@ -1215,8 +1230,8 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
 
         /// <summary>
         /// L-shape area text for surface code 0 with a new catch basin chosen. It takes the first
-        /// L-shape value across all calculated catch basin sections, not the one for this item, and
-        /// can return null when none is found.
+        /// L-shape value calculated for this item's section, and can return null when none is
+        /// found.
         /// </summary>
         public string L形部面積作成(桝取本入力ViewModel data, 桝断面ViewModel item)
         {
@@ -1233,14 +1248,13 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                 return result;
             }
 
-            return data.計算実行vm.桝断面計算vmList.SelectMany(a => a.計算諸元List.Where(b => b.Key == CommonConst.計算Key.計算諸元_L形面積)).Select(a => a.計算諸元用_計算値).FirstOrDefault();
+            return data.計算実行vm.桝断面計算vmList.Where(a => a.桝断面ID == item.桝断面ID).SelectMany(a => a.計算諸元List.Where(b => b.Key == CommonConst.計算Key.計算諸元_L形面積)).Select(a => a.計算諸元用_計算値).FirstOrDefault();
         }
 
         /// <summary>
         /// Rebuilds the rows of the totals already linked to each selected section. Sections with
-        /// no linked total are skipped. New rows overwrite from index 0, so they replace the
-        /// total's first rows, not the rows this section added earlier. If the total has fewer rows
-        /// than the new list, the indexer throws ArgumentOutOfRangeException.
+        /// no linked total are skipped. Each new row takes the place of the row this section added
+        /// earlier (see 断面の行を差し替え), so the rows of the other sections in the total stay.
         /// </summary>
         public void 全て上書き(入力ListViewModel data, ListView.ListViewItemCollection items)
         {
@@ -1289,9 +1303,9 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<桝断面ViewModel> vmList = new List<桝断面ViewModel>() { vm桝断面 };
                         var vmlist = CreateInit_桝_仮復旧面積DataList(vmList, data, data.タイトル);
 
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                     else if (item.SubItems[0].Text.StartsWith("取"))
@@ -1300,16 +1314,16 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<取付管断面ViewModel> vmList = new List<取付管断面ViewModel>() { vm取付管断面 };
                         var vmlist = CreateInit_取付管_仮復旧面積DataList(vmList, data.桝取本入力.取付管_掘削幅, data.タイトル);
 
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
 
                         //街きょ面積
                         var vmlist2 = CreateInit_取付管_街きょ面積DataList(vmList, data.タイトル);
-                        foreach (var (value, index) in vmlist2.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist2)
                         {
-                            結果の舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_街きょ面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                     else if (item.SubItems[0].Text.StartsWith("本"))
@@ -1317,16 +1331,16 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<本管断面ViewModel> vmList = new List<本管断面ViewModel>() { vm本管断面 };
                         //仮復旧
                         var vmlist = CreateInit_本管_仮復旧面積DataList(vmList, data.桝取本入力.本管_掘削幅, data.タイトル);
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
 
                         //街きょ面積
                         var vmlist2 = CreateInit_本管_街きょ面積DataList(vmList, data.タイトル);
-                        foreach (var (value, index) in vmlist2.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist2)
                         {
-                            結果の舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_街きょ面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                     else
@@ -1338,19 +1352,33 @@ namespace 精算システム_維持補修.Service.舗装集計先の選択
                         List<陥没調査断面ViewModel> vmList = new List<陥没調査断面ViewModel>() { vm陥没調査断面 };
                         var vmlist = CreateInit_陥没調査_仮復旧面積DataList(vmList, data.陥没調査入力.陥没調査入力DataModel);
 
-                        foreach (var (value, index) in vmlist.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist)
                         {
-                            結果の舗装集計.舗装集計_仮復旧面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_仮復旧面積DataModelList, value, a => a.施工箇所);
                         }
 
                         var vmlist2 = CreateInit_陥没調査_街きょ面積DataList(vmList);
-                        foreach (var (value, index) in vmlist2.Select((value, index) => (value, index)))
+                        foreach (var value in vmlist2)
                         {
-                            結果の舗装集計.舗装集計_街きょ面積DataModelList[index] = value;
+                            断面の行を差し替え(結果の舗装集計.舗装集計_街きょ面積DataModelList, value, a => a.施工箇所);
                         }
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Puts a section's new row in place of the row the section added to the total before. That
+        /// row is found by its 施工箇所 up to the last ':' (title, section kind and number), so a
+        /// changed road surface after the ':' still finds it. With no such row the new row is
+        /// appended. Gutter rows are made without a 施工箇所, so among them the first unnamed row is
+        /// the one replaced.
+        /// </summary>
+        private static void 断面の行を差し替え<T>(List<T> rows, T value, Func<T, string> 施工箇所)
+        {
+            string 断面名(T row) => 施工箇所(row)?.Substring(0, 施工箇所(row).LastIndexOf(':') + 1);
+            var index = rows.FindIndex(a => 断面名(a) == 断面名(value));
+            if (index < 0) rows.Add(value); else rows[index] = value;
         }
     }
 }
