@@ -783,5 +783,26 @@ namespace 精算システム_維持補修.Tests
 
             Assert.Throws<ArgumentException>(() => service.清算値保存データ作成(vm));
         }
+
+        /// <summary>
+        /// 街渠 with 特殊堀 (取付管 and 本管): 1.000 wide, 2.000 long, 1.500 high digs 3.000, and the 発生土処分
+        /// row takes that 路床掘削 volume, as its formula says.
+        /// </summary>
+        [Fact]
+        public void 特殊堀ありの街渠は発生土処分に路床掘削量を出す()
+        {
+            var 取付管 = 断面<取付管断面ViewModel>((int)CommonConst.取付管_路面状況.街渠);
+            取付管.街渠_特殊堀タイプCODE = 1;
+            var 本管 = 断面<本管断面ViewModel>((int)CommonConst.本管_路面状況.街渠);
+            本管.街渠_特殊堀タイプCODE = (int)CommonConst.本管_街渠_特殊堀タイプ.特殊堀あり;
+            foreach (var vm in new IBase取付管本管断面ViewModel[] { 取付管, 本管 }) { vm.街渠_特殊堀幅 = "1.000"; vm.街渠_特殊堀高 = "1.500"; }
+            var data = 入力(取付管);
+            data.本管断面List.Add(本管);
+
+            foreach (var 路床 in new[] { new 取付管断面計算Service().CreateViewModel(data)[0].掘削工_路床掘削List, new 本管断面計算Service().CreateViewModel(data)[0].掘削工_路床掘削List })
+            {
+                Assert.Equal(new[] { "3.000", "3.000" }, new[] { CommonConst.計算Key.路床掘削工_路床掘削掘削工, CommonConst.計算Key.路床掘削工_土砂処分 }.Select(key => 値(路床, key)));
+            }
+        }
     }
 }

@@ -184,8 +184,8 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 item.単価区分CODE,
                 item.施工区分CODE,
                 item.発生土処分方法CODE);
-            // Index 1 keeps the disposal row right after the excavation row. It has no 計算値; its
-            // formula sets it equal to the road-bed excavation volume.
+            // Index 1 keeps the disposal row right after the excavation row. Its formula sets it
+            // equal to the road-bed excavation volume.
             data.Insert(1, new 掘削工_路床掘削
             {
                 Key = 計算Key.路床掘削工_土砂処分,
@@ -193,6 +193,7 @@ namespace 精算システム_維持補修.Service.計算実行.本管断面
                 計算式_文字 = "発生土処分工＝路床掘削量",
                 計算式_数式 = string.Empty,
                 式 = "発生土処分工＝路床掘削量",
+                計算値 = 掘削工.ConvertTo3DP_Str_計算用(),
                 単位 = 単価情報_発生土処分工.単位,
                 単価 = 単価情報_発生土処分工.単価コード,
                 単価名称 = 単価Util.単価名称の取得(単価情報_発生土処分工.CIVILコード),
