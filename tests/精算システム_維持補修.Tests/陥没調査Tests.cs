@@ -9,6 +9,7 @@ using 精算システム_維持補修.Const;
 using 精算システム_維持補修.Model.ViewModel.入力画面;
 using 精算システム_維持補修.Model.ViewModel.入力画面.Tag;
 using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ;
+using 精算システム_維持補修.Model.ViewModel.計算実行.タイプ.断面;
 using 精算システム_維持補修.Model.ViewModel.陥没調査;
 using 精算システム_維持補修.Model.ViewModel.陥没調査計算実行;
 using 精算システム_維持補修.Service.陥没調査計算実行;
@@ -233,6 +234,23 @@ namespace 精算システム_維持補修.Tests
                 // the survey, 復旧 (none), the total, then 単価区分 and 施工区分
                 Assert.Equal(new object[] { "3.000", "", "3.000", "緊", "昼" }, Enumerable.Range(5, 5).Select(c => 合計sheet.Cells[合計row, c].Data));
             }
+        }
+
+        /// <summary>
+        /// When the 清算値 cannot be collected (two 路床掘削 rows of one section share a Key), the save
+        /// tells its caller instead of returning as if the values were kept.
+        /// </summary>
+        [Fact]
+        public void 清算値を集められない保存は呼出元に失敗を返す()
+        {
+            var service = new 陥没調査計算実行Service();
+            var vm = service.CreateViewModel(保存(調査(断面(CommonConst.路面状況.土砂堀))));
+            var 路床 = vm.計算DataModelList[0].断面計算[0].掘削工_路床掘削List;
+            var 行 = 路床.First(a => a.Key != 0);
+            行.清算値 = "1.000";
+            路床.Add(new 掘削工_路床掘削 { Key = 行.Key, 清算値 = "2.000" });
+
+            Assert.Throws<ArgumentException>(() => service.清算値保存データ作成(vm));
         }
     }
 }

@@ -455,9 +455,9 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行
                                 && (int)a.Key != 0)
                                 ?? Enumerable.Empty<山留工>())
                     {
-                        // Dictionary.Add throws on a duplicate key. The catch below then returns
-                        // before the assignment at the end, so one duplicate keeps the whole
-                        // previous 清算値 in place.
+                        // Dictionary.Add throws on a duplicate key. The catch below passes that
+                        // on to the caller before the assignment at the end, so one duplicate keeps
+                        // the whole previous 清算値 in place.
                         resultData.Add((proposalDataModel.陥没調査ID, item.Key, item.TypeName), item);
                     }
                     //材料一覧
@@ -567,8 +567,8 @@ namespace 精算システム_維持補修.Service.陥没調査計算実行
             catch (Exception)
             {
                 // Nothing is assigned on failure, so 計算実行vm.清算値 keeps the value it had before this
-                // call.
-                return;
+                // call, and the caller is told.
+                throw;
             }
 
             // The result replaces the earlier dictionary as a whole. Entries for rows that no
