@@ -77,7 +77,7 @@ namespace 精算システム_維持補修
                 _陥没調査計算実行ViewModel = 
                     _陥没調査計算実行Service.CreateViewModel(_tag);
 
-            }else if(整合性チェック(_陥没調査計算実行ViewModel, _data.陥没調査入力.計算実行vm))
+            }else if(整合性チェック(_陥没調査計算実行Service.CreateViewModel(_tag), _data.陥没調査入力.計算実行vm))
             {
                 _陥没調査計算実行ViewModel = Convert材料データ(_data.陥没調査入力.計算実行vm);
             }
@@ -126,7 +126,7 @@ namespace 精算システム_維持補修
         /// <returns></returns>
         private bool 整合性チェック(陥没調査計算実行ViewModel 陥没調査計算実行ViewModel, 陥没調査計算実行ViewModel 計算実行vm)
         {
-            if (陥没調査計算実行ViewModel == null || 陥没調査計算実行ViewModel.計算DataModelList == null)
+            if (陥没調査計算実行ViewModel == null || 陥没調査計算実行ViewModel.計算DataModelList == null || 計算実行vm == null)
                 return false;
 
             foreach (var item in 計算実行vm.計算DataModelList)

@@ -234,5 +234,31 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal(new object[] { "3.000", "", "3.000", "緊", "昼" }, Enumerable.Range(5, 5).Select(c => 合計sheet.Cells[合計row, c].Data));
             }
         }
+
+        /// <summary>
+        /// 計算書編集 opens Form30 without 計算実行 (executeCalc false): with nothing saved yet it
+        /// calculates, and then it shows the sheet saved on closing: the 掘削延長 typed since
+        /// (2.000 → 3.000) does not change its four 路床掘削 and 埋戻 rows (2.000×1.500 = 3.000;
+        /// recalculated they would be 4.500).
+        /// </summary>
+        [Fact]
+        public void 計算書編集は保存した計算表を開く()
+        {
+            var 土砂 = 断面(CommonConst.路面状況.土砂堀);
+            var tag = 保存(調査(土砂));
+            using (var form = new Form30陥没調査計算実行(tag, false))
+                Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+            土砂.掘削延長 = "3.000";
+
+            using (var form = new Form30陥没調査計算実行(tag, false))
+                Assert.Equal(Enumerable.Repeat("3.000", 4), 計算値(form, 土砂));
+        }
+
+        /// <summary>The 計算値 column of a section's sheet, its empty rows left out.</summary>
+        private static IEnumerable<string> 計算値(Form form, 陥没調査断面ViewModel 断面)
+        {
+            var sheet = Sheet(form, "rg_" + 断面.陥没調査断面ID);
+            return Enumerable.Range(1, sheet.RowCount - 1).Select(r => sheet.Cells[r, 3].Data as string).Where(a => !string.IsNullOrEmpty(a)).ToList();
+        }
     }
 }
