@@ -132,7 +132,7 @@ namespace 精算システム_維持補修
             foreach (var item in 計算実行vm.計算DataModelList)
             {
                 //計算データに存在しないデータが保存データに存在したら、データ異常とみなす。
-                if (陥没調査計算実行ViewModel.計算DataModelList.Any(a => a.陥没調査ID != item.陥没調査ID))
+                if (!陥没調査計算実行ViewModel.計算DataModelList.Any(a => a.陥没調査ID == item.陥没調査ID))
                     return false;
             }
             return true;

@@ -254,6 +254,23 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal(Enumerable.Repeat("3.000", 4), 計算値(form, 土砂));
         }
 
+        /// <summary>
+        /// The same with two surveys: each saved survey is found in the fresh calculation, so
+        /// 計算書編集 still shows the saved sheets (3.000, not 4.500).
+        /// </summary>
+        [Fact]
+        public void 計算書編集は調査が二つでも保存した計算表を開く()
+        {
+            var 土砂 = 断面(CommonConst.路面状況.土砂堀);
+            var tag = 保存(調査(土砂), 調査(断面(CommonConst.路面状況.土砂堀)));
+            using (var form = new Form30陥没調査計算実行(tag, true))
+                Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+            土砂.掘削延長 = "3.000";
+
+            using (var form = new Form30陥没調査計算実行(tag, false))
+                Assert.Equal(Enumerable.Repeat("3.000", 4), 計算値(form, 土砂));
+        }
+
         /// <summary>The 計算値 column of a section's sheet, its empty rows left out.</summary>
         private static IEnumerable<string> 計算値(Form form, 陥没調査断面ViewModel 断面)
         {
