@@ -131,11 +131,13 @@ namespace 精算システム_維持補修
 
             foreach (var item in 計算実行vm.計算DataModelList)
             {
-                //計算データに存在しないデータが保存データに存在したら、データ異常とみなす。
-                if (!陥没調査計算実行ViewModel.計算DataModelList.Any(a => a.陥没調査ID == item.陥没調査ID))
+                //計算データに存在しないデータが保存データに存在したら、または陥没調査の断面が違ったら、データ異常とみなす。
+                var 計算データ = 陥没調査計算実行ViewModel.計算DataModelList.FirstOrDefault(a => a.陥没調査ID == item.陥没調査ID);
+                if (計算データ == null || !計算データ.断面計算.Select(a => a.陥没調査断面ID).SequenceEqual(item.断面計算.Select(a => a.陥没調査断面ID)))
                     return false;
             }
-            return true;
+            //保存データに存在しないデータが計算データに存在しても、データ異常とみなす。
+            return 陥没調査計算実行ViewModel.計算DataModelList.Count == 計算実行vm.計算DataModelList.Count;
         }
 
         /// <summary>

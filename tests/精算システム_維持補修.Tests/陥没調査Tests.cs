@@ -271,6 +271,33 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal(Enumerable.Repeat("3.000", 4), 計算値(form, 土砂));
         }
 
+        /// <summary>
+        /// A section or a survey added in Form27 after the sheet was saved has no saved sheet, so
+        /// 計算書編集 calculates again: the new section and the new survey's section show their
+        /// 路床掘削 and 埋戻 (3.000), and closing saves all three sections.
+        /// </summary>
+        [Fact]
+        public void 計算書編集は断面や調査を足した後なら計算し直す()
+        {
+            var 入力 = 調査(断面(CommonConst.路面状況.土砂堀));
+            var tag = 保存(入力);
+            using (var form = new Form30陥没調査計算実行(tag, true))
+                Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+            var 足した断面 = 断面(CommonConst.路面状況.土砂堀);
+            入力.断面List.Add(足した断面);
+            var 足した調査 = 調査(断面(CommonConst.路面状況.土砂堀));
+            DataStore.入力情報_保存データ呼出()[tag.Key].陥没調査入力.陥没調査入力DataModel.Add(足した調査);
+
+            using (var form = new Form30陥没調査計算実行(tag, false))
+            {
+                Assert.Equal(Enumerable.Repeat("3.000", 4), 計算値(form, 足した断面));
+                Assert.Equal(Enumerable.Repeat("3.000", 4), 計算値(form, 足した調査.断面List[0]));
+                Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+            }
+            var saved = DataStore.入力情報_保存データ呼出()[tag.Key].陥没調査入力.計算実行vm.計算DataModelList;
+            Assert.Equal(3, saved.SelectMany(a => a.断面計算).Count(a => a.SheetData != null));
+        }
+
         /// <summary>The 計算値 column of a section's sheet, its empty rows left out.</summary>
         private static IEnumerable<string> 計算値(Form form, 陥没調査断面ViewModel 断面)
         {
