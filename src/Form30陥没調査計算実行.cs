@@ -77,7 +77,7 @@ namespace 精算システム_維持補修
                 _陥没調査計算実行ViewModel = 
                     _陥没調査計算実行Service.CreateViewModel(_tag);
 
-            }else if(整合性チェック(_陥没調査計算実行ViewModel, _data.陥没調査入力.計算実行vm))
+            }else if(整合性チェック(_陥没調査計算実行Service.CreateViewModel(_tag), _data.陥没調査入力.計算実行vm))
             {
                 _陥没調査計算実行ViewModel = Convert材料データ(_data.陥没調査入力.計算実行vm);
             }
@@ -126,16 +126,18 @@ namespace 精算システム_維持補修
         /// <returns></returns>
         private bool 整合性チェック(陥没調査計算実行ViewModel 陥没調査計算実行ViewModel, 陥没調査計算実行ViewModel 計算実行vm)
         {
-            if (陥没調査計算実行ViewModel == null || 陥没調査計算実行ViewModel.計算DataModelList == null)
+            if (陥没調査計算実行ViewModel == null || 陥没調査計算実行ViewModel.計算DataModelList == null || 計算実行vm == null)
                 return false;
 
             foreach (var item in 計算実行vm.計算DataModelList)
             {
-                //計算データに存在しないデータが保存データに存在したら、データ異常とみなす。
-                if (陥没調査計算実行ViewModel.計算DataModelList.Any(a => a.陥没調査ID != item.陥没調査ID))
+                //計算データに存在しないデータが保存データに存在したら、または陥没調査の断面が違ったら、データ異常とみなす。
+                var 計算データ = 陥没調査計算実行ViewModel.計算DataModelList.FirstOrDefault(a => a.陥没調査ID == item.陥没調査ID);
+                if (計算データ == null || !計算データ.断面計算.Select(a => a.陥没調査断面ID).SequenceEqual(item.断面計算.Select(a => a.陥没調査断面ID)))
                     return false;
             }
-            return true;
+            //保存データに存在しないデータが計算データに存在しても、データ異常とみなす。
+            return 陥没調査計算実行ViewModel.計算DataModelList.Count == 計算実行vm.計算DataModelList.Count;
         }
 
         /// <summary>
