@@ -269,5 +269,20 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal("", p.Workbook.Worksheets.First().Cells["A3"].Text);
             }
         }
+
+        /// <summary>
+        /// 添付ファイル: a 工事 whose 主たる施工区分 is 昼間 is written as 昼間工事 in the K text.
+        /// </summary>
+        [Fact]
+        public void 添付ファイルの工事情報は主たる施工区分が昼間なら昼間工事と書く()
+        {
+            File.Copy(AppConfig.DefDirPath + @"Database\DB_工事データ.mdb", Path("DB_工事データ.mdb"), true);
+            DataStore.工事情報_保存データ呼出().主たる施工区分 = (int)CommonConst.施工区分.昼間;
+
+            new 添付ファイル作成Service().Create添付ファイル();
+
+            var K = File.ReadAllLines(Path(@"添付ファイル\_000012K.txt"), Encoding.GetEncoding("Shift_JIS"));
+            Assert.Equal("[主たる施工分]\t昼間工事", K.Single(a => a.StartsWith("[主たる施工分]")));
+        }
     }
 }

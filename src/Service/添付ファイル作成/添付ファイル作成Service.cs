@@ -157,8 +157,8 @@ namespace 精算システム_維持補修.Service.添付ファイル作成
             sbText.Replace("<-着手年月日->", $"{和暦を西暦に変換(_工事情報.工期_着手_令和年)}/{_工事情報.工期_着手_月}/{_工事情報.工期_着手_日}");
             sbText.Replace("<-完了年月日->", $"{和暦を西暦に変換(_工事情報.工期_完了_令和年)}/{_工事情報.工期_完了_月}/{_工事情報.工期_完了_日}");
             sbText.Replace("<-主たる単価区分->", 名称Util.単価区分名の取得(_工事情報.主たる単価区分));
-            // Any value not equal to the hash code of "昼" is written as night work.
-            sbText.Replace("<-主たる施工分->", _工事情報.主たる施工区分 == "昼".GetHashCode() ? "昼間工事" : "夜間工事");
+            // Any value other than 施工区分.昼間 is written as night work.
+            sbText.Replace("<-主たる施工分->", _工事情報.主たる施工区分 == (int)CommonConst.施工区分.昼間 ? "昼間工事" : "夜間工事");
             sbText.Replace("<-他企業復旧調整費を使用する->", _工事情報.他企業復旧調整費を使用する ? "◯" : "×");
             sbText.Replace("<-施工会社名->", _工事情報.施工会社名);
             sbText.Replace("<-会社番号->", _工事情報.会社番号);
