@@ -348,5 +348,31 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal("4.000", 街きょ.Single(a => a.Key == CommonConst.計算Key.本復旧_街きょ_街きょ復旧).計算値);
             }
         }
+
+        /// <summary>
+        /// Two 仮復旧部 gutter rows (2×0.5 with 砕石厚 0.1 and 4×0.5 with 0.2) under a 仮復旧 路盤 of 再生クラッシャラン
+        /// (M_21 コード 7): each row's 路盤工 takes its own area, 1.000×10 and 2.000×20, not the sum 3.000.
+        /// </summary>
+        [Fact]
+        public void 街きょ仮復旧部の路盤工は行ごとにその行の面積で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            保存データ(tag).舗装集計入力DataModelList.Single().舗装構成.舗装構成_仮復旧_路盤先行なし.路盤1_名称CODE = "7";
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 街 = Grid(form, "rg街きょ面積_0");
+                街[2, 1] = "車道"; 街[2, 2] = "仮復旧部"; 街[2, 3] = "2"; 街[2, 4] = "0.5"; 街[2, 5] = "150X170X200X600"; 街[2, 9] = "0.1";
+                街[3, 1] = "車道"; 街[3, 2] = "仮復旧部"; 街[3, 3] = "4"; 街[3, 4] = "0.5"; 街[3, 5] = "150X170X200X600"; 街[3, 9] = "0.2";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 舗装復旧 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().舗装復旧List;
+                Assert.Equal(new[] { "10.000", "40.000" }, 舗装復旧.Where(a => a.Key == CommonConst.計算Key.本復旧_舗装復旧_路盤工).Select(a => a.計算値));
+            }
+        }
     }
 }

@@ -314,9 +314,8 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                     if (!string.IsNullOrWhiteSpace(CIVIL))
                     {
                         // Only 街きょ rows whose 計算タイプ is "仮復旧部" add 路盤工 lines, and each one gets its
-                        // own line under the same key 計算Key.本復旧_舗装復旧_路盤工. The volume uses the
-                        // summed 仮復旧部 area but that row's own 砕石厚, so two rows with different
-                        // thicknesses each price the whole summed area.
+                        // own line under the same key 計算Key.本復旧_舗装復旧_路盤工. The volume uses that
+                        // row's own 自己負担面積 and 砕石厚.
                         var 舗装集計_街きょ面積DataModelList = item.舗装集計_街きょ面積DataModelList.Where(a => a.計算タイプ.Equals("仮復旧部"));
                         foreach (var 舗装集計_街きょ面積DataModel in 舗装集計_街きょ面積DataModelList)
                         {
@@ -325,9 +324,9 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                             // Keep this factor in step with the units of the 砕石厚 field and with
                             // how 計算Util.体積計算 treats 厚 in the 路盤 lines above.
                             decimal 砕石厚 = 舗装集計_街きょ面積DataModel.砕石厚.ConvertToDecimal() * 100;
-                            decimal 体積 = 計算諸元.街きょ_仮復旧部_自己負担面積合計 * 砕石厚;
+                            decimal 体積 = 舗装集計_街きょ面積DataModel.自己負担面積.ConvertToDecimal() * 砕石厚;
 
-                            string 文字 = $"路盤工＝街きょ面積(仮復旧)×基礎砕石厚＝{計算諸元.街きょ_仮復旧部_自己負担面積合計.ConvertTo3DP_Str_計算用()}×{砕石厚.ConvertTo3DP_Str_計算用()}＝{体積.ConvertTo3DP_Str_計算用()}";
+                            string 文字 = $"路盤工＝街きょ面積(仮復旧)×基礎砕石厚＝{舗装集計_街きょ面積DataModel.自己負担面積.ConvertToDecimal().ConvertTo3DP_Str_計算用()}×{砕石厚.ConvertTo3DP_Str_計算用()}＝{体積.ConvertTo3DP_Str_計算用()}";
                             string 数式 = string.Empty;
 
                             var master = 単価Util.単価情報の取得_舗装コード(CIVIL, item.単価区分CODE, item.施工区分CODE);
