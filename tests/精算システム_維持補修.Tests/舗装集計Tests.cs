@@ -374,5 +374,43 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal(new[] { "10.000", "40.000" }, 舗装復旧.Where(a => a.Key == CommonConst.計算Key.本復旧_舗装復旧_路盤工).Select(a => a.計算値));
             }
         }
+
+        /// <summary>
+        /// An 本復旧 surface of ILB over plain Co 150 mm and reinforced Co 150 mm (M_21 コード 5, 3, 4): the
+        /// 影響範囲部 has a Co処分 line for the plain Co, the reinforced Co and the ILB. The 清算値 typed on
+        /// each (1, 2, 3) is saved on closing Form18 and each comes back on its own line when Form18 opens
+        /// again.
+        /// </summary>
+        [Fact]
+        public void 影響範囲部の無筋Coと有筋CoのCo処分はそれぞれの清算値を保存し戻す()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            保存データ(tag).舗装集計入力DataModelList.Single().舗装構成.舗装構成_本復旧 = new 舗装構成DataModel
+            {
+                表層1_名称CODE = "5", 表層1_厚 = "60", 基層1_名称CODE = "3", 基層1_厚 = "150", 基層2_名称CODE = "4", 基層2_厚 = "150",
+            };
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "1"; 仮[2, 4] = "4";
+                var 舗 = Grid(form, "rg舗装復旧_0");
+                舗[2, 1] = "車道"; 舗[2, 2] = "2"; 舗[2, 3] = "10";
+                Call(form, "bt終了_Click");
+            }
+
+            Func<Form18舗装集計計算実行, List<Model.ViewModel.計算実行.タイプ.復旧.影響範囲部_舗装版破砕工>> Co処分 = form =>
+                Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().影響範囲部_舗装版破砕工List.Where(a => a.タイプ == "Co処分").ToList();
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                form.Show();
+                var ws = Grid(form, "rg_計算実行_0");
+                foreach (var (行, 清算値) in Co処分(form).Zip(new[] { "1", "2", "3" }, (a, b) => (a, b)))
+                    ws[Enumerable.Range(0, ws.Rows).Single(r => (ws.Cells[r, 0].Tag as Model.ViewModel.計算実行.Tag.計算実行GridRowTag)?.Data == 行), 4] = 清算値;
+                form.Close();
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+                Assert.Equal(new[] { "1.000", "2.000", "3.000" }, Co処分(form).Select(a => a.清算値));
+        }
     }
 }

@@ -279,7 +279,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                 {
                     list.Add(new 影響範囲部_舗装版破砕工()
                     {
-                        Key = CommonConst.計算Key.本復旧_Co処分_Co有筋,
+                        Key = CommonConst.計算Key.本復旧_Co処分_Co無筋,
                         タイプ = "Co処分",
                         計算式_文字 = "アスコン等処分工＝Coこわし量",
                         計算式_数式 = string.Empty,
