@@ -412,5 +412,31 @@ namespace 精算システム_維持補修.Tests
             using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
                 Assert.Equal(new[] { "1.000", "2.000", "3.000" }, Co処分(form).Select(a => a.清算値));
         }
+
+        /// <summary>
+        /// 関連補修工事 rows of 植栽ブロック 1号_150X180X900 (C031 CODE 8) and 境界ブロック 150X120X600 (CODE 11)
+        /// each give the lines of their own block.
+        /// </summary>
+        [Fact]
+        public void 関連補修工事の植栽ブロックと境界ブロックはそれぞれのブロックで計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 関 = Grid(form, "rg関連補修工事_0");
+                関[2, 1] = "植栽ブロック 1号_150X180X900"; 関[2, 2] = "3";
+                関[3, 1] = "境界ブロック 150X120X600"; 関[3, 2] = "3";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
+                Assert.Equal(new[] { "関連補修工事_タイプ_1号_150X180X900_設置工", "関連補修工事_タイプ_150X120X600_設置工" },
+                    関連.Select(a => a.Key.ToString()).Where(a => a.EndsWith("_設置工")));
+            }
+        }
     }
 }
