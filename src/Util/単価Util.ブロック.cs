@@ -343,13 +343,13 @@ namespace 精算システム_維持補修.Util
         /// <returns></returns>
         public static 単価EntityDataModel 単価情報の取得_植栽ブロック材料(int 植栽ブロック_ブロックCODE, int 単価区分CODE)
         {
-            // Both conditions test the same block, so the 184 branch cannot be reached. Every
-            // other block code gets 185, and the category code is not used here.
+            // Block code 1 (1号) gets 183 and code 2 (2号_150X180X600) gets 184. Every other block
+            // code gets 185, and the category code is not used here.
             if (植栽ブロック_ブロックCODE == 植栽ブロック.ブロック1号150x180x900.GetHashCode())
             {
                 return 単価List.Find(a => a.CIVILコード.Equals("CIVIL-03-183"));
             }
-            else if (植栽ブロック_ブロックCODE == 植栽ブロック.ブロック1号150x180x900.GetHashCode())
+            else if (植栽ブロック_ブロックCODE == 2)
             {
                 return 単価List.Find(a => a.CIVILコード.Equals("CIVIL-03-184"));
             }

@@ -438,5 +438,29 @@ namespace 精算システム_維持補修.Tests
                     関連.Select(a => a.Key.ToString()).Where(a => a.EndsWith("_設置工")));
             }
         }
+
+        /// <summary>
+        /// A 関連補修工事 row of 植栽ブロック 2号_150X180X600 (M_15 ID 2, C023 CODE 2) takes that block's
+        /// material price CIVIL-03-184, not the 5号 price 185.
+        /// </summary>
+        [Fact]
+        public void 関連補修工事の植栽ブロック2号はそのブロックの材料単価で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 関 = Grid(form, "rg関連補修工事_0");
+                関[2, 1] = "植栽ブロック 2号_150X180X600"; 関[2, 2] = "3";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
+                Assert.Equal("CIVIL-03-184", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_2号_150X180X600_材料).CIVILコード);
+            }
+        }
     }
 }

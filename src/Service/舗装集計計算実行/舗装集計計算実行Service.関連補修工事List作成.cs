@@ -206,7 +206,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         // For planting blocks, the installation price is the same for all three
                         // sizes and depends only on the unit price category. The material price
                         // depends on both the size code and the unit price category.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(CommonConst.関連補修工事.タイプ_1号_150X180X900.GetHashCode(), item.単価区分CODE);
+                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(マスタ.ID, item.単価区分CODE);
 
                         //作成
                         list.AddRange(Create関連補修工事List("植栽ブロック", "150X180X900", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
@@ -222,7 +222,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         //単価情報
                         var 設置工顧客単価 = 単価Util.単価情報の取得_植栽ブロック設置工(item.単価区分CODE);
                         // Same as the 1号 branch, except for master ID 2 and the 2号 size code.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(CommonConst.関連補修工事.タイプ_2号_150X180X600.GetHashCode(), item.単価区分CODE);
+                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(マスタ.ID, item.単価区分CODE);
 
                         //作成
                         list.AddRange(Create関連補修工事List("植栽ブロック", "150X180X600", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
@@ -238,7 +238,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         //単価情報
                         var 設置工顧客単価 = 単価Util.単価情報の取得_植栽ブロック設置工(item.単価区分CODE);
                         // Same as the 1号 branch, except for master ID 3 and the 5号 size code.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(CommonConst.関連補修工事.タイプ_5号_150X180X300.GetHashCode(), item.単価区分CODE);
+                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(マスタ.ID, item.単価区分CODE);
 
                         //作成
                         list.AddRange(Create関連補修工事List("植栽ブロック", "150X180X300", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
