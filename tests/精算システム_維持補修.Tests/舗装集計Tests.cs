@@ -462,5 +462,30 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal("CIVIL-03-184", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_2号_150X180X600_材料).CIVILコード);
             }
         }
+
+        /// <summary>
+        /// A 関連補修工事 row of 歩道止石 205用 is priced by that block (M_22 ID 4, C025 CODE 4): 設置工
+        /// CIVIL-10-148 and 材料 CIVIL-03-179, not the 150X170X200X600 prices 147 and 175.
+        /// </summary>
+        [Fact]
+        public void 関連補修工事の歩道止石205用はそのブロックの単価で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 関 = Grid(form, "rg関連補修工事_0");
+                関[2, 1] = "歩道止石 205用"; 関[2, 2] = "3";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
+                Assert.Equal("CIVIL-10-148", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_205用_設置工).CIVILコード);
+                Assert.Equal("CIVIL-03-179", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_205用_材料).CIVILコード);
+            }
+        }
     }
 }

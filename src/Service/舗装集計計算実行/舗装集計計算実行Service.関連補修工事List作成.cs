@@ -148,10 +148,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.歩道止石List.First(a => a.ID == 3);
                         //単価情報
-                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(CommonConst.関連補修工事.タイプ_155用.GetHashCode(), item.単価区分CODE);
-                        // The 155用 type code is used for both price lookups and for the created
-                        // lines.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(CommonConst.関連補修工事.タイプ_155用.GetHashCode());
+                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(マスタ.ID, item.単価区分CODE);
+                        // The 155用 block code (master ID 3) is used for both price lookups, and the
+                        // 155用 type code for the created lines.
+                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(マスタ.ID);
 
                         //作成
                         list.AddRange(Create関連補修工事List("歩道止石", "155用", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
@@ -165,10 +165,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.歩道止石List.First(a => a.ID == 4);
                         //単価情報
-                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(CommonConst.関連補修工事.タイプ_205用.GetHashCode(), item.単価区分CODE);
-                        // The 205用 type code is used for both price lookups and for the created
-                        // lines, with master ID 4.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(CommonConst.関連補修工事.タイプ_205用.GetHashCode());
+                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(マスタ.ID, item.単価区分CODE);
+                        // The 205用 block code (master ID 4) is used for both price lookups, and the
+                        // 205用 type code for the created lines.
+                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(マスタ.ID);
 
                         //作成
                         list.AddRange(Create関連補修工事List("歩道止石", "205用", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
