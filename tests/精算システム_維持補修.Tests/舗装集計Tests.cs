@@ -454,5 +454,144 @@ namespace 精算システム_維持補修.Tests
             var 集計 = DataStore.舗装集計入力一覧取得().Single().Value.舗装集計入力.舗装集計入力DataModelList.Single();
             Assert.Equal(L形面積, 集計.舗装集計_仮復旧面積DataModelList.Select(a => a.舗装控除_面積1));
         }
+
+        /// <summary>
+        /// Two 仮復旧部 gutter rows (2×0.5 with 砕石厚 0.1 and 4×0.5 with 0.2) under a 仮復旧 路盤 of 再生クラッシャラン
+        /// (M_21 コード 7): each row's 路盤工 takes its own area, 1.000×10 and 2.000×20, not the sum 3.000.
+        /// </summary>
+        [Fact]
+        public void 街きょ仮復旧部の路盤工は行ごとにその行の面積で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            保存データ(tag).舗装集計入力DataModelList.Single().舗装構成.舗装構成_仮復旧_路盤先行なし.路盤1_名称CODE = "7";
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 街 = Grid(form, "rg街きょ面積_0");
+                街[2, 1] = "車道"; 街[2, 2] = "仮復旧部"; 街[2, 3] = "2"; 街[2, 4] = "0.5"; 街[2, 5] = "150X170X200X600"; 街[2, 9] = "0.1";
+                街[3, 1] = "車道"; 街[3, 2] = "仮復旧部"; 街[3, 3] = "4"; 街[3, 4] = "0.5"; 街[3, 5] = "150X170X200X600"; 街[3, 9] = "0.2";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 舗装復旧 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().舗装復旧List;
+                Assert.Equal(new[] { "10.000", "40.000" }, 舗装復旧.Where(a => a.Key == CommonConst.計算Key.本復旧_舗装復旧_路盤工).Select(a => a.計算値));
+            }
+        }
+
+        /// <summary>
+        /// An 本復旧 surface of ILB over plain Co 150 mm and reinforced Co 150 mm (M_21 コード 5, 3, 4): the
+        /// 影響範囲部 has a Co処分 line for the plain Co, the reinforced Co and the ILB. The 清算値 typed on
+        /// each (1, 2, 3) is saved on closing Form18 and each comes back on its own line when Form18 opens
+        /// again.
+        /// </summary>
+        [Fact]
+        public void 影響範囲部の無筋Coと有筋CoのCo処分はそれぞれの清算値を保存し戻す()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            保存データ(tag).舗装集計入力DataModelList.Single().舗装構成.舗装構成_本復旧 = new 舗装構成DataModel
+            {
+                表層1_名称CODE = "5", 表層1_厚 = "60", 基層1_名称CODE = "3", 基層1_厚 = "150", 基層2_名称CODE = "4", 基層2_厚 = "150",
+            };
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "1"; 仮[2, 4] = "4";
+                var 舗 = Grid(form, "rg舗装復旧_0");
+                舗[2, 1] = "車道"; 舗[2, 2] = "2"; 舗[2, 3] = "10";
+                Call(form, "bt終了_Click");
+            }
+
+            Func<Form18舗装集計計算実行, List<Model.ViewModel.計算実行.タイプ.復旧.影響範囲部_舗装版破砕工>> Co処分 = form =>
+                Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().影響範囲部_舗装版破砕工List.Where(a => a.タイプ == "Co処分").ToList();
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                form.Show();
+                var ws = Grid(form, "rg_計算実行_0");
+                foreach (var (行, 清算値) in Co処分(form).Zip(new[] { "1", "2", "3" }, (a, b) => (a, b)))
+                    ws[Enumerable.Range(0, ws.Rows).Single(r => (ws.Cells[r, 0].Tag as Model.ViewModel.計算実行.Tag.計算実行GridRowTag)?.Data == 行), 4] = 清算値;
+                form.Close();
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+                Assert.Equal(new[] { "1.000", "2.000", "3.000" }, Co処分(form).Select(a => a.清算値));
+        }
+
+        /// <summary>
+        /// 関連補修工事 rows of 植栽ブロック 1号_150X180X900 (C031 CODE 8) and 境界ブロック 150X120X600 (CODE 11)
+        /// each give the lines of their own block.
+        /// </summary>
+        [Fact]
+        public void 関連補修工事の植栽ブロックと境界ブロックはそれぞれのブロックで計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 関 = Grid(form, "rg関連補修工事_0");
+                関[2, 1] = "植栽ブロック 1号_150X180X900"; 関[2, 2] = "3";
+                関[3, 1] = "境界ブロック 150X120X600"; 関[3, 2] = "3";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
+                Assert.Equal(new[] { "関連補修工事_タイプ_1号_150X180X900_設置工", "関連補修工事_タイプ_150X120X600_設置工" },
+                    関連.Select(a => a.Key.ToString()).Where(a => a.EndsWith("_設置工")));
+            }
+        }
+
+        /// <summary>
+        /// A 関連補修工事 row of 植栽ブロック 2号_150X180X600 (M_15 ID 2, C023 CODE 2) takes that block's
+        /// material price CIVIL-03-184, not the 5号 price 185.
+        /// </summary>
+        [Fact]
+        public void 関連補修工事の植栽ブロック2号はそのブロックの材料単価で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 関 = Grid(form, "rg関連補修工事_0");
+                関[2, 1] = "植栽ブロック 2号_150X180X600"; 関[2, 2] = "3";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
+                Assert.Equal("CIVIL-03-184", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_2号_150X180X600_材料).CIVILコード);
+            }
+        }
+
+        /// <summary>
+        /// A 関連補修工事 row of 歩道止石 205用 is priced by that block (M_22 ID 4, C025 CODE 4): 設置工
+        /// CIVIL-10-148 and 材料 CIVIL-03-179, not the 150X170X200X600 prices 147 and 175.
+        /// </summary>
+        [Fact]
+        public void 関連補修工事の歩道止石205用はそのブロックの単価で計算する()
+        {
+            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
+            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 仮 = Grid(form, "rg仮復旧面積_0");
+                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
+                var 関 = Grid(form, "rg関連補修工事_0");
+                関[2, 1] = "歩道止石 205用"; 関[2, 2] = "3";
+                Call(form, "bt終了_Click");
+            }
+
+            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
+            {
+                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
+                Assert.Equal("CIVIL-10-148", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_205用_設置工).CIVILコード);
+                Assert.Equal("CIVIL-03-179", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_205用_材料).CIVILコード);
+            }
+        }
     }
 }

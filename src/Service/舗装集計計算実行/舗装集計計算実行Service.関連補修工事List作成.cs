@@ -148,10 +148,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.歩道止石List.First(a => a.ID == 3);
                         //単価情報
-                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(CommonConst.関連補修工事.タイプ_155用.GetHashCode(), item.単価区分CODE);
-                        // The 155用 type code is used for both price lookups and for the created
-                        // lines.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(CommonConst.関連補修工事.タイプ_155用.GetHashCode());
+                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(マスタ.ID, item.単価区分CODE);
+                        // The 155用 block code (master ID 3) is used for both price lookups, and the
+                        // 155用 type code for the created lines.
+                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(マスタ.ID);
 
                         //作成
                         list.AddRange(Create関連補修工事List("歩道止石", "155用", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
@@ -165,10 +165,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.歩道止石List.First(a => a.ID == 4);
                         //単価情報
-                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(CommonConst.関連補修工事.タイプ_205用.GetHashCode(), item.単価区分CODE);
-                        // The 205用 type code is used for both price lookups and for the created
-                        // lines, with master ID 4.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(CommonConst.関連補修工事.タイプ_205用.GetHashCode());
+                        var 設置工顧客単価 = 単価Util.単価情報の取得_歩道止石設置工(マスタ.ID, item.単価区分CODE);
+                        // The 205用 block code (master ID 4) is used for both price lookups, and the
+                        // 205用 type code for the created lines.
+                        var 材料顧客単価 = 単価Util.単価情報の取得_歩道止石材料(マスタ.ID);
 
                         //作成
                         list.AddRange(Create関連補修工事List("歩道止石", "205用", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
@@ -178,7 +178,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_205用.GetHashCode()));
                     }
                     //境界ブロック
-                    else if (パターン == 8)
+                    else if (パターン == CommonConst.関連補修工事.タイプ_150X120X600.GetHashCode())
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.境界ブロックList.First(a => a.ID == 1);
@@ -197,7 +197,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_150X120X600.GetHashCode()));
                     }
                     //植栽ブロック
-                    else if (パターン == 9)
+                    else if (パターン == CommonConst.関連補修工事.タイプ_1号_150X180X900.GetHashCode())
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.植栽ブロックList.First(a => a.ID == 1);
@@ -206,7 +206,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                         // For planting blocks, the installation price is the same for all three
                         // sizes and depends only on the unit price category. The material price
                         // depends on both the size code and the unit price category.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(CommonConst.関連補修工事.タイプ_1号_150X180X900.GetHashCode(), item.単価区分CODE);
+                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(マスタ.ID, item.単価区分CODE);
 
                         //作成
                         list.AddRange(Create関連補修工事List("植栽ブロック", "150X180X900", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
@@ -215,14 +215,14 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               マスタ.基礎Co厚m.ConvertTo3DP_計算用(),
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_1号_150X180X900.GetHashCode()));
                     }
-                    else if (パターン == 10)
+                    else if (パターン == CommonConst.関連補修工事.タイプ_2号_150X180X600.GetHashCode())
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.植栽ブロックList.First(a => a.ID == 2);
                         //単価情報
                         var 設置工顧客単価 = 単価Util.単価情報の取得_植栽ブロック設置工(item.単価区分CODE);
                         // Same as the 1号 branch, except for master ID 2 and the 2号 size code.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(CommonConst.関連補修工事.タイプ_2号_150X180X600.GetHashCode(), item.単価区分CODE);
+                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(マスタ.ID, item.単価区分CODE);
 
                         //作成
                         list.AddRange(Create関連補修工事List("植栽ブロック", "150X180X600", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
@@ -231,14 +231,14 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               マスタ.基礎Co厚m.ConvertTo3DP_計算用(),
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_2号_150X180X600.GetHashCode()));
                     }
-                    else if (パターン == 11)
+                    else if (パターン == CommonConst.関連補修工事.タイプ_5号_150X180X300.GetHashCode())
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.植栽ブロックList.First(a => a.ID == 3);
                         //単価情報
                         var 設置工顧客単価 = 単価Util.単価情報の取得_植栽ブロック設置工(item.単価区分CODE);
                         // Same as the 1号 branch, except for master ID 3 and the 5号 size code.
-                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(CommonConst.関連補修工事.タイプ_5号_150X180X300.GetHashCode(), item.単価区分CODE);
+                        var 材料顧客単価 = 単価Util.単価情報の取得_植栽ブロック材料(マスタ.ID, item.単価区分CODE);
 
                         //作成
                         list.AddRange(Create関連補修工事List("植栽ブロック", "150X180X300", item.単価区分CODE, item.施工区分CODE, item関連補修工事.自己負担延長,
