@@ -308,6 +308,7 @@ namespace 精算システム_維持補修.Const
         public enum 植栽ブロック
         {
             ブロック1号150x180x900 = 1,
+            ブロック2号150x180x600 = 2,
         }
 
         /// <summary>

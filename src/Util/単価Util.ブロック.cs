@@ -349,7 +349,7 @@ namespace 精算システム_維持補修.Util
             {
                 return 単価List.Find(a => a.CIVILコード.Equals("CIVIL-03-183"));
             }
-            else if (植栽ブロック_ブロックCODE == 2)
+            else if (植栽ブロック_ブロックCODE == 植栽ブロック.ブロック2号150x180x600.GetHashCode())
             {
                 return 単価List.Find(a => a.CIVILコード.Equals("CIVIL-03-184"));
             }
