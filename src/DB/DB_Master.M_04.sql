@@ -121,10 +121,10 @@ INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (193, 'C031', 5, '歩道止石 180X205X250X600', 'CommonConst.関連補修工事');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (194, 'C031', 6, '歩道止石 155用', 'CommonConst.関連補修工事');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (195, 'C031', 7, '歩道止石 205用', 'CommonConst.関連補修工事');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (196, 'C031', 8, '植栽ブロック 1号_150X180X900', 'CommonConst.関連補修工事');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (197, 'C031', 9, '植栽ブロック 2号_150X180X600', 'CommonConst.関連補修工事');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (198, 'C031', 10, '植栽ブロック 5号_150X180X300', 'CommonConst.関連補修工事');
-INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (199, 'C031', 11, '境界ブロック 150X120X600', 'CommonConst.関連補修工事');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (196, 'C031', 8, '境界ブロック 150X120X600', 'CommonConst.関連補修工事');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (197, 'C031', 9, '植栽ブロック 1号_150X180X900', 'CommonConst.関連補修工事');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (198, 'C031', 10, '植栽ブロック 2号_150X180X600', 'CommonConst.関連補修工事');
+INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (199, 'C031', 11, '植栽ブロック 5号_150X180X300', 'CommonConst.関連補修工事');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (200, 'C032', 0, '緊急', 'CommonConst.単価区分');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (201, 'C032', 1, '迅速', 'CommonConst.単価区分');
 INSERT INTO [M_04_ComboBoxData] ([ID], [KEY], [CODE], [NAME], [備考]) VALUES (202, 'C032', 2, '本復旧単独', 'CommonConst.単価区分');

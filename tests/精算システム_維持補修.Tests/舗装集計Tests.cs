@@ -520,7 +520,7 @@ namespace 精算システム_維持補修.Tests
         }
 
         /// <summary>
-        /// 関連補修工事 rows of 植栽ブロック 1号_150X180X900 (C031 CODE 8) and 境界ブロック 150X120X600 (CODE 11)
+        /// 関連補修工事 rows of 植栽ブロック 1号_150X180X900 (C031 CODE 9) and 境界ブロック 150X120X600 (CODE 8)
         /// each give the lines of their own block.
         /// </summary>
         [Fact]

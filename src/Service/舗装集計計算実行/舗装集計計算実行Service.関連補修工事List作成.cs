@@ -178,7 +178,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_205用.GetHashCode()));
                     }
                     //境界ブロック
-                    else if (パターン == CommonConst.関連補修工事.タイプ_150X120X600.GetHashCode())
+                    else if (パターン == 8)
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.境界ブロックList.First(a => a.ID == 1);
@@ -197,7 +197,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_150X120X600.GetHashCode()));
                     }
                     //植栽ブロック
-                    else if (パターン == CommonConst.関連補修工事.タイプ_1号_150X180X900.GetHashCode())
+                    else if (パターン == 9)
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.植栽ブロックList.First(a => a.ID == 1);
@@ -215,7 +215,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               マスタ.基礎Co厚m.ConvertTo3DP_計算用(),
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_1号_150X180X900.GetHashCode()));
                     }
-                    else if (パターン == CommonConst.関連補修工事.タイプ_2号_150X180X600.GetHashCode())
+                    else if (パターン == 10)
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.植栽ブロックList.First(a => a.ID == 2);
@@ -231,7 +231,7 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                               マスタ.基礎Co厚m.ConvertTo3DP_計算用(),
                               設置工顧客単価, 材料顧客単価, CommonConst.関連補修工事.タイプ_2号_150X180X600.GetHashCode()));
                     }
-                    else if (パターン == CommonConst.関連補修工事.タイプ_5号_150X180X300.GetHashCode())
+                    else if (パターン == 11)
                     {
                         //選択したブロックのマスタ
                         var マスタ = CacheDataStore.植栽ブロックList.First(a => a.ID == 3);
