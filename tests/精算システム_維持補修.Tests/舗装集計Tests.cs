@@ -299,27 +299,33 @@ namespace 精算システム_維持補修.Tests
         }
 
         /// <summary>
-        /// A 関連補修工事 row of 歩道止石 180X205X250X600 is priced by that block (M_22 ID 2, C025 CODE 2):
-        /// 設置工 CIVIL-10-148 and 材料 CIVIL-03-176, not the 150X170X200X600 or 205用 prices.
+        /// 関連補修工事 rows are each priced by their own block: 歩道止石 180X205X250X600 (M_22 ID 2) 設置工
+        /// CIVIL-10-148 and 材料 CIVIL-03-176, 歩道止石 205用 (M_22 ID 4) 148 and 179, not the 150X170X200X600
+        /// prices 147 and 175; 植栽ブロック 2号_150X180X600 (M_15 ID 2) 材料 CIVIL-03-184, not the 5号 price 185;
+        /// and 植栽ブロック 1号 (C031 CODE 9) and 境界ブロック 150X120X600 (CODE 8) give their own block's lines.
         /// </summary>
         [Fact]
-        public void 関連補修工事の歩道止石180X205X250X600はそのブロックの単価で計算する()
+        public void 関連補修工事はそれぞれのブロックの単価で計算する()
         {
+            var 行 = new[] { "歩道止石 180X205X250X600", "歩道止石 205用", "植栽ブロック 1号_150X180X900", "植栽ブロック 2号_150X180X600", "境界ブロック 150X120X600" };
             var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
             using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
             {
                 var 仮 = Grid(form, "rg仮復旧面積_0");
                 仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
                 var 関 = Grid(form, "rg関連補修工事_0");
-                関[2, 1] = "歩道止石 180X205X250X600"; 関[2, 2] = "3";
+                for (var i = 0; i < 行.Length; i++) { 関[2 + i, 1] = 行[i]; 関[2 + i, 2] = "3"; }
                 Call(form, "bt終了_Click");
             }
 
             using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
             {
                 var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
-                Assert.Equal("CIVIL-10-148", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_180X205X250X600_設置工).CIVILコード);
-                Assert.Equal("CIVIL-03-176", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_180X205X250X600_材料).CIVILコード);
+                Assert.Equal(new[] { "CIVIL-10-148", "CIVIL-03-176", "CIVIL-10-148", "CIVIL-03-179", "CIVIL-03-184" },
+                    new[] { CommonConst.計算Key.関連補修工事_タイプ_180X205X250X600_設置工, CommonConst.計算Key.関連補修工事_タイプ_180X205X250X600_材料, CommonConst.計算Key.関連補修工事_タイプ_205用_設置工, CommonConst.計算Key.関連補修工事_タイプ_205用_材料, CommonConst.計算Key.関連補修工事_タイプ_2号_150X180X600_材料 }
+                        .Select(key => 関連.Single(a => a.Key == key).CIVILコード));
+                Assert.Equal(new[] { "180X205X250X600", "205用", "1号_150X180X900", "2号_150X180X600", "150X120X600" }.Select(a => $"関連補修工事_タイプ_{a}_設置工"),
+                    関連.Select(a => a.Key.ToString()).Where(a => a.EndsWith("_設置工")));
             }
         }
 
@@ -519,79 +525,5 @@ namespace 精算システム_維持補修.Tests
                 Assert.Equal(new[] { "1.000", "2.000", "3.000" }, Co処分(form).Select(a => a.清算値));
         }
 
-        /// <summary>
-        /// 関連補修工事 rows of 植栽ブロック 1号_150X180X900 (C031 CODE 9) and 境界ブロック 150X120X600 (CODE 8)
-        /// each give the lines of their own block.
-        /// </summary>
-        [Fact]
-        public void 関連補修工事の植栽ブロックと境界ブロックはそれぞれのブロックで計算する()
-        {
-            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
-            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
-            {
-                var 仮 = Grid(form, "rg仮復旧面積_0");
-                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
-                var 関 = Grid(form, "rg関連補修工事_0");
-                関[2, 1] = "植栽ブロック 1号_150X180X900"; 関[2, 2] = "3";
-                関[3, 1] = "境界ブロック 150X120X600"; 関[3, 2] = "3";
-                Call(form, "bt終了_Click");
-            }
-
-            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
-            {
-                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
-                Assert.Equal(new[] { "関連補修工事_タイプ_1号_150X180X900_設置工", "関連補修工事_タイプ_150X120X600_設置工" },
-                    関連.Select(a => a.Key.ToString()).Where(a => a.EndsWith("_設置工")));
-            }
-        }
-
-        /// <summary>
-        /// A 関連補修工事 row of 植栽ブロック 2号_150X180X600 (M_15 ID 2, C023 CODE 2) takes that block's
-        /// material price CIVIL-03-184, not the 5号 price 185.
-        /// </summary>
-        [Fact]
-        public void 関連補修工事の植栽ブロック2号はそのブロックの材料単価で計算する()
-        {
-            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
-            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
-            {
-                var 仮 = Grid(form, "rg仮復旧面積_0");
-                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
-                var 関 = Grid(form, "rg関連補修工事_0");
-                関[2, 1] = "植栽ブロック 2号_150X180X600"; 関[2, 2] = "3";
-                Call(form, "bt終了_Click");
-            }
-
-            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
-            {
-                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
-                Assert.Equal("CIVIL-03-184", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_2号_150X180X600_材料).CIVILコード);
-            }
-        }
-
-        /// <summary>
-        /// A 関連補修工事 row of 歩道止石 205用 is priced by that block (M_22 ID 4, C025 CODE 4): 設置工
-        /// CIVIL-10-148 and 材料 CIVIL-03-179, not the 150X170X200X600 prices 147 and 175.
-        /// </summary>
-        [Fact]
-        public void 関連補修工事の歩道止石205用はそのブロックの単価で計算する()
-        {
-            var tag = 舗装集計を登録(CommonConst.舗装集計入力画面Mode.舗装集計);
-            using (var form = new Form07舗装集計入力(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
-            {
-                var 仮 = Grid(form, "rg仮復旧面積_0");
-                仮[2, 1] = "桝-1"; 仮[2, 3] = "2"; 仮[2, 4] = "10";
-                var 関 = Grid(form, "rg関連補修工事_0");
-                関[2, 1] = "歩道止石 205用"; 関[2, 2] = "3";
-                Call(form, "bt終了_Click");
-            }
-
-            using (var form = new Form18舗装集計計算実行(tag, CommonConst.舗装集計入力画面Mode.舗装集計))
-            {
-                var 関連 = Field<舗装集計入力ViewModel>(form, "_data").舗装集計計算実行vm.計算DataList.Single().関連補修工事List;
-                Assert.Equal("CIVIL-10-148", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_205用_設置工).CIVILコード);
-                Assert.Equal("CIVIL-03-179", 関連.Single(a => a.Key == CommonConst.計算Key.関連補修工事_タイプ_205用_材料).CIVILコード);
-            }
-        }
     }
 }

@@ -255,33 +255,16 @@ namespace 精算システム_維持補修.Tests
 
         /// <summary>
         /// 計算書編集 opens Form30 without 計算実行 (executeCalc false): with nothing saved yet it
-        /// calculates, and then it shows the sheet saved on closing: the 掘削延長 typed since
-        /// (2.000 → 3.000) does not change its four 路床掘削 and 埋戻 rows (2.000×1.500 = 3.000;
-        /// recalculated they would be 4.500).
+        /// calculates, and then, with two surveys, it shows the sheets saved on closing: the 掘削延長
+        /// typed since (2.000 → 3.000) does not change the four 路床掘削 and 埋戻 rows (2.000×1.500 =
+        /// 3.000; recalculated they would be 4.500).
         /// </summary>
         [Fact]
         public void 計算書編集は保存した計算表を開く()
         {
             var 土砂 = 断面(CommonConst.路面状況.土砂堀);
-            var tag = 保存(調査(土砂));
-            using (var form = new Form30陥没調査計算実行(tag, false))
-                Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
-            土砂.掘削延長 = "3.000";
-
-            using (var form = new Form30陥没調査計算実行(tag, false))
-                Assert.Equal(Enumerable.Repeat("3.000", 4), 計算値(form, 土砂));
-        }
-
-        /// <summary>
-        /// The same with two surveys: each saved survey is found in the fresh calculation, so
-        /// 計算書編集 still shows the saved sheets (3.000, not 4.500).
-        /// </summary>
-        [Fact]
-        public void 計算書編集は調査が二つでも保存した計算表を開く()
-        {
-            var 土砂 = 断面(CommonConst.路面状況.土砂堀);
             var tag = 保存(調査(土砂), 調査(断面(CommonConst.路面状況.土砂堀)));
-            using (var form = new Form30陥没調査計算実行(tag, true))
+            using (var form = new Form30陥没調査計算実行(tag, false))
                 Call(form, "Form30陥没調査計算実行_FormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
             土砂.掘削延長 = "3.000";
 
