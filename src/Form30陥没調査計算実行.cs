@@ -77,14 +77,17 @@ namespace 精算システム_維持補修
                 _陥没調査計算実行ViewModel = 
                     _陥没調査計算実行Service.CreateViewModel(_tag);
 
-            }else if(整合性チェック(_陥没調査計算実行Service.CreateViewModel(_tag), _data.陥没調査入力.計算実行vm))
-            {
-                _陥没調査計算実行ViewModel = Convert材料データ(_data.陥没調査入力.計算実行vm);
             }
             else
             {
                 _陥没調査計算実行ViewModel =
                    _陥没調査計算実行Service.CreateViewModel(_tag);
+
+                // The fresh calculation is kept unless the saved sheet still fits it.
+                if(整合性チェック(_陥没調査計算実行ViewModel, _data.陥没調査入力.計算実行vm))
+                {
+                    _陥没調査計算実行ViewModel = Convert材料データ(_data.陥没調査入力.計算実行vm);
+                }
             }
 
 
