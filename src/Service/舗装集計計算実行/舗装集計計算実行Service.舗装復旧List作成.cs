@@ -324,9 +324,10 @@ namespace 精算システム_維持補修.Service.舗装集計計算実行
                             // Keep this factor in step with the units of the 砕石厚 field and with
                             // how 計算Util.体積計算 treats 厚 in the 路盤 lines above.
                             decimal 砕石厚 = 舗装集計_街きょ面積DataModel.砕石厚.ConvertToDecimal() * 100;
-                            decimal 体積 = 舗装集計_街きょ面積DataModel.自己負担面積.ConvertToDecimal() * 砕石厚;
+                            decimal 面積 = 舗装集計_街きょ面積DataModel.自己負担面積.ConvertToDecimal();
+                            decimal 体積 = 面積 * 砕石厚;
 
-                            string 文字 = $"路盤工＝街きょ面積(仮復旧)×基礎砕石厚＝{舗装集計_街きょ面積DataModel.自己負担面積.ConvertToDecimal().ConvertTo3DP_Str_計算用()}×{砕石厚.ConvertTo3DP_Str_計算用()}＝{体積.ConvertTo3DP_Str_計算用()}";
+                            string 文字 = $"路盤工＝街きょ面積(仮復旧)×基礎砕石厚＝{面積.ConvertTo3DP_Str_計算用()}×{砕石厚.ConvertTo3DP_Str_計算用()}＝{体積.ConvertTo3DP_Str_計算用()}";
                             string 数式 = string.Empty;
 
                             var master = 単価Util.単価情報の取得_舗装コード(CIVIL, item.単価区分CODE, item.施工区分CODE);
